@@ -1,6 +1,6 @@
 /*
  * Shows the speed of a car's rigidbody in km/h on this object's UILabel, refreshed every 0.1
- * seconds. Until a rigidbody is found, each refresh asks the SettingsMenu on the CarCollections
+ * seconds. Until a rigidbody is found, each refresh asks the StartGame on the CarCollections
  * object for its selectedCar.
  */
 using UnityEngine;
@@ -39,7 +39,7 @@ public class CarSpeed : MonoBehaviour {
 				mUILabel.text = TelraLia.StringUtils.GetCachedString(speed_f);
 			}else{
 				GameObject root = GameObject.Find("CarCollections");
-				setCar(root.GetComponent<SettingsMenu>().selectedCar);
+				setCar(root.GetComponent<StartGame>().selectedCar);
 			}
 		}
 	}

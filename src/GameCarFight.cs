@@ -290,7 +290,7 @@ public class GameCarFight : MonoBehaviour
 		{
 			if (mGameCarFight.tmp.Count > 0)
 	        {
-				var index = RalbeNix.random(0, mGameCarFight.tmp.Count - 1);
+				var index = RalbeNix.random(0, mGameCarFight.tmp.Count);
                 mGameCarFight.target = mGameCarFight.tmp[index];
             } 
 		}

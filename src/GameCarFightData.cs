@@ -296,7 +296,7 @@ public class GameCarFightData : MonoBehaviour
             // Mission counters track player kills only. They count kills made while
             // isInNo2Duration holds for the player's properties, kills by Bomb, Rocket or
             // TrackRocket, and kills by ExplosionSelf. Each kind has a separate tally when the
-            // victim is of CrashSpecificCarType, and any weapon other than Non also counts as a
+            // victim is of CrashSpecificCarType, and any weapon other than None also counts as a
             // prop kill.
             if (isPlayer)
             {
@@ -327,7 +327,7 @@ public class GameCarFightData : MonoBehaviour
                         LevelTaskData.CrashSpecificCarNumViaExplosionSelf++;
                     }
                 }
-                if (weaponType != Weapons.WeaponType.Non)
+                if (weaponType != Weapons.WeaponType.None)
                 {
                     LevelTaskData.CrashCarNumViaProps++;
                 }

@@ -100,11 +100,11 @@ public class GuideController
     /// </summary>
     public static void SetPurchaseCarStep1(GameObject step1)
     {
-        firstGameStep1 = step1;
-        firstGameStep1.transform.parent = firstGame.transform;
-        UIWidget w = firstGameStep1.GetComponent<UIWidget>();
+        purchaseCarStep1 = step1;
+        purchaseCarStep1.transform.parent = firstGame.transform;
+        UIWidget w = purchaseCarStep1.GetComponent<UIWidget>();
         w.SetAnchor(firstGame, 0, 0, 0, 0);
-        firstGameStep1.transform.localScale = new Vector3(1, 1, 1);
+        purchaseCarStep1.transform.localScale = new Vector3(1, 1, 1);
     }
     private static void AddPointAnimation(GameObject obj)
     {

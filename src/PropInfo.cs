@@ -271,6 +271,6 @@ public class PropInfo
 		PropInfo.init();
 		PropProperties propProperties = PropInfo.AllPropProperty[type];
 		propProperties.attack = propProperties.attack * LevelDataContainer.getLevelPropAttackFactor(GlobalManager.getLevelNo());
-		return PropInfo.AllPropProperty[type];
+		return propProperties;
 	}
 }

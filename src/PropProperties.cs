@@ -8,7 +8,7 @@ public struct PropProperties
 {
     public int type;
 
-    public int live;
+    public float live;
 
     public float attack;
 
@@ -18,7 +18,7 @@ public struct PropProperties
     /// <param name="type">道具编号 3 火箭 4 防御 5 导弹</param>
     /// <param name="live">道具个数</param>
     /// <param name="attack">Attack.</param>
-    public PropProperties(int type, int live, float attack)
+    public PropProperties(int type, float live, float attack)
     {
         this.type = type;
         this.live = live;

@@ -4,7 +4,7 @@
  * over the component's lifetime.
  */
 using UnityEngine;
-using Weapons;
+using static Weapons;
 
 public class WeaponController : MonoBehaviour {
 	public UISprite weapon;

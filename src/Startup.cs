@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// The game's first component, the one the first scene holds. It initialises the game's data
+/// once, stays through level loads and brings up the screen of each loaded level: the main
+/// screen at level 0, the match screen at an arena's level (its Unity scene index plus one).
+/// </summary>
+public class Startup : MonoBehaviour
+{
+    public const string MainScreenLayout = "Scene/Main";
+    public const string MatchScreenLayout = "Scene/Match";
+
+    void Awake()
+    {
+        GlobalManager.init();
+        LevelData.Init();
+        PrefabSources.Init();
+        DontDestroyOnLoad(gameObject);
+    }
+
+    void Start()
+    {
+        OnLevelWasLoaded(Application.loadedLevel);
+    }
+
+    void OnLevelWasLoaded(int level)
+    {
+        if (level == 0)
+        {
+            Instantiate(Resources.Load(MainScreenLayout));
+            return;
+        }
+        GameData.Reset();
+        LevelTaskData.Reset();
+        Instantiate(Resources.Load(MatchScreenLayout));
+    }
+}

@@ -1,0 +1,96 @@
+/*
+ * The component on every prop a car carries. Awake finds the car (the nearest object above with a
+ * rigidbody) and reads the prop's properties; Weapons and CarEquipDataContainer call it again once
+ * the type is set or the prop is parented. When a fixed prop's trigger touches another car, that
+ * car suffers the prop's attack; bumpers also push it, the fallout ball swings and saws spark.
+ */
+using UnityEngine;
+
+public class Weapon : MonoBehaviour
+{
+	public Weapons.WeaponType weaponType;
+
+	private GameObject mOwnerCar;
+	private PropProperties mProperties;
+
+	public void Awake()
+	{
+		mOwnerCar = MonoUtils.fetchRigidbodyObjectFromParent(gameObject);
+		// A Weapon added in code wakes once before its type is set, and None has no properties.
+		if (weaponType != Weapons.WeaponType.None)
+		{
+			mProperties = PropInfo.getPropPropery(Weapons.transfer(weaponType));
+		}
+	}
+
+	/// <summary>
+	/// The PropInfo properties of this type, attack scaled for the level, as read by Awake.
+	/// </summary>
+	public PropProperties getProperties()
+	{
+		return mProperties;
+	}
+
+	/// <summary>
+	/// Reads the car and the properties anew, as the car respawns.
+	/// </summary>
+	public void reset()
+	{
+		Awake();
+	}
+
+	/// <summary>
+	/// Unless target is invincible, it suffers damage from attacker's weapon of the given type on
+	/// the given part. Returns whether the hit was dealt.
+	/// </summary>
+	public static bool hit(GameObject attacker, GameObject target, Weapons.WeaponType type, string part, float damage)
+	{
+		GameCarFightData data = target.GetComponent<GameCarFightData>();
+		Weapons weapons = target.GetComponent<Weapons>();
+		if (data == null || (weapons != null && weapons.isInvincible()))
+		{
+			return false;
+		}
+		data.suffer(attacker, type, part, damage, attacker.GetComponent<GameCarFightData>().mCarBasicProperties.maxAttack);
+		return true;
+	}
+
+	/// <summary>
+	/// Counts only a part of another car (its tag names the part); other props, tagged Weapon,
+	/// and the own car are ignored.
+	/// </summary>
+	void OnTriggerEnter(Collider other)
+	{
+		if (mOwnerCar == null)
+		{
+			mOwnerCar = MonoUtils.fetchRigidbodyObjectFromParent(gameObject);
+		}
+		GameObject car = MonoUtils.fetchRigidbodyObjectFromParent(other.gameObject);
+		if (mOwnerCar == null || car == null || car == mOwnerCar || other.tag == CarBasicProperties.WeaponTag)
+		{
+			return;
+		}
+		if (!hit(mOwnerCar, car, weaponType, other.tag, mProperties.attack))
+		{
+			return;
+		}
+		Vector3 contact = other.ClosestPointOnBounds(transform.position);
+		switch (weaponType)
+		{
+			case Weapons.WeaponType.Bounce:
+			case Weapons.WeaponType.FrontShovelBumper:
+			case Weapons.WeaponType.BounceForward2:
+				mOwnerCar.GetComponent<Weapons>().bound(car.rigidbody, contact);
+				break;
+			case Weapons.WeaponType.FalloutBall:
+				mOwnerCar.GetComponent<Weapons>().falloutAttack();
+				break;
+			case Weapons.WeaponType.SmallElectricSaw:
+			case Weapons.WeaponType.BigElectricSaw:
+			case Weapons.WeaponType.DoubleWingSaw:
+			case Weapons.WeaponType.DoubleWingSaw2:
+				mOwnerCar.GetComponent<CarEffect>().startSawEffect(contact);
+				break;
+		}
+	}
+}

@@ -1,0 +1,100 @@
+// Stand-in for Unity 4's engine API: audio (no sound is made; playing state follows the clip's length).
+using System;
+
+namespace UnityEngine
+{
+    public sealed partial class AudioClip : Object
+    {
+        public float length { get; internal set; }
+        public int samples { get { return (int)(length * frequency); } }
+        public int frequency { get { return 44100; } }
+        public int channels { get { return 1; } }
+
+        internal AudioClip() { }
+    }
+
+    public sealed partial class AudioSource : Behaviour
+    {
+        [NonSerialized] bool m_Playing;
+        [NonSerialized] double m_StartTime;
+
+        public AudioClip clip { get; set; }
+        public bool loop { get; set; }
+        public bool playOnAwake { get; set; }
+        public float volume { get; set; }
+        public float pitch { get; set; }
+        public float panLevel { get; set; }
+        public float pan { get; set; }
+        public float spread { get; set; }
+        public float dopplerLevel { get; set; }
+        public float minDistance { get; set; }
+        public float maxDistance { get; set; }
+        public int priority { get; set; }
+        public bool mute { get; set; }
+        public bool ignoreListenerVolume { get; set; }
+        public bool ignoreListenerPause { get; set; }
+        public AudioRolloffMode rolloffMode { get; set; }
+
+        public AudioSource()
+        {
+            playOnAwake = true;
+            volume = 1f;
+            pitch = 1f;
+            panLevel = 1f;
+            dopplerLevel = 1f;
+            minDistance = 1f;
+            maxDistance = 500f;
+            priority = 128;
+        }
+
+        internal override void EngineAwake()
+        {
+            if (playOnAwake && clip != null && enabled) Play();
+        }
+
+        public bool isPlaying
+        {
+            get
+            {
+                if (!m_Playing || clip == null) return false;
+                return loop || Time.s_Time - m_StartTime <= clip.length / Mathf.Max(Mathf.Abs(pitch), 0.01f);
+            }
+        }
+
+        public float time
+        {
+            get { return m_Playing ? (float)(Time.s_Time - m_StartTime) : 0f; }
+            set { m_StartTime = Time.s_Time - value; }
+        }
+
+        public void Play()
+        {
+            m_Playing = true;
+            m_StartTime = Time.s_Time;
+        }
+
+        public void Play(ulong delay) { Play(); }
+        public void Stop() { m_Playing = false; }
+        public void Pause() { m_Playing = false; }
+        public void PlayOneShot(AudioClip clip) { }
+        public void PlayOneShot(AudioClip clip, float volumeScale) { }
+
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
+    }
+
+    public enum AudioRolloffMode
+    {
+        Logarithmic = 0,
+        Linear = 1,
+        Custom = 2
+    }
+
+    public sealed partial class AudioListener : Behaviour
+    {
+        public static float volume { get; set; }
+        public static bool pause { get; set; }
+
+        static AudioListener() { volume = 1f; }
+    }
+}

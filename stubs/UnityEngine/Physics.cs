@@ -1,0 +1,659 @@
+// Stand-in for Unity 4's engine API: rigidbodies, box-based colliders, collision messages and raycasts.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public partial class Rigidbody : Component
+    {
+        [NonSerialized] internal Vector3 m_Force;
+        [NonSerialized] internal Vector3 m_Impulse;
+        [NonSerialized] internal Vector3 m_Torque;
+        [NonSerialized] internal Vector3 m_AngularImpulse;
+
+        public Vector3 velocity { get; set; }
+        public Vector3 angularVelocity { get; set; }
+        public float mass { get; set; }
+        public float drag { get; set; }
+        public float angularDrag { get; set; }
+        public bool isKinematic { get; set; }
+        public bool useGravity { get; set; }
+        public bool detectCollisions { get; set; }
+        public bool freezeRotation { get; set; }
+        public float maxAngularVelocity { get; set; }
+        public Vector3 centerOfMass { get; set; }
+        public RigidbodyConstraints constraints { get; set; }
+        public RigidbodyInterpolation interpolation { get; set; }
+        public CollisionDetectionMode collisionDetectionMode { get; set; }
+
+        public Rigidbody()
+        {
+            mass = 1f;
+            angularDrag = 0.05f;
+            useGravity = true;
+            detectCollisions = true;
+            maxAngularVelocity = 7f;
+        }
+
+        public Vector3 position { get { return transform.position; } set { transform.position = value; } }
+        public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
+        public Vector3 worldCenterOfMass { get { return transform.TransformPoint(centerOfMass); } }
+
+        public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
+        public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
+        public void AddForce(Vector3 force, ForceMode mode)
+        {
+            float m = mass > 0f ? mass : 1f;
+            switch (mode)
+            {
+                case ForceMode.Force: m_Force += force / m; break;
+                case ForceMode.Acceleration: m_Force += force; break;
+                case ForceMode.Impulse: m_Impulse += force / m; break;
+                case ForceMode.VelocityChange: m_Impulse += force; break;
+            }
+        }
+        public void AddRelativeForce(Vector3 force) { AddForce(transform.TransformDirection(force), ForceMode.Force); }
+        public void AddRelativeForce(Vector3 force, ForceMode mode) { AddForce(transform.TransformDirection(force), mode); }
+
+        public void AddTorque(Vector3 torque) { AddTorque(torque, ForceMode.Force); }
+        public void AddTorque(Vector3 torque, ForceMode mode)
+        {
+            float m = mass > 0f ? mass : 1f;
+            switch (mode)
+            {
+                case ForceMode.Force: m_Torque += torque / m; break;
+                case ForceMode.Acceleration: m_Torque += torque; break;
+                case ForceMode.Impulse: m_AngularImpulse += torque / m; break;
+                case ForceMode.VelocityChange: m_AngularImpulse += torque; break;
+            }
+        }
+        public void AddRelativeTorque(Vector3 torque) { AddTorque(transform.TransformDirection(torque), ForceMode.Force); }
+        public void AddRelativeTorque(Vector3 torque, ForceMode mode) { AddTorque(transform.TransformDirection(torque), mode); }
+
+        public void AddForceAtPosition(Vector3 force, Vector3 position) { AddForceAtPosition(force, position, ForceMode.Force); }
+        public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode)
+        {
+            AddForce(force, mode);
+            AddTorque(Vector3.Cross(position - worldCenterOfMass, force), mode);
+        }
+
+        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius)
+        {
+            AddExplosionForce(explosionForce, explosionPosition, explosionRadius, 0f, ForceMode.Force);
+        }
+        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
+        {
+            AddExplosionForce(explosionForce, explosionPosition, explosionRadius, upwardsModifier, ForceMode.Force);
+        }
+        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier, ForceMode mode)
+        {
+            Vector3 d = worldCenterOfMass - (explosionPosition - Vector3.up * upwardsModifier);
+            float dist = d.magnitude;
+            if (explosionRadius > 0f && dist > explosionRadius) return;
+            float falloff = explosionRadius > 0f ? 1f - dist / explosionRadius : 1f;
+            AddForce((dist > 0f ? d / dist : Vector3.up) * explosionForce * falloff, mode);
+        }
+
+        public Vector3 GetPointVelocity(Vector3 worldPoint)
+        {
+            return velocity + Vector3.Cross(angularVelocity, worldPoint - worldCenterOfMass);
+        }
+
+        public void MovePosition(Vector3 position) { transform.position = position; }
+        public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
+        public void Sleep() { }
+        public void WakeUp() { }
+        public bool IsSleeping() { return false; }
+        public void SetDensity(float density) { }
+    }
+
+    public enum ForceMode
+    {
+        Force = 0,
+        Impulse = 1,
+        VelocityChange = 2,
+        Acceleration = 5
+    }
+
+    [Flags]
+    public enum RigidbodyConstraints
+    {
+        None = 0,
+        FreezePositionX = 2,
+        FreezePositionY = 4,
+        FreezePositionZ = 8,
+        FreezeRotationX = 16,
+        FreezeRotationY = 32,
+        FreezeRotationZ = 64,
+        FreezePosition = 14,
+        FreezeRotation = 112,
+        FreezeAll = 126
+    }
+
+    public enum RigidbodyInterpolation
+    {
+        None = 0,
+        Interpolate = 1,
+        Extrapolate = 2
+    }
+
+    public enum CollisionDetectionMode
+    {
+        Discrete = 0,
+        Continuous = 1,
+        ContinuousDynamic = 2
+    }
+
+    public partial class Collider : Component
+    {
+        bool m_ColliderEnabled = true;
+
+        public bool enabled { get { return m_ColliderEnabled; } set { m_ColliderEnabled = value; } }
+        public bool isTrigger { get; set; }
+        public PhysicMaterial material { get; set; }
+        public PhysicMaterial sharedMaterial { get { return material; } set { material = value; } }
+
+        public Rigidbody attachedRigidbody
+        {
+            get
+            {
+                for (Transform t = transform; (object)t != null; t = t.m_Parent)
+                {
+                    Rigidbody rb = t.m_GameObject.GetComponent<Rigidbody>();
+                    if (rb != null) return rb;
+                }
+                return null;
+            }
+        }
+
+        // The collider's box in its own space; a sphere or capsule answers by the box around it.
+        internal virtual void LocalBox(out Vector3 center, out Vector3 size)
+        {
+            center = Vector3.zero;
+            size = Vector3.zero;
+        }
+
+        internal virtual bool HasShape { get { return true; } }
+
+        public Bounds bounds
+        {
+            get
+            {
+                Vector3 c, s;
+                LocalBox(out c, out s);
+                Transform t = transform;
+                Vector3 half = Vector3.Scale(s * 0.5f, t.lossyScale);
+                Quaternion r = t.rotation;
+                Vector3 ax = r * new Vector3(half.x, 0f, 0f), ay = r * new Vector3(0f, half.y, 0f), az = r * new Vector3(0f, 0f, half.z);
+                Vector3 ext = new Vector3(
+                    Mathf.Abs(ax.x) + Mathf.Abs(ay.x) + Mathf.Abs(az.x),
+                    Mathf.Abs(ax.y) + Mathf.Abs(ay.y) + Mathf.Abs(az.y),
+                    Mathf.Abs(ax.z) + Mathf.Abs(ay.z) + Mathf.Abs(az.z));
+                return new Bounds(t.TransformPoint(c), ext * 2f);
+            }
+        }
+
+        public Vector3 ClosestPointOnBounds(Vector3 position)
+        {
+            Bounds b = bounds;
+            return Vector3.Max(b.min, Vector3.Min(b.max, position));
+        }
+
+        public bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
+        {
+            hitInfo = new RaycastHit();
+            if (!HasShape) return false;
+            Vector3 c, s;
+            LocalBox(out c, out s);
+            Transform t = transform;
+            Vector3 o = t.InverseTransformPoint(ray.origin);
+            Vector3 far = t.InverseTransformPoint(ray.origin + ray.direction);
+            float d;
+            int axis;
+            bool negative;
+            if (!Physics.Slab(o, far - o, c - s * 0.5f, c + s * 0.5f, out d, out axis, out negative)) return false;
+            Vector3 point = t.TransformPoint(o + (far - o) * d);
+            float dist = (point - ray.origin).magnitude;
+            if (dist > distance) return false;
+            Vector3 n = Vector3.zero;
+            n[axis] = negative ? -1f : 1f;
+            hitInfo.m_Point = point;
+            hitInfo.m_Normal = t.TransformDirection(n).normalized;
+            hitInfo.m_Distance = dist;
+            hitInfo.m_Collider = this;
+            return true;
+        }
+    }
+
+    public partial class BoxCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; }
+
+        public BoxCollider() { size = Vector3.one; }
+
+        internal override void LocalBox(out Vector3 c, out Vector3 s) { c = center; s = size; }
+    }
+
+    public partial class SphereCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public float radius { get; set; }
+
+        public SphereCollider() { radius = 0.5f; }
+
+        internal override void LocalBox(out Vector3 c, out Vector3 s) { c = center; s = Vector3.one * radius * 2f; }
+    }
+
+    public partial class CapsuleCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public float radius { get; set; }
+        public float height { get; set; }
+        public int direction { get; set; }
+
+        public CapsuleCollider() { radius = 0.5f; height = 2f; direction = 1; }
+
+        internal override void LocalBox(out Vector3 c, out Vector3 s)
+        {
+            c = center;
+            s = Vector3.one * radius * 2f;
+            s[direction] = Mathf.Max(height, radius * 2f);
+        }
+    }
+
+    public partial class MeshCollider : Collider
+    {
+        public Mesh sharedMesh { get; set; }
+        public bool convex { get; set; }
+
+        internal override bool HasShape { get { return sharedMesh != null && sharedMesh.vertices.Length > 0; } }
+
+        internal override void LocalBox(out Vector3 c, out Vector3 s)
+        {
+            if (!HasShape) { c = Vector3.zero; s = Vector3.zero; return; }
+            Bounds b = sharedMesh.bounds;
+            c = b.center;
+            s = b.size;
+        }
+    }
+
+    public partial class PhysicMaterial : Object
+    {
+        public float dynamicFriction { get; set; }
+        public float staticFriction { get; set; }
+        public float bounciness { get; set; }
+
+        public PhysicMaterial() { }
+        public PhysicMaterial(string name) { this.name = name; }
+    }
+
+    public partial struct ContactPoint
+    {
+        internal Vector3 m_Point;
+        internal Vector3 m_Normal;
+        internal Collider m_ThisCollider;
+        internal Collider m_OtherCollider;
+
+        public Vector3 point { get { return m_Point; } }
+        public Vector3 normal { get { return m_Normal; } }
+        public Collider thisCollider { get { return m_ThisCollider; } }
+        public Collider otherCollider { get { return m_OtherCollider; } }
+    }
+
+    public partial class Collision
+    {
+        internal Collider m_Collider;
+        internal Vector3 m_RelativeVelocity;
+        internal ContactPoint[] m_Contacts;
+
+        public Collider collider { get { return m_Collider; } }
+        public Rigidbody rigidbody { get { return m_Collider.attachedRigidbody; } }
+        public GameObject gameObject { get { return m_Collider.gameObject; } }
+        public Transform transform
+        {
+            get { Rigidbody rb = rigidbody; return rb != null ? rb.transform : m_Collider.transform; }
+        }
+        public Vector3 relativeVelocity { get { return m_RelativeVelocity; } }
+        public ContactPoint[] contacts { get { return m_Contacts; } }
+    }
+
+    public partial struct RaycastHit
+    {
+        internal Vector3 m_Point;
+        internal Vector3 m_Normal;
+        internal float m_Distance;
+        internal Collider m_Collider;
+
+        public Vector3 point { get { return m_Point; } set { m_Point = value; } }
+        public Vector3 normal { get { return m_Normal; } set { m_Normal = value; } }
+        public float distance { get { return m_Distance; } set { m_Distance = value; } }
+        public Collider collider { get { return m_Collider; } }
+        public Rigidbody rigidbody { get { return m_Collider != null ? m_Collider.attachedRigidbody : null; } }
+        public Transform transform
+        {
+            get
+            {
+                if (m_Collider == null) return null;
+                Rigidbody rb = m_Collider.attachedRigidbody;
+                return rb != null ? rb.transform : m_Collider.transform;
+            }
+        }
+    }
+
+    public partial struct LayerMask
+    {
+        int m_Mask;
+
+        // Unity's built-in layers, then the project's own layers from 8 up.
+        static readonly string[] s_Names =
+        {
+            "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "",
+            "Scene", "DeadCar", "Car", "Wall", "Rocket", "FinishLine"
+        };
+
+        public int value { get { return m_Mask; } set { m_Mask = value; } }
+
+        public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
+        public static implicit operator LayerMask(int intVal) { LayerMask m; m.m_Mask = intVal; return m; }
+
+        public static int NameToLayer(string layerName)
+        {
+            if (string.IsNullOrEmpty(layerName)) return -1;
+            return Array.IndexOf(s_Names, layerName);
+        }
+
+        public static string LayerToName(int layer) { return layer >= 0 && layer < s_Names.Length ? s_Names[layer] : ""; }
+    }
+
+    public sealed partial class Physics
+    {
+        public const int IgnoreRaycastLayer = 4;
+        public const int DefaultRaycastLayers = -5;
+        public const int AllLayers = -1;
+
+        public static Vector3 gravity { get; set; }
+
+        static HashSet<long> s_Ignored = new HashSet<long>();
+
+        static Physics() { gravity = new Vector3(0f, -9.81f, 0f); }
+
+        internal static void Reset()
+        {
+            s_Touching.Clear();
+            s_Ignored.Clear();
+            gravity = new Vector3(0f, -9.81f, 0f);
+        }
+
+        static long PairKey(Collider a, Collider b)
+        {
+            long x = a.GetInstanceID(), y = b.GetInstanceID();
+            return x < y ? (x << 32) ^ (y & 0xffffffffL) : (y << 32) ^ (x & 0xffffffffL);
+        }
+
+        public static void IgnoreCollision(Collider collider1, Collider collider2) { IgnoreCollision(collider1, collider2, true); }
+        public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore)
+        {
+            if (ignore) s_Ignored.Add(PairKey(collider1, collider2));
+            else s_Ignored.Remove(PairKey(collider1, collider2));
+        }
+
+        public static void IgnoreLayerCollision(int layer1, int layer2) { }
+        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore) { }
+        public static bool GetIgnoreLayerCollision(int layer1, int layer2) { return false; }
+
+        class Contact
+        {
+            public Collider a, b;
+            public Rigidbody ra, rb;
+            public bool trigger;
+        }
+
+        static Dictionary<long, Contact> s_Touching = new Dictionary<long, Contact>();
+
+        // One fixed step: move the bodies, then send Enter/Exit for pairs of boxes that began or stopped touching.
+        internal static void Step(float dt)
+        {
+            List<Collider> colliders = new List<Collider>();
+            foreach (GameObject go in Engine.LiveObjects())
+            {
+                if (!go.activeInHierarchy) continue;
+                foreach (Component c in go.m_Components)
+                {
+                    Rigidbody rb = c as Rigidbody;
+                    if (rb != null && !rb.m_Destroyed) Move(rb, dt);
+                    Collider col = c as Collider;
+                    if (col != null && !col.m_Destroyed && col.enabled && col.HasShape) colliders.Add(col);
+                }
+            }
+
+            int n = colliders.Count;
+            Bounds[] boxes = new Bounds[n];
+            Rigidbody[] bodies = new Rigidbody[n];
+            for (int i = 0; i < n; i++)
+            {
+                boxes[i] = colliders[i].bounds;
+                bodies[i] = colliders[i].attachedRigidbody;
+            }
+            Dictionary<long, Contact> touching = new Dictionary<long, Contact>();
+            List<Action> messages = new List<Action>();
+            for (int i = 0; i < n; i++)
+            {
+                for (int j = i + 1; j < n; j++)
+                {
+                    Contact c = new Contact { a = colliders[i], b = colliders[j], ra = bodies[i], rb = bodies[j] };
+                    if ((object)c.ra == null && (object)c.rb == null) continue;
+                    if (ReferenceEquals(c.ra, c.rb)) continue;
+                    if (((object)c.ra != null && !c.ra.detectCollisions) || ((object)c.rb != null && !c.rb.detectCollisions)) continue;
+                    if (!boxes[i].Intersects(boxes[j])) continue;
+                    long key = PairKey(c.a, c.b);
+                    if (s_Ignored.Contains(key)) continue;
+                    c.trigger = c.a.isTrigger || c.b.isTrigger;
+                    if (!c.trigger && !(((object)c.ra != null && !c.ra.isKinematic) || ((object)c.rb != null && !c.rb.isKinematic))) continue;
+                    touching[key] = c;
+                    if (!s_Touching.ContainsKey(key)) messages.Add(Message(c, boxes[i], boxes[j], true));
+                }
+            }
+            foreach (KeyValuePair<long, Contact> p in s_Touching)
+            {
+                Contact c = p.Value;
+                if (touching.ContainsKey(p.Key) || c.a == null || c.b == null) continue;
+                if (!c.a.enabled || !c.b.enabled || !c.a.gameObject.activeInHierarchy || !c.b.gameObject.activeInHierarchy) continue;
+                messages.Add(Message(c, c.a.bounds, c.b.bounds, false));
+            }
+            s_Touching = touching;
+            foreach (Action m in messages) m();
+        }
+
+        static Action Message(Contact c, Bounds ba, Bounds bb, bool enter)
+        {
+            Collider a = c.a, b = c.b;
+            Rigidbody ra = c.ra, rb = c.rb;
+            if (c.trigger)
+            {
+                string message = enter ? "OnTriggerEnter" : "OnTriggerExit";
+                return () =>
+                {
+                    SendTo(a, ra, message, b);
+                    SendTo(b, rb, message, a);
+                };
+            }
+            string name = enter ? "OnCollisionEnter" : "OnCollisionExit";
+            Vector3 va = (object)ra != null ? ra.velocity : Vector3.zero, vb = (object)rb != null ? rb.velocity : Vector3.zero;
+            Vector3 normal = ContactNormal(ba, bb);
+            Vector3 point = (Vector3.Max(ba.min, bb.min) + Vector3.Min(ba.max, bb.max)) * 0.5f;
+            Collision forA = MakeCollision(b, a, vb - va, point, normal);
+            Collision forB = MakeCollision(a, b, va - vb, point, -normal);
+            return () =>
+            {
+                SendTo(a, ra, name, forA);
+                SendTo(b, rb, name, forB);
+            };
+        }
+
+        static Collision MakeCollision(Collider other, Collider self, Vector3 relative, Vector3 point, Vector3 normal)
+        {
+            Collision c = new Collision();
+            c.m_Collider = other;
+            c.m_RelativeVelocity = relative;
+            ContactPoint p = new ContactPoint();
+            p.m_Point = point;
+            p.m_Normal = normal;
+            p.m_ThisCollider = self;
+            p.m_OtherCollider = other;
+            c.m_Contacts = new ContactPoint[] { p };
+            return c;
+        }
+
+        // From b towards a, along the axis of least overlap.
+        static Vector3 ContactNormal(Bounds a, Bounds b)
+        {
+            Vector3 overlap = Vector3.Min(a.max, b.max) - Vector3.Max(a.min, b.min);
+            int axis = overlap.x <= overlap.y && overlap.x <= overlap.z ? 0 : overlap.y <= overlap.z ? 1 : 2;
+            Vector3 n = Vector3.zero;
+            n[axis] = a.center[axis] >= b.center[axis] ? 1f : -1f;
+            return n;
+        }
+
+        static void SendTo(Collider self, Rigidbody body, string message, object arg)
+        {
+            if (self.m_Destroyed) return;
+            Engine.Send(self.gameObject, message, arg);
+            if (body != null && !ReferenceEquals(body.gameObject, self.gameObject)) Engine.Send(body.gameObject, message, arg);
+        }
+
+        static void Move(Rigidbody rb, float dt)
+        {
+            if (rb.isKinematic)
+            {
+                rb.m_Force = rb.m_Impulse = rb.m_Torque = rb.m_AngularImpulse = Vector3.zero;
+                return;
+            }
+            Vector3 v = rb.velocity + rb.m_Force * dt + rb.m_Impulse;
+            if (rb.useGravity) v += gravity * dt;
+            v *= Mathf.Max(0f, 1f - rb.drag * dt);
+            Vector3 w = rb.angularVelocity + rb.m_Torque * dt + rb.m_AngularImpulse;
+            w *= Mathf.Max(0f, 1f - rb.angularDrag * dt);
+            rb.m_Force = rb.m_Impulse = rb.m_Torque = rb.m_AngularImpulse = Vector3.zero;
+            RigidbodyConstraints k = rb.constraints;
+            if ((k & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0f;
+            if ((k & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0f;
+            if ((k & RigidbodyConstraints.FreezePositionZ) != 0) v.z = 0f;
+            if ((k & RigidbodyConstraints.FreezeRotationX) != 0) w.x = 0f;
+            if ((k & RigidbodyConstraints.FreezeRotationY) != 0) w.y = 0f;
+            if ((k & RigidbodyConstraints.FreezeRotationZ) != 0) w.z = 0f;
+            if (rb.freezeRotation) w = Vector3.zero;
+            if (w.magnitude > rb.maxAngularVelocity) w = w.normalized * rb.maxAngularVelocity;
+            Transform t = rb.transform;
+            Vector3 p = t.position + v * dt;
+            if (p.y < 0f)
+            {
+                p.y = 0f;
+                if (v.y < 0f) v.y = 0f;
+            }
+            t.position = p;
+            if (w.sqrMagnitude > 0f) t.rotation = Quaternion.AngleAxis(w.magnitude * dt * Mathf.Rad2Deg, w) * t.rotation;
+            rb.velocity = v;
+            rb.angularVelocity = w;
+        }
+
+        // Ray against an axis-aligned box; distance in units of dir.
+        internal static bool Slab(Vector3 origin, Vector3 dir, Vector3 min, Vector3 max, out float distance, out int axis, out bool negative)
+        {
+            float tmin = 0f, tmax = float.MaxValue;
+            distance = 0f;
+            axis = 0;
+            negative = false;
+            for (int i = 0; i < 3; i++)
+            {
+                if (Mathf.Abs(dir[i]) < 1e-9f)
+                {
+                    if (origin[i] < min[i] || origin[i] > max[i]) return false;
+                    continue;
+                }
+                float t1 = (min[i] - origin[i]) / dir[i], t2 = (max[i] - origin[i]) / dir[i];
+                bool neg = true;
+                if (t1 > t2) { float s = t1; t1 = t2; t2 = s; neg = false; }
+                if (t1 > tmin) { tmin = t1; axis = i; negative = neg; }
+                if (t2 < tmax) tmax = t2;
+                if (tmin > tmax) return false;
+            }
+            distance = tmin;
+            return true;
+        }
+
+        public static bool Raycast(Vector3 origin, Vector3 direction) { RaycastHit h; return Raycast(new Ray(origin, direction), out h, Mathf.Infinity, DefaultRaycastLayers); }
+        public static bool Raycast(Vector3 origin, Vector3 direction, float distance) { RaycastHit h; return Raycast(new Ray(origin, direction), out h, distance, DefaultRaycastLayers); }
+        public static bool Raycast(Vector3 origin, Vector3 direction, float distance, int layerMask) { RaycastHit h; return Raycast(new Ray(origin, direction), out h, distance, layerMask); }
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { return Raycast(new Ray(origin, direction), out hitInfo, Mathf.Infinity, DefaultRaycastLayers); }
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance) { return Raycast(new Ray(origin, direction), out hitInfo, distance, DefaultRaycastLayers); }
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask) { return Raycast(new Ray(origin, direction), out hitInfo, distance, layerMask); }
+        public static bool Raycast(Ray ray) { RaycastHit h; return Raycast(ray, out h, Mathf.Infinity, DefaultRaycastLayers); }
+        public static bool Raycast(Ray ray, float distance) { RaycastHit h; return Raycast(ray, out h, distance, DefaultRaycastLayers); }
+        public static bool Raycast(Ray ray, float distance, int layerMask) { RaycastHit h; return Raycast(ray, out h, distance, layerMask); }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, Mathf.Infinity, DefaultRaycastLayers); }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { return Raycast(ray, out hitInfo, distance, DefaultRaycastLayers); }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
+        {
+            RaycastHit[] hits = RaycastAll(ray, distance, layerMask);
+            hitInfo = hits.Length > 0 ? hits[0] : new RaycastHit();
+            return hits.Length > 0;
+        }
+
+        public static bool Linecast(Vector3 start, Vector3 end) { RaycastHit h; return Linecast(start, end, out h, DefaultRaycastLayers); }
+        public static bool Linecast(Vector3 start, Vector3 end, int layerMask) { RaycastHit h; return Linecast(start, end, out h, layerMask); }
+        public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo) { return Linecast(start, end, out hitInfo, DefaultRaycastLayers); }
+        public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask)
+        {
+            return Raycast(new Ray(start, end - start), out hitInfo, (end - start).magnitude, layerMask);
+        }
+
+        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction) { return RaycastAll(new Ray(origin, direction), Mathf.Infinity, DefaultRaycastLayers); }
+        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance) { return RaycastAll(new Ray(origin, direction), distance, DefaultRaycastLayers); }
+        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance, int layerMask) { return RaycastAll(new Ray(origin, direction), distance, layerMask); }
+        public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray, Mathf.Infinity, DefaultRaycastLayers); }
+        public static RaycastHit[] RaycastAll(Ray ray, float distance) { return RaycastAll(ray, distance, DefaultRaycastLayers); }
+
+        // Nearest first.
+        public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)
+        {
+            List<RaycastHit> hits = new List<RaycastHit>();
+            foreach (Collider c in ActiveColliders(layerMask))
+            {
+                RaycastHit h;
+                if (c.Raycast(ray, out h, distance)) hits.Add(h);
+            }
+            hits.Sort((x, y) => x.distance.CompareTo(y.distance));
+            return hits.ToArray();
+        }
+
+        public static Collider[] OverlapSphere(Vector3 position, float radius) { return OverlapSphere(position, radius, AllLayers); }
+        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
+        {
+            List<Collider> list = new List<Collider>();
+            foreach (Collider c in ActiveColliders(layerMask))
+            {
+                if (c.bounds.SqrDistance(position) <= radius * radius) list.Add(c);
+            }
+            return list.ToArray();
+        }
+
+        public static bool CheckSphere(Vector3 position, float radius) { return OverlapSphere(position, radius, DefaultRaycastLayers).Length > 0; }
+        public static bool CheckSphere(Vector3 position, float radius, int layerMask) { return OverlapSphere(position, radius, layerMask).Length > 0; }
+
+        static List<Collider> ActiveColliders(int layerMask)
+        {
+            List<Collider> list = new List<Collider>();
+            foreach (GameObject go in Engine.LiveObjects())
+            {
+                if (!go.activeInHierarchy || (layerMask & (1 << go.layer)) == 0) continue;
+                foreach (Component c in go.m_Components)
+                {
+                    Collider col = c as Collider;
+                    if (col != null && !col.m_Destroyed && col.enabled && col.HasShape) list.Add(col);
+                }
+            }
+            return list;
+        }
+    }
+}

@@ -1,0 +1,598 @@
+// Stand-in for Unity 4's engine API: cameras, lights, renderers, materials, textures, meshes and particles (nothing is drawn).
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public partial class Camera : Behaviour
+    {
+        public Rect rect { get; set; }
+        public float fieldOfView { get; set; }
+        public bool orthographic { get; set; }
+        public float orthographicSize { get; set; }
+        public float nearClipPlane { get; set; }
+        public float farClipPlane { get; set; }
+        public float depth { get; set; }
+        public int cullingMask { get; set; }
+        public Color backgroundColor { get; set; }
+        public CameraClearFlags clearFlags { get; set; }
+
+        public Camera()
+        {
+            rect = new Rect(0f, 0f, 1f, 1f);
+            fieldOfView = 60f;
+            orthographicSize = 5f;
+            nearClipPlane = 0.3f;
+            farClipPlane = 1000f;
+            cullingMask = -1;
+            clearFlags = CameraClearFlags.Skybox;
+        }
+
+        public static Camera main
+        {
+            get
+            {
+                foreach (GameObject go in Engine.LiveObjects())
+                {
+                    if (go.tag != "MainCamera" || !go.activeInHierarchy) continue;
+                    Camera c = go.GetComponent<Camera>();
+                    if (c != null && c.enabled) return c;
+                }
+                return null;
+            }
+        }
+
+        // The camera being rendered; nothing is rendered here.
+        public static Camera current { get { return null; } }
+
+        public static Camera[] allCameras
+        {
+            get
+            {
+                List<Camera> list = new List<Camera>();
+                foreach (GameObject go in Engine.LiveObjects())
+                {
+                    if (!go.activeInHierarchy) continue;
+                    Camera c = go.GetComponent<Camera>();
+                    if (c != null && c.enabled) list.Add(c);
+                }
+                return list.ToArray();
+            }
+        }
+
+        public Rect pixelRect
+        {
+            get { Rect r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); }
+        }
+        public float pixelWidth { get { return pixelRect.width; } }
+        public float pixelHeight { get { return pixelRect.height; } }
+        public float aspect { get { Rect r = pixelRect; return r.height > 0f ? r.width / r.height : 1f; } }
+
+        // Half the view's height and width at distance 1 (perspective) or in units (orthographic).
+        void HalfSize(out float hw, out float hh)
+        {
+            hh = orthographic ? orthographicSize : Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            hw = hh * aspect;
+        }
+
+        public Vector3 WorldToViewportPoint(Vector3 position)
+        {
+            Transform t = transform;
+            Vector3 local = Quaternion.Inverse(t.rotation) * (position - t.position);
+            float hw, hh;
+            HalfSize(out hw, out hh);
+            float depthScale = orthographic ? 1f : local.z;
+            if (depthScale == 0f) depthScale = 1e-6f;
+            return new Vector3(local.x / (depthScale * hw) * 0.5f + 0.5f, local.y / (depthScale * hh) * 0.5f + 0.5f, local.z);
+        }
+
+        public Vector3 ViewportToWorldPoint(Vector3 position)
+        {
+            float hw, hh;
+            HalfSize(out hw, out hh);
+            float depthScale = orthographic ? 1f : position.z;
+            Vector3 local = new Vector3((position.x - 0.5f) * 2f * hw * depthScale, (position.y - 0.5f) * 2f * hh * depthScale, position.z);
+            Transform t = transform;
+            return t.position + t.rotation * local;
+        }
+
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            Vector3 v = WorldToViewportPoint(position);
+            Rect r = pixelRect;
+            return new Vector3(r.x + v.x * r.width, r.y + v.y * r.height, v.z);
+        }
+
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            return ViewportToWorldPoint(ScreenToViewportPoint(position));
+        }
+
+        public Vector3 ScreenToViewportPoint(Vector3 position)
+        {
+            Rect r = pixelRect;
+            return new Vector3((position.x - r.x) / r.width, (position.y - r.y) / r.height, position.z);
+        }
+
+        public Vector3 ViewportToScreenPoint(Vector3 position)
+        {
+            Rect r = pixelRect;
+            return new Vector3(r.x + position.x * r.width, r.y + position.y * r.height, position.z);
+        }
+
+        public Ray ViewportPointToRay(Vector3 position)
+        {
+            Vector3 near = ViewportToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));
+            Vector3 far = ViewportToWorldPoint(new Vector3(position.x, position.y, nearClipPlane + 1f));
+            return new Ray(near, far - near);
+        }
+
+        public Ray ScreenPointToRay(Vector3 position) { return ViewportPointToRay(ScreenToViewportPoint(position)); }
+
+        public void Render() { }
+    }
+
+    public enum CameraClearFlags
+    {
+        Skybox = 1,
+        Color = 2,
+        SolidColor = 2,
+        Depth = 3,
+        Nothing = 4
+    }
+
+    public partial class Light : Behaviour
+    {
+        public LightType type { get; set; }
+        public Color color { get; set; }
+        public float intensity { get; set; }
+        public float range { get; set; }
+        public float spotAngle { get; set; }
+        public int cullingMask { get; set; }
+        public LightShadows shadows { get; set; }
+
+        public Light()
+        {
+            type = LightType.Point;
+            color = Color.white;
+            intensity = 1f;
+            range = 10f;
+            spotAngle = 30f;
+            cullingMask = -1;
+        }
+    }
+
+    public enum LightType
+    {
+        Spot = 0,
+        Directional = 1,
+        Point = 2,
+        Area = 3
+    }
+
+    public enum LightShadows
+    {
+        None = 0,
+        Hard = 1,
+        Soft = 2
+    }
+
+    public partial class LensFlare : Behaviour
+    {
+        public Color color { get; set; }
+        public float brightness { get; set; }
+    }
+
+    public partial class Projector : Behaviour
+    {
+        public float nearClipPlane { get; set; }
+        public float farClipPlane { get; set; }
+        public float fieldOfView { get; set; }
+        public float aspectRatio { get; set; }
+        public bool orthographic { get; set; }
+        public float orthographicSize { get; set; }
+        public int ignoreLayers { get; set; }
+        public Material material { get; set; }
+
+        public Projector() { nearClipPlane = 0.1f; farClipPlane = 100f; fieldOfView = 60f; aspectRatio = 1f; orthographicSize = 10f; }
+    }
+
+    public partial class Renderer : Component
+    {
+        bool m_RendererEnabled = true;
+        Material[] m_Materials;
+        [NonSerialized] bool m_Instanced;
+
+        public bool enabled { get { return m_RendererEnabled; } set { m_RendererEnabled = value; } }
+        public bool isVisible { get { return m_RendererEnabled && gameObject.activeInHierarchy; } }
+        public bool castShadows { get; set; }
+        public bool receiveShadows { get; set; }
+        public int lightmapIndex { get; set; }
+        public Vector4 lightmapTilingOffset { get; set; }
+
+        // Layouts carry no materials, so each renderer starts with one of its own, as an imported model's would.
+        public Renderer()
+        {
+            lightmapIndex = -1;
+            Material m = new Material(Shader.Find("Diffuse"));
+            m.name = "Default-Diffuse";
+            m_Materials = new Material[] { m };
+        }
+
+        public Material sharedMaterial
+        {
+            get { return m_Materials.Length > 0 ? m_Materials[0] : null; }
+            set { if (m_Materials.Length == 0) m_Materials = new Material[1]; m_Materials[0] = value; }
+        }
+
+        public Material[] sharedMaterials
+        {
+            get { return (Material[])m_Materials.Clone(); }
+            set { m_Materials = value != null ? (Material[])value.Clone() : new Material[0]; }
+        }
+
+        // Reading material gives this renderer its own copies of the shared materials, as Unity does.
+        public Material material
+        {
+            get { Instance(); return sharedMaterial; }
+            set { sharedMaterial = value; m_Instanced = true; }
+        }
+
+        public Material[] materials
+        {
+            get { Instance(); return sharedMaterials; }
+            set { sharedMaterials = value; m_Instanced = true; }
+        }
+
+        void Instance()
+        {
+            if (m_Instanced) return;
+            m_Instanced = true;
+            for (int i = 0; i < m_Materials.Length; i++)
+            {
+                if (m_Materials[i] != null) m_Materials[i] = new Material(m_Materials[i]);
+            }
+        }
+
+        public Bounds bounds
+        {
+            get
+            {
+                MeshFilter f = GetComponent<MeshFilter>();
+                Mesh mesh = f != null ? f.sharedMesh : null;
+                Transform t = transform;
+                if (mesh == null || mesh.vertices.Length == 0) return new Bounds(t.position, Vector3.zero);
+                Bounds b = new Bounds(t.TransformPoint(mesh.vertices[0]), Vector3.zero);
+                foreach (Vector3 v in mesh.vertices) b.Encapsulate(t.TransformPoint(v));
+                return b;
+            }
+        }
+    }
+
+    public partial class MeshRenderer : Renderer
+    {
+    }
+
+    public partial class SkinnedMeshRenderer : Renderer
+    {
+        public Mesh sharedMesh { get; set; }
+    }
+
+    public partial class TrailRenderer : Renderer
+    {
+        public float time { get; set; }
+        public float startWidth { get; set; }
+        public float endWidth { get; set; }
+        public bool autodestruct { get; set; }
+    }
+
+    public partial class LineRenderer : Renderer
+    {
+        public bool useWorldSpace { get; set; }
+        public void SetVertexCount(int count) { }
+        public void SetPosition(int index, Vector3 position) { }
+        public void SetWidth(float start, float end) { }
+        public void SetColors(Color start, Color end) { }
+    }
+
+    public partial class MeshFilter : Component
+    {
+        Mesh m_Mesh;
+        [NonSerialized] bool m_Instanced;
+
+        public Mesh sharedMesh { get { return m_Mesh; } set { m_Mesh = value; } }
+
+        public Mesh mesh
+        {
+            get
+            {
+                if (!m_Instanced && m_Mesh != null) m_Mesh = (Mesh)m_Mesh.CloneAsset();
+                m_Instanced = true;
+                return m_Mesh;
+            }
+            set { m_Mesh = value; m_Instanced = true; }
+        }
+    }
+
+    public sealed partial class Mesh : Object
+    {
+        Vector3[] m_Vertices = new Vector3[0];
+
+        public Vector3[] vertices { get { return (Vector3[])m_Vertices.Clone(); } set { m_Vertices = value != null ? (Vector3[])value.Clone() : new Vector3[0]; } }
+        public Vector3[] normals { get; set; }
+        public Vector2[] uv { get; set; }
+        public Color[] colors { get; set; }
+        public int[] triangles { get; set; }
+        public int vertexCount { get { return m_Vertices.Length; } }
+
+        public Bounds bounds
+        {
+            get
+            {
+                if (m_Vertices.Length == 0) return new Bounds();
+                Bounds b = new Bounds(m_Vertices[0], Vector3.zero);
+                foreach (Vector3 v in m_Vertices) b.Encapsulate(v);
+                return b;
+            }
+        }
+
+        public void Clear() { m_Vertices = new Vector3[0]; triangles = new int[0]; }
+        public void RecalculateBounds() { }
+        public void RecalculateNormals() { }
+
+        internal override Object CloneAsset()
+        {
+            Mesh m = (Mesh)base.CloneAsset();
+            m.m_Vertices = (Vector3[])m_Vertices.Clone();
+            return m;
+        }
+    }
+
+    public partial class Material : Object
+    {
+        Dictionary<string, object> m_Properties = new Dictionary<string, object>();
+
+        public Shader shader { get; set; }
+        public int renderQueue { get; set; }
+
+        public Material(Shader shader) { this.shader = shader; }
+
+        public Material(Material source)
+        {
+            name = source.name;
+            shader = source.shader;
+            renderQueue = source.renderQueue;
+            m_Properties = new Dictionary<string, object>(source.m_Properties);
+        }
+
+        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
+        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+        public Vector2 mainTextureOffset { get; set; }
+        public Vector2 mainTextureScale { get; set; }
+
+        T Get<T>(string name, T def)
+        {
+            object v;
+            return m_Properties.TryGetValue(name, out v) && v is T ? (T)v : def;
+        }
+
+        public bool HasProperty(string propertyName) { return m_Properties.ContainsKey(propertyName); }
+        public void SetFloat(string propertyName, float value) { m_Properties[propertyName] = value; }
+        public float GetFloat(string propertyName) { return Get(propertyName, 0f); }
+        public void SetColor(string propertyName, Color color) { m_Properties[propertyName] = color; }
+        public Color GetColor(string propertyName) { return Get(propertyName, Color.white); }
+        public void SetTexture(string propertyName, Texture texture) { m_Properties[propertyName] = texture; }
+        public Texture GetTexture(string propertyName) { return Get<Texture>(propertyName, null); }
+        public void SetVector(string propertyName, Vector4 vector) { m_Properties[propertyName] = vector; }
+        public Vector4 GetVector(string propertyName) { return Get(propertyName, Vector4.zero); }
+
+        internal override Object CloneAsset()
+        {
+            Material m = new Material(this);
+            return m;
+        }
+    }
+
+    public sealed partial class Shader : Object
+    {
+        static Dictionary<string, Shader> s_Shaders = new Dictionary<string, Shader>();
+
+        public static int globalMaximumLOD { get; set; }
+        public int maximumLOD { get; set; }
+
+        public static Shader Find(string name)
+        {
+            Shader s;
+            if (!s_Shaders.TryGetValue(name, out s))
+            {
+                s = new Shader();
+                s.name = name;
+                s_Shaders[name] = s;
+            }
+            return s;
+        }
+    }
+
+    public partial class Texture : Object
+    {
+        public virtual int width { get; set; }
+        public virtual int height { get; set; }
+    }
+
+    public sealed partial class Texture2D : Texture
+    {
+        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        internal Texture2D() { }
+    }
+
+    public sealed partial class Cubemap : Texture
+    {
+        internal Cubemap() { }
+    }
+
+    public sealed partial class LightmapData
+    {
+        public Texture2D lightmapFar { get; set; }
+        public Texture2D lightmapNear { get; set; }
+    }
+
+    public sealed partial class LightmapSettings : Object
+    {
+        public static LightmapData[] lightmaps { get; set; }
+    }
+
+    public sealed partial class RenderSettings : Object
+    {
+        public static bool fog { get; set; }
+        public static FogMode fogMode { get; set; }
+        public static Color fogColor { get; set; }
+        public static float fogDensity { get; set; }
+        public static float fogStartDistance { get; set; }
+        public static float fogEndDistance { get; set; }
+        public static Color ambientLight { get; set; }
+        public static Material skybox { get; set; }
+    }
+
+    public enum FogMode
+    {
+        Linear = 1,
+        Exponential = 2,
+        ExponentialSquared = 3
+    }
+
+    public sealed partial class Gizmos
+    {
+        public static Color color { get; set; }
+        public static void DrawSphere(Vector3 center, float radius) { }
+        public static void DrawWireSphere(Vector3 center, float radius) { }
+        public static void DrawCube(Vector3 center, Vector3 size) { }
+        public static void DrawWireCube(Vector3 center, Vector3 size) { }
+        public static void DrawLine(Vector3 from, Vector3 to) { }
+        public static void DrawRay(Vector3 from, Vector3 direction) { }
+        public static void DrawIcon(Vector3 center, string name) { }
+    }
+
+    // Particles are not simulated: a system counts as alive while it plays (or for a lifetime after it stops or emits).
+    public sealed partial class ParticleSystem : Component
+    {
+        [NonSerialized] bool m_Playing;
+        [NonSerialized] double m_StartTime;
+        [NonSerialized] double m_AliveUntil = double.MinValue;
+
+        public bool loop { get; set; }
+        public float duration { get; set; }
+        public bool playOnAwake { get; set; }
+        public float startDelay { get; set; }
+        public float startLifetime { get; set; }
+        public float startSpeed { get; set; }
+        public float startSize { get; set; }
+        public float startRotation { get; set; }
+        public Color startColor { get; set; }
+        public float playbackSpeed { get; set; }
+        public float emissionRate { get; set; }
+        public bool enableEmission { get; set; }
+        public int maxParticles { get; set; }
+        public float gravityModifier { get; set; }
+
+        public ParticleSystem()
+        {
+            loop = true;
+            duration = 5f;
+            playOnAwake = true;
+            startLifetime = 5f;
+            startSpeed = 5f;
+            startSize = 1f;
+            startColor = Color.white;
+            playbackSpeed = 1f;
+            emissionRate = 10f;
+            enableEmission = true;
+            maxParticles = 1000;
+        }
+
+        internal override void EngineAwake()
+        {
+            if (playOnAwake) Play(false);
+        }
+
+        double Now { get { return Time.s_Time; } }
+
+        bool Running { get { return m_Playing && (loop || Now - m_StartTime < startDelay + duration); } }
+
+        public bool isPlaying { get { return Running; } }
+        public bool isStopped { get { return !Running && !IsAlive(false); } }
+        public bool isPaused { get { return false; } }
+        public float time { get { return m_Playing ? (float)(Now - m_StartTime) : 0f; } set { m_StartTime = Now - value; } }
+        public int particleCount { get { return IsAlive(false) ? 1 : 0; } }
+
+        public void Play() { Play(true); }
+        public void Play(bool withChildren)
+        {
+            if (!m_Playing) m_StartTime = Now;
+            m_Playing = true;
+            if (withChildren) foreach (ParticleSystem p in Children()) p.Play(false);
+        }
+
+        public void Stop() { Stop(true); }
+        public void Stop(bool withChildren)
+        {
+            if (Running) m_AliveUntil = Math.Max(m_AliveUntil, Now + startLifetime);
+            else if (m_Playing) m_AliveUntil = Math.Max(m_AliveUntil, m_StartTime + startDelay + duration + startLifetime);
+            m_Playing = false;
+            if (withChildren) foreach (ParticleSystem p in Children()) p.Stop(false);
+        }
+
+        public void Pause() { Pause(true); }
+        public void Pause(bool withChildren) { }
+
+        public void Clear() { Clear(true); }
+        public void Clear(bool withChildren)
+        {
+            m_AliveUntil = double.MinValue;
+            if (withChildren) foreach (ParticleSystem p in Children()) p.Clear(false);
+        }
+
+        public void Emit(int count)
+        {
+            if (count > 0) m_AliveUntil = Math.Max(m_AliveUntil, Now + startLifetime);
+        }
+
+        public bool IsAlive() { return IsAlive(true); }
+        public bool IsAlive(bool withChildren)
+        {
+            bool alive = Running || Now < m_AliveUntil
+                || (m_Playing && Now < m_StartTime + startDelay + duration + startLifetime);
+            if (!alive && withChildren)
+            {
+                foreach (ParticleSystem p in Children()) if (p.IsAlive(false)) return true;
+            }
+            return alive;
+        }
+
+        IEnumerable<ParticleSystem> Children()
+        {
+            foreach (ParticleSystem p in GetComponentsInChildren<ParticleSystem>(true))
+            {
+                if (!ReferenceEquals(p, this)) yield return p;
+            }
+        }
+    }
+
+    public sealed partial class ParticleSystemRenderer : Renderer
+    {
+        public Mesh mesh { get; set; }
+    }
+
+    public partial class ParticleEmitter : Component
+    {
+        public bool emit { get; set; }
+        public bool enabled { get; set; }
+        public int particleCount { get { return 0; } }
+        public void Emit() { }
+        public void Emit(int count) { }
+        public void ClearParticles() { }
+    }
+
+    public sealed partial class ParticleRenderer : Renderer
+    {
+    }
+}

@@ -1,0 +1,136 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class MenuTests
+{
+    /// <summary>The main screen from a fresh start; prepare may change the saved progress first.</summary>
+    private static void Boot(Action prepare)
+    {
+        MainUIController.ScreenIndex = MainUIController.MainScreen;
+        GlobalManager.SetGuideFirstGameStep(0);
+        TestGame.Fresh();
+        if (prepare != null)
+        {
+            prepare();
+        }
+        new GameObject("Start").AddComponent<Startup>();
+        TestGame.Run(0.2f);
+    }
+
+    private static void Click(string name)
+    {
+        GameObject button = GameObject.Find(name);
+        Assert.True(button != null, name + " is not on screen");
+        button.SendMessage("OnClick");
+        TestGame.Run(0.1f);
+    }
+
+    private static string Text(string name)
+    {
+        return GameObject.Find(name).GetComponent<UILabel>().text;
+    }
+
+    private static void BuyNextCar()
+    {
+        Click("GarageButton");
+        Click("NextCar");
+        Click("UnlockButton");
+        Click("PurchaseOk");
+    }
+
+    [Fact]
+    public void CarIsBoughtWithEnoughCoinsAndBecomesThePlayers()
+    {
+        Boot(null);
+        int carType = CarInfos.TransformDisplayOrderToCarType(2);
+        BuyNextCar();
+        Assert.True(CarInfos.ownCar(carType));
+        int coins = 5000 - CarInfos.getCarUnlockCoinNum(carType);
+        Assert.Equal(coins, GlobalManager.getCoin());
+        Assert.Equal(coins.ToString(), Text("Coin"));
+        Assert.Equal(carType, PersistenceHelper.GetCarType());
+
+        Boot(() => PersistenceHelper.costCoin(4000));
+        BuyNextCar();
+        Assert.False(CarInfos.ownCar(carType));
+        Assert.Equal(1000, GlobalManager.getCoin());
+        Assert.NotNull(GameObject.Find("CoinList"));
+    }
+
+    [Fact]
+    public void UpgradeBuysOneSpeedStepOfThePlayersCar()
+    {
+        int carType = CarInfos.TransformDisplayOrderToCarType(2);
+        Boot(() =>
+        {
+            CarInfos.ownCar(carType);
+            CarInfos.saveCar(carType, true);
+            PersistenceHelper.SaveCarType(carType);
+        });
+        int step = CarInfos.getCarSpeedStep(carType);
+        int cost = CarInfos.GetUpgradeCarSpeedCost(carType);
+        Click("GarageButton");
+        Click("SpeedUp");
+        Click("PurchaseOk");
+        Assert.Equal(step + 1, PersistenceHelper.getPlayerCarSpeed(carType));
+        Assert.Equal(5000 - cost, GlobalManager.getCoin());
+        Assert.Null(GameObject.Find("SpeedUp"));
+    }
+
+    [Fact]
+    public void PropIsBoughtAndEquipped()
+    {
+        const int prop = 21;
+        Boot(() => PersistenceHelper.savePlayerLevel(PropInfo.getPropUnlockPlayerLevel(prop)));
+        Click("GarageButton");
+        Click("Prop" + prop);
+        Click("PropCoinBuy");
+        Click("PurchaseOk");
+        Assert.True(GlobalManager.getPropState(prop));
+        Assert.Equal(5000 - PropInfo.getPropCoinPrice(prop), GlobalManager.getCoin());
+        Assert.Equal(prop, PersistenceHelper.GetPropType());
+        Assert.Equal(prop, GlobalManager.getPlayerCarSetupProperties().decorationType);
+        Assert.Equal("Prop" + prop, GameObject.Find("Equipped").transform.parent.name);
+    }
+
+    [Fact]
+    public void LockedLevelCannotBeChosenAndTheChosenOneStarts()
+    {
+        Boot(null);
+        Click("StartButton");
+        Click("Level2");
+        Assert.Equal(1, MainUIController.Start_LevelTransIndex + 1);
+
+        LevelData.RecordBestPerformance(1, 1, 100);
+        Click("Level2");
+        Assert.Equal(2, MainUIController.Start_LevelTransIndex + 1);
+        Click("Play");
+        Assert.Equal(2, GlobalManager.getLevelNo());
+        Assert.Equal(GlobalManager.getUnitySceneIndex() + 1, Application.loadedLevel);
+    }
+
+    [Fact]
+    public void MusicSettingSurvivesARestart()
+    {
+        Boot(null);
+        bool music = GlobalManager.getSettingMusicState();
+        Click("SettingButton");
+        Click("MusicButton");
+        Assert.Equal(!music, GlobalManager.getSettingMusicState());
+        TestGame.Restart();
+        Assert.Equal(!music, GlobalManager.getSettingMusicState());
+    }
+
+    [Fact]
+    public void LimitedTimeOfferShowsItsTimeLeftAndEndsAtItsDeadline()
+    {
+        Boot(() => PersistenceHelper.SaveLimitedTimeOfferDate(DateTime.Now.AddHours(-47).ToString()));
+        TimeSpan left = TimeSpan.Parse(Text("LTOButtonTime"));
+        Assert.InRange(left.TotalSeconds, 3590, 3600);
+
+        Boot(() => PersistenceHelper.SaveLimitedTimeOfferDate(DateTime.Now.AddHours(-49).ToString()));
+        Assert.Null(GameObject.Find("LTOButtonTime"));
+        Assert.False(PersistenceHelper.GetLimitedTimeOfferState());
+    }
+}
