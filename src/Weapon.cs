@@ -41,7 +41,8 @@ public class Weapon : MonoBehaviour
 
 	/// <summary>
 	/// Unless target is invincible, it suffers damage from attacker's weapon of the given type on
-	/// the given part. Returns whether the hit was dealt.
+	/// the given part, and attacker becomes its GameCarFight's attacker if it has none yet. Returns
+	/// whether the hit was dealt.
 	/// </summary>
 	public static bool hit(GameObject attacker, GameObject target, Weapons.WeaponType type, string part, float damage)
 	{
@@ -50,6 +51,11 @@ public class Weapon : MonoBehaviour
 		if (data == null || (weapons != null && weapons.isInvincible()))
 		{
 			return false;
+		}
+		GameCarFight fight = target.GetComponent<GameCarFight>();
+		if (fight != null && fight.attacker == null)
+		{
+			fight.attacker = attacker.transform;
 		}
 		data.suffer(attacker, type, part, damage, attacker.GetComponent<GameCarFightData>().mCarBasicProperties.maxAttack);
 		return true;

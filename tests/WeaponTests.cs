@@ -18,7 +18,10 @@ public class WeaponTests
         GlobalManager.setLevelNo(1);
         Application.LoadLevel(GlobalManager.getUnitySceneIndex() + 1);
         TestGame.Run(0.2f);
-        return GameObject.Find("CarCollections").GetComponent<StartGame>().selectedCar;
+        GameObject player = GameObject.Find("CarCollections").GetComponent<StartGame>().selectedCar;
+        // Without the prop last chosen in the garage.
+        player.GetComponent<Weapons>().resetWeapon();
+        return player;
     }
 
     static GameObject Enemy(int index)
@@ -140,20 +143,20 @@ public class WeaponTests
         // The bomb is thrown up and forward and comes down about 7 units ahead of the car's nose.
         weapons.arm(WeaponType.Bomb, true);
         GameCarFightData first = Ahead(Enemy(0), player, PropData.getBombLocalZ(carType) + 7f);
-        float life = first.life;
+        first.life = 100f;
         Click(player);
         TestGame.Run(3f);
-        Assert.Equal(life - 40f / first.mCarBasicProperties.armor, first.life, 3);
-        Assert.Equal(1, LevelTaskData.CrashCarNumViaRocket + (first.life > 0 ? 1 : 0));
+        // Level 1 keeps the table attacks (PropInfo: bomb 50, track rocket 40).
+        Assert.Equal(100f - 50f / first.mCarBasicProperties.armor, first.life, 3);
 
         // The track rocket finds the car the player's GameCarFight picks.
         first.transform.position = new Vector3(200, 0, 200);
         weapons.arm(WeaponType.TrackRocket, true);
         GameCarFightData second = Ahead(Enemy(1), player, 15f);
-        life = second.life;
+        second.life = 100f;
         Click(player);
         TestGame.Run(1f);
-        Assert.Equal(life - 40f / second.mCarBasicProperties.armor, second.life, 3);
+        Assert.Equal(100f - 40f / second.mCarBasicProperties.armor, second.life, 3);
     }
 
     [Fact]

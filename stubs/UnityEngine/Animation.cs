@@ -61,12 +61,6 @@ namespace UnityEngine
         ClampForever = 8
     }
 
-    public enum PlayMode
-    {
-        StopSameLayer = 0,
-        StopAll = 4
-    }
-
     public sealed partial class Animation : Behaviour, IEnumerable
     {
         [NonSerialized] Dictionary<string, AnimationState> m_States;
@@ -75,7 +69,6 @@ namespace UnityEngine
         [SerializeField] AnimationClip[] m_Animations = null;
         public bool playAutomatically { get; set; }
         public WrapMode wrapMode { get; set; }
-        public bool animatePhysics { get; set; }
 
         public Animation() { playAutomatically = true; }
 
@@ -103,7 +96,7 @@ namespace UnityEngine
             get { AnimationState s; return States.TryGetValue(name, out s) ? s : null; }
         }
 
-        public void AddClip(AnimationClip clip, string newName)
+        void AddClip(AnimationClip clip, string newName)
         {
             if (clip == null || newName == null) return;
             AnimationState s = new AnimationState();
@@ -114,8 +107,6 @@ namespace UnityEngine
             s.wrapMode = wrapMode;
             States[newName] = s;
         }
-
-        public int GetClipCount() { return States.Count; }
 
         public bool isPlaying
         {
@@ -133,9 +124,7 @@ namespace UnityEngine
         }
 
         public bool Play() { return clip != null && Play(clip.name); }
-        public bool Play(PlayMode mode) { return Play(); }
-        public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
-        public bool Play(string animation, PlayMode mode)
+        public bool Play(string animation)
         {
             AnimationState s = this[animation];
             if (s == null) return false;
@@ -144,9 +133,6 @@ namespace UnityEngine
             s.m_StartTime = Time.s_Time;
             return true;
         }
-
-        public void CrossFade(string animation) { Play(animation); }
-        public void CrossFade(string animation, float fadeLength) { Play(animation); }
 
         public void Stop()
         {
@@ -158,8 +144,6 @@ namespace UnityEngine
             AnimationState s = this[name];
             if (s != null) s.m_Playing = false;
         }
-
-        public void Sample() { }
 
         public IEnumerator GetEnumerator() { return new List<AnimationState>(States.Values).GetEnumerator(); }
     }

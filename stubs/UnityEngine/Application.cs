@@ -1,6 +1,5 @@
 // Stand-in for Unity 4's engine API: Application, Screen, SystemInfo, Debug and Random.
 using System;
-using System.IO;
 
 namespace UnityEngine
 {
@@ -10,14 +9,10 @@ namespace UnityEngine
 
         public static RuntimePlatform platform { get; set; }
         public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor; } }
         public static int targetFrameRate { get; set; }
-        public static bool runInBackground { get; set; }
         public static int loadedLevel { get { return s_LoadedLevel; } }
         public static string loadedLevelName { get { return "Level" + s_LoadedLevel; } }
         public static bool isLoadingLevel { get { return Engine.s_PendingLevel >= 0; } }
-        public static string persistentDataPath { get { return Path.GetDirectoryName(Path.GetFullPath(EngineHost.PlayerPrefsPath)); } }
-        public static string dataPath { get { return AppContext.BaseDirectory; } }
 
         static Application() { platform = RuntimePlatform.WindowsPlayer; targetFrameRate = -1; }
 
@@ -48,16 +43,8 @@ namespace UnityEngine
         public static int height { get; private set; }
         public static float dpi { get; private set; }
         public static int sleepTimeout { get; set; }
-        public static bool fullScreen { get; set; }
 
         static Screen() { width = 800; height = 480; dpi = 160f; sleepTimeout = SleepTimeout.SystemSetting; }
-
-        public static void SetResolution(int width, int height, bool fullscreen)
-        {
-            Screen.width = width;
-            Screen.height = height;
-            fullScreen = fullscreen;
-        }
     }
 
     public sealed partial class SleepTimeout
@@ -69,12 +56,8 @@ namespace UnityEngine
     public sealed partial class SystemInfo
     {
         public static int systemMemorySize { get { return 1024; } }
-        public static int graphicsMemorySize { get { return 256; } }
         public static string deviceModel { get { return "PC"; } }
-        public static string deviceName { get { return Environment.MachineName; } }
         public static string deviceUniqueIdentifier { get { return "0000000000000000"; } }
-        public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
-        public static int processorCount { get { return Environment.ProcessorCount; } }
     }
 
     public sealed partial class Debug
@@ -135,17 +118,5 @@ namespace UnityEngine
                 return v;
             }
         }
-
-        public static Vector3 onUnitSphere
-        {
-            get
-            {
-                Vector3 v;
-                do { v = insideUnitSphere; } while (v.sqrMagnitude < 1e-4f);
-                return v.normalized;
-            }
-        }
-
-        public static Quaternion rotation { get { return Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f)); } }
     }
 }

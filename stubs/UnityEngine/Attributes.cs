@@ -63,13 +63,6 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Field, Inherited = true)]
-    public sealed partial class MultilineAttribute : PropertyAttribute
-    {
-        public MultilineAttribute() { }
-        public MultilineAttribute(int lines) { }
-    }
-
-    [AttributeUsage(AttributeTargets.Field, Inherited = true)]
     public sealed partial class TooltipAttribute : PropertyAttribute
     {
         public readonly string tooltip;

@@ -6,9 +6,6 @@ namespace UnityEngine
     public sealed partial class AudioClip : Object
     {
         public float length { get; internal set; }
-        public int samples { get { return (int)(length * frequency); } }
-        public int frequency { get { return 44100; } }
-        public int channels { get { return 1; } }
 
         internal AudioClip() { }
     }
@@ -24,16 +21,7 @@ namespace UnityEngine
         public float volume { get; set; }
         public float pitch { get; set; }
         public float panLevel { get; set; }
-        public float pan { get; set; }
-        public float spread { get; set; }
-        public float dopplerLevel { get; set; }
-        public float minDistance { get; set; }
-        public float maxDistance { get; set; }
-        public int priority { get; set; }
         public bool mute { get; set; }
-        public bool ignoreListenerVolume { get; set; }
-        public bool ignoreListenerPause { get; set; }
-        public AudioRolloffMode rolloffMode { get; set; }
 
         public AudioSource()
         {
@@ -41,10 +29,6 @@ namespace UnityEngine
             volume = 1f;
             pitch = 1f;
             panLevel = 1f;
-            dopplerLevel = 1f;
-            minDistance = 1f;
-            maxDistance = 500f;
-            priority = 128;
         }
 
         internal override void EngineAwake()
@@ -78,16 +62,6 @@ namespace UnityEngine
         public void Pause() { m_Playing = false; }
         public void PlayOneShot(AudioClip clip) { }
         public void PlayOneShot(AudioClip clip, float volumeScale) { }
-
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
-    }
-
-    public enum AudioRolloffMode
-    {
-        Logarithmic = 0,
-        Linear = 1,
-        Custom = 2
     }
 
     public sealed partial class AudioListener : Behaviour

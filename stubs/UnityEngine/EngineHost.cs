@@ -76,7 +76,6 @@ namespace UnityEngine
             Time.s_RealTime += deltaTime;
             Time.s_DeltaTime = deltaTime * Time.timeScale;
             Time.s_Time += Time.s_DeltaTime;
-            Time.s_TimeSinceLevelLoad += Time.s_DeltaTime;
             Input.NextFrame();
 
             RunStarts();
@@ -549,7 +548,6 @@ namespace UnityEngine
                 if (!go.m_Destroyed && (object)go.m_Transform.m_Parent == null && !go.m_DontDestroyOnLoad) DestroyNow(go);
             }
             Application.s_LoadedLevel = level;
-            Time.s_TimeSinceLevelLoad = 0;
             foreach (GameObject go in s_Objects.ToArray())
             {
                 if (!go.m_Destroyed) Send(go, "OnLevelWasLoaded", level);

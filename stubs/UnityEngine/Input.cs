@@ -127,7 +127,6 @@ namespace UnityEngine
         public static bool anyKey { get { return s_Held.Count > 0; } }
         public static bool anyKeyDown { get { return s_Down.Count > 0; } }
         public static int touchCount { get { return 0; } }
-        public static bool multiTouchEnabled { get; set; }
     }
 
     public enum KeyCode

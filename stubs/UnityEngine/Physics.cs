@@ -18,21 +18,14 @@ namespace UnityEngine
         public float angularDrag { get; set; }
         public bool isKinematic { get; set; }
         public bool useGravity { get; set; }
-        public bool detectCollisions { get; set; }
-        public bool freezeRotation { get; set; }
-        public float maxAngularVelocity { get; set; }
         public Vector3 centerOfMass { get; set; }
         public RigidbodyConstraints constraints { get; set; }
-        public RigidbodyInterpolation interpolation { get; set; }
-        public CollisionDetectionMode collisionDetectionMode { get; set; }
 
         public Rigidbody()
         {
             mass = 1f;
             angularDrag = 0.05f;
             useGravity = true;
-            detectCollisions = true;
-            maxAngularVelocity = 7f;
         }
 
         public Vector3 position { get { return transform.position; } set { transform.position = value; } }
@@ -67,8 +60,6 @@ namespace UnityEngine
                 case ForceMode.VelocityChange: m_AngularImpulse += torque; break;
             }
         }
-        public void AddRelativeTorque(Vector3 torque) { AddTorque(transform.TransformDirection(torque), ForceMode.Force); }
-        public void AddRelativeTorque(Vector3 torque, ForceMode mode) { AddTorque(transform.TransformDirection(torque), mode); }
 
         public void AddForceAtPosition(Vector3 force, Vector3 position) { AddForceAtPosition(force, position, ForceMode.Force); }
         public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode)
@@ -77,34 +68,10 @@ namespace UnityEngine
             AddTorque(Vector3.Cross(position - worldCenterOfMass, force), mode);
         }
 
-        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius)
-        {
-            AddExplosionForce(explosionForce, explosionPosition, explosionRadius, 0f, ForceMode.Force);
-        }
-        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
-        {
-            AddExplosionForce(explosionForce, explosionPosition, explosionRadius, upwardsModifier, ForceMode.Force);
-        }
-        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier, ForceMode mode)
-        {
-            Vector3 d = worldCenterOfMass - (explosionPosition - Vector3.up * upwardsModifier);
-            float dist = d.magnitude;
-            if (explosionRadius > 0f && dist > explosionRadius) return;
-            float falloff = explosionRadius > 0f ? 1f - dist / explosionRadius : 1f;
-            AddForce((dist > 0f ? d / dist : Vector3.up) * explosionForce * falloff, mode);
-        }
-
-        public Vector3 GetPointVelocity(Vector3 worldPoint)
-        {
-            return velocity + Vector3.Cross(angularVelocity, worldPoint - worldCenterOfMass);
-        }
-
         public void MovePosition(Vector3 position) { transform.position = position; }
         public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
         public void Sleep() { }
         public void WakeUp() { }
-        public bool IsSleeping() { return false; }
-        public void SetDensity(float density) { }
     }
 
     public enum ForceMode
@@ -128,20 +95,6 @@ namespace UnityEngine
         FreezePosition = 14,
         FreezeRotation = 112,
         FreezeAll = 126
-    }
-
-    public enum RigidbodyInterpolation
-    {
-        None = 0,
-        Interpolate = 1,
-        Extrapolate = 2
-    }
-
-    public enum CollisionDetectionMode
-    {
-        Discrete = 0,
-        Continuous = 1,
-        ContinuousDynamic = 2
     }
 
     public partial class Collider : Component
@@ -400,7 +353,6 @@ namespace UnityEngine
 
         public static void IgnoreLayerCollision(int layer1, int layer2) { }
         public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore) { }
-        public static bool GetIgnoreLayerCollision(int layer1, int layer2) { return false; }
 
         class Contact
         {
@@ -444,7 +396,6 @@ namespace UnityEngine
                     Contact c = new Contact { a = colliders[i], b = colliders[j], ra = bodies[i], rb = bodies[j] };
                     if ((object)c.ra == null && (object)c.rb == null) continue;
                     if (ReferenceEquals(c.ra, c.rb)) continue;
-                    if (((object)c.ra != null && !c.ra.detectCollisions) || ((object)c.rb != null && !c.rb.detectCollisions)) continue;
                     if (!boxes[i].Intersects(boxes[j])) continue;
                     long key = PairKey(c.a, c.b);
                     if (s_Ignored.Contains(key)) continue;
@@ -542,8 +493,6 @@ namespace UnityEngine
             if ((k & RigidbodyConstraints.FreezeRotationX) != 0) w.x = 0f;
             if ((k & RigidbodyConstraints.FreezeRotationY) != 0) w.y = 0f;
             if ((k & RigidbodyConstraints.FreezeRotationZ) != 0) w.z = 0f;
-            if (rb.freezeRotation) w = Vector3.zero;
-            if (w.magnitude > rb.maxAngularVelocity) w = w.normalized * rb.maxAngularVelocity;
             Transform t = rb.transform;
             Vector3 p = t.position + v * dt;
             if (p.y < 0f)
@@ -600,14 +549,6 @@ namespace UnityEngine
             return hits.Length > 0;
         }
 
-        public static bool Linecast(Vector3 start, Vector3 end) { RaycastHit h; return Linecast(start, end, out h, DefaultRaycastLayers); }
-        public static bool Linecast(Vector3 start, Vector3 end, int layerMask) { RaycastHit h; return Linecast(start, end, out h, layerMask); }
-        public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo) { return Linecast(start, end, out hitInfo, DefaultRaycastLayers); }
-        public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask)
-        {
-            return Raycast(new Ray(start, end - start), out hitInfo, (end - start).magnitude, layerMask);
-        }
-
         public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction) { return RaycastAll(new Ray(origin, direction), Mathf.Infinity, DefaultRaycastLayers); }
         public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance) { return RaycastAll(new Ray(origin, direction), distance, DefaultRaycastLayers); }
         public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance, int layerMask) { return RaycastAll(new Ray(origin, direction), distance, layerMask); }
@@ -637,9 +578,6 @@ namespace UnityEngine
             }
             return list.ToArray();
         }
-
-        public static bool CheckSphere(Vector3 position, float radius) { return OverlapSphere(position, radius, DefaultRaycastLayers).Length > 0; }
-        public static bool CheckSphere(Vector3 position, float radius, int layerMask) { return OverlapSphere(position, radius, layerMask).Length > 0; }
 
         static List<Collider> ActiveColliders(int layerMask)
         {

@@ -14,8 +14,6 @@ namespace UnityEngine
         public float farClipPlane { get; set; }
         public float depth { get; set; }
         public int cullingMask { get; set; }
-        public Color backgroundColor { get; set; }
-        public CameraClearFlags clearFlags { get; set; }
 
         public Camera()
         {
@@ -25,7 +23,6 @@ namespace UnityEngine
             nearClipPlane = 0.3f;
             farClipPlane = 1000f;
             cullingMask = -1;
-            clearFlags = CameraClearFlags.Skybox;
         }
 
         public static Camera main
@@ -44,21 +41,6 @@ namespace UnityEngine
 
         // The camera being rendered; nothing is rendered here.
         public static Camera current { get { return null; } }
-
-        public static Camera[] allCameras
-        {
-            get
-            {
-                List<Camera> list = new List<Camera>();
-                foreach (GameObject go in Engine.LiveObjects())
-                {
-                    if (!go.activeInHierarchy) continue;
-                    Camera c = go.GetComponent<Camera>();
-                    if (c != null && c.enabled) list.Add(c);
-                }
-                return list.ToArray();
-            }
-        }
 
         public Rect pixelRect
         {
@@ -128,17 +110,6 @@ namespace UnityEngine
         }
 
         public Ray ScreenPointToRay(Vector3 position) { return ViewportPointToRay(ScreenToViewportPoint(position)); }
-
-        public void Render() { }
-    }
-
-    public enum CameraClearFlags
-    {
-        Skybox = 1,
-        Color = 2,
-        SolidColor = 2,
-        Depth = 3,
-        Nothing = 4
     }
 
     public partial class Light : Behaviour
@@ -149,7 +120,6 @@ namespace UnityEngine
         public float range { get; set; }
         public float spotAngle { get; set; }
         public int cullingMask { get; set; }
-        public LightShadows shadows { get; set; }
 
         public Light()
         {
@@ -168,13 +138,6 @@ namespace UnityEngine
         Directional = 1,
         Point = 2,
         Area = 3
-    }
-
-    public enum LightShadows
-    {
-        None = 0,
-        Hard = 1,
-        Soft = 2
     }
 
     public partial class LensFlare : Behaviour
@@ -204,11 +167,9 @@ namespace UnityEngine
         [NonSerialized] bool m_Instanced;
 
         public bool enabled { get { return m_RendererEnabled; } set { m_RendererEnabled = value; } }
-        public bool isVisible { get { return m_RendererEnabled && gameObject.activeInHierarchy; } }
         public bool castShadows { get; set; }
         public bool receiveShadows { get; set; }
         public int lightmapIndex { get; set; }
-        public Vector4 lightmapTilingOffset { get; set; }
 
         // Layouts carry no materials, so each renderer starts with one of its own, as an imported model's would.
         public Renderer()
@@ -280,19 +241,10 @@ namespace UnityEngine
 
     public partial class TrailRenderer : Renderer
     {
-        public float time { get; set; }
-        public float startWidth { get; set; }
-        public float endWidth { get; set; }
-        public bool autodestruct { get; set; }
     }
 
     public partial class LineRenderer : Renderer
     {
-        public bool useWorldSpace { get; set; }
-        public void SetVertexCount(int count) { }
-        public void SetPosition(int index, Vector3 position) { }
-        public void SetWidth(float start, float end) { }
-        public void SetColors(Color start, Color end) { }
     }
 
     public partial class MeshFilter : Component
@@ -319,11 +271,6 @@ namespace UnityEngine
         Vector3[] m_Vertices = new Vector3[0];
 
         public Vector3[] vertices { get { return (Vector3[])m_Vertices.Clone(); } set { m_Vertices = value != null ? (Vector3[])value.Clone() : new Vector3[0]; } }
-        public Vector3[] normals { get; set; }
-        public Vector2[] uv { get; set; }
-        public Color[] colors { get; set; }
-        public int[] triangles { get; set; }
-        public int vertexCount { get { return m_Vertices.Length; } }
 
         public Bounds bounds
         {
@@ -336,9 +283,7 @@ namespace UnityEngine
             }
         }
 
-        public void Clear() { m_Vertices = new Vector3[0]; triangles = new int[0]; }
         public void RecalculateBounds() { }
-        public void RecalculateNormals() { }
 
         internal override Object CloneAsset()
         {
@@ -353,7 +298,6 @@ namespace UnityEngine
         Dictionary<string, object> m_Properties = new Dictionary<string, object>();
 
         public Shader shader { get; set; }
-        public int renderQueue { get; set; }
 
         public Material(Shader shader) { this.shader = shader; }
 
@@ -361,14 +305,11 @@ namespace UnityEngine
         {
             name = source.name;
             shader = source.shader;
-            renderQueue = source.renderQueue;
             m_Properties = new Dictionary<string, object>(source.m_Properties);
         }
 
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-        public Vector2 mainTextureOffset { get; set; }
-        public Vector2 mainTextureScale { get; set; }
 
         T Get<T>(string name, T def)
         {
@@ -376,15 +317,12 @@ namespace UnityEngine
             return m_Properties.TryGetValue(name, out v) && v is T ? (T)v : def;
         }
 
-        public bool HasProperty(string propertyName) { return m_Properties.ContainsKey(propertyName); }
         public void SetFloat(string propertyName, float value) { m_Properties[propertyName] = value; }
         public float GetFloat(string propertyName) { return Get(propertyName, 0f); }
         public void SetColor(string propertyName, Color color) { m_Properties[propertyName] = color; }
         public Color GetColor(string propertyName) { return Get(propertyName, Color.white); }
         public void SetTexture(string propertyName, Texture texture) { m_Properties[propertyName] = texture; }
         public Texture GetTexture(string propertyName) { return Get<Texture>(propertyName, null); }
-        public void SetVector(string propertyName, Vector4 vector) { m_Properties[propertyName] = vector; }
-        public Vector4 GetVector(string propertyName) { return Get(propertyName, Vector4.zero); }
 
         internal override Object CloneAsset()
         {
@@ -482,17 +420,10 @@ namespace UnityEngine
         public bool loop { get; set; }
         public float duration { get; set; }
         public bool playOnAwake { get; set; }
-        public float startDelay { get; set; }
         public float startLifetime { get; set; }
-        public float startSpeed { get; set; }
         public float startSize { get; set; }
-        public float startRotation { get; set; }
         public Color startColor { get; set; }
-        public float playbackSpeed { get; set; }
-        public float emissionRate { get; set; }
         public bool enableEmission { get; set; }
-        public int maxParticles { get; set; }
-        public float gravityModifier { get; set; }
 
         public ParticleSystem()
         {
@@ -500,13 +431,9 @@ namespace UnityEngine
             duration = 5f;
             playOnAwake = true;
             startLifetime = 5f;
-            startSpeed = 5f;
             startSize = 1f;
             startColor = Color.white;
-            playbackSpeed = 1f;
-            emissionRate = 10f;
             enableEmission = true;
-            maxParticles = 1000;
         }
 
         internal override void EngineAwake()
@@ -516,13 +443,9 @@ namespace UnityEngine
 
         double Now { get { return Time.s_Time; } }
 
-        bool Running { get { return m_Playing && (loop || Now - m_StartTime < startDelay + duration); } }
+        bool Running { get { return m_Playing && (loop || Now - m_StartTime < duration); } }
 
         public bool isPlaying { get { return Running; } }
-        public bool isStopped { get { return !Running && !IsAlive(false); } }
-        public bool isPaused { get { return false; } }
-        public float time { get { return m_Playing ? (float)(Now - m_StartTime) : 0f; } set { m_StartTime = Now - value; } }
-        public int particleCount { get { return IsAlive(false) ? 1 : 0; } }
 
         public void Play() { Play(true); }
         public void Play(bool withChildren)
@@ -536,13 +459,10 @@ namespace UnityEngine
         public void Stop(bool withChildren)
         {
             if (Running) m_AliveUntil = Math.Max(m_AliveUntil, Now + startLifetime);
-            else if (m_Playing) m_AliveUntil = Math.Max(m_AliveUntil, m_StartTime + startDelay + duration + startLifetime);
+            else if (m_Playing) m_AliveUntil = Math.Max(m_AliveUntil, m_StartTime + duration + startLifetime);
             m_Playing = false;
             if (withChildren) foreach (ParticleSystem p in Children()) p.Stop(false);
         }
-
-        public void Pause() { Pause(true); }
-        public void Pause(bool withChildren) { }
 
         public void Clear() { Clear(true); }
         public void Clear(bool withChildren)
@@ -560,7 +480,7 @@ namespace UnityEngine
         public bool IsAlive(bool withChildren)
         {
             bool alive = Running || Now < m_AliveUntil
-                || (m_Playing && Now < m_StartTime + startDelay + duration + startLifetime);
+                || (m_Playing && Now < m_StartTime + duration + startLifetime);
             if (!alive && withChildren)
             {
                 foreach (ParticleSystem p in Children()) if (p.IsAlive(false)) return true;
@@ -586,10 +506,7 @@ namespace UnityEngine
     {
         public bool emit { get; set; }
         public bool enabled { get; set; }
-        public int particleCount { get { return 0; } }
         public void Emit() { }
-        public void Emit(int count) { }
-        public void ClearParticles() { }
     }
 
     public sealed partial class ParticleRenderer : Renderer

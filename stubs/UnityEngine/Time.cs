@@ -8,20 +8,16 @@ namespace UnityEngine
         internal static double s_Time;
         internal static double s_FixedTime;
         internal static double s_RealTime;
-        internal static double s_TimeSinceLevelLoad;
         internal static float s_DeltaTime;
         internal static int s_FrameCount;
         internal static bool s_InFixedStep;
 
         public static float time { get { return (float)(s_InFixedStep ? s_FixedTime : s_Time); } }
         public static float deltaTime { get { return s_InFixedStep ? fixedDeltaTime : s_DeltaTime; } }
-        public static float smoothDeltaTime { get { return s_DeltaTime; } }
         public static float fixedTime { get { return (float)s_FixedTime; } }
         public static float fixedDeltaTime { get; set; }
         public static float timeScale { get; set; }
-        public static float maximumDeltaTime { get; set; }
         public static float realtimeSinceStartup { get { return (float)s_RealTime; } }
-        public static float timeSinceLevelLoad { get { return (float)s_TimeSinceLevelLoad; } }
         public static int frameCount { get { return s_FrameCount; } }
 
         static Time() { Reset(); }
@@ -31,13 +27,11 @@ namespace UnityEngine
             s_Time = 0;
             s_FixedTime = 0;
             s_RealTime = 0;
-            s_TimeSinceLevelLoad = 0;
             s_DeltaTime = 0f;
             s_FrameCount = 0;
             s_InFixedStep = false;
             fixedDeltaTime = 0.02f;
             timeScale = 1f;
-            maximumDeltaTime = 0.333333343f;
         }
     }
 }
