@@ -22,6 +22,8 @@ public static class Program
             else commands = File.OpenText(args[i]);
         }
 
+        // The host is the phone the game runs on.
+        Application.platform = RuntimePlatform.Android;
         new GameObject("Start").AddComponent<Startup>();
         EngineHost.Frame(FrameTime);
 
@@ -47,7 +49,7 @@ public static class Program
                         break;
                     }
                     if (words[0] == "click") target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-                    else target.SendMessage("OnPress", words[0] == "press", SendMessageOptions.DontRequireReceiver);
+                    else Touch(target, words[0] == "press");
                     Run(FrameTime);
                     break;
                 case "back":
@@ -67,6 +69,18 @@ public static class Program
             }
         }
         return 0;
+    }
+
+    // Fingers held on the screen: the first is the hovered object, the second the other one.
+    static readonly List<GameObject> Touches = new List<GameObject>();
+
+    static void Touch(GameObject target, bool down)
+    {
+        if (down) Touches.Add(target);
+        else Touches.Remove(target);
+        UICamera.hoveredObject = down ? target : (Touches.Count > 0 ? Touches[0] : null);
+        UICamera.hoveredObject2 = Touches.Count > 1 ? Touches[Touches.Count - 1] : null;
+        target.SendMessage("OnPress", down, SendMessageOptions.DontRequireReceiver);
     }
 
     static void Run(float seconds)

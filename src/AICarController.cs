@@ -1,10 +1,11 @@
 /*
  * Drives a computer car. In a race it follows the arena's patrol loop. In the kingdom mode it makes
  * for the king's cup while the cup lies free, for the cup's carrier, or, carrying the cup, for its
- * destination. Otherwise it makes for the car GameCarFight picks (the car that attacked it first),
+ * destination. Otherwise it makes for the live car that attacked it, else the one GameCarFight picks,
  * chosen anew every TargetTime seconds or when that car is dead, and patrols when there is none.
  * After hitting a car or standing stuck it drops its target, backs off for RetreatTime at full
- * lock and drives on past the block for as long. It holds still until the start countdown is over and while a guide runs.
+ * lock and drives on past the block for as long. It holds still until the start countdown is over
+ * and while a guide runs.
  */
 using UnityEngine;
 
@@ -133,7 +134,8 @@ public class AICarController : CarController
         mTargetTimer -= deltaTime;
         if (mTarget == null || mTargetTimer <= 0.0f || mTarget.GetComponent<GameCarFightData>().life <= 0.0f)
         {
-            mTarget = mGameCarFight.attacker != null ? mGameCarFight.attacker : mGameCarFight.findTarget();
+            Transform attacker = mGameCarFight.attacker;
+            mTarget = attacker != null && attacker.GetComponent<GameCarFightData>().life > 0.0f ? attacker : mGameCarFight.findTarget();
             mTargetTimer = TargetTime;
         }
         if (mTarget == null || mTarget.GetComponent<GameCarFightData>().life <= 0.0f)

@@ -14,19 +14,12 @@ public class StartGame : MonoBehaviour
     {
         PlayerCarSetupProperties setup = GlobalManager.getPlayerCarSetupProperties();
         int carType = setup.carType;
-        Vector3 position;
-        Quaternion rotation;
-        AICarsSetup.GetStartPose(0, out position, out rotation);
-
-        selectedCar = Instantiate(PrefabSources.GetCarPrefab(carType), position, rotation) as GameObject;
+        selectedCar = AICarsSetup.CreateCar(carType, 0);
         GameCarFightData data = selectedCar.GetComponent<GameCarFightData>();
-        data.AICarType = carType;
-        data.driverNo = 0;
         data.setMaxRealSpeed(CarInfos.getCarSpeed(carType));
         data.setMaxRealLife(CarInfos.getCarLife(carType));
         data.setMaxRealAttack(CarInfos.getCarAttack(carType));
         data.setArmor(CarInfos.getCarArmor(carType));
-        data.setCarOriginalPR(position, rotation);
         selectedCar.GetComponent<Weapons>().arm(Weapons.transfer(setup.decorationType));
 
         bool touch = Application.platform == RuntimePlatform.Android;

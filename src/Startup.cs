@@ -25,6 +25,8 @@ public class Startup : MonoBehaviour
 
     void OnLevelWasLoaded(int level)
     {
+        // The level load destroyed the pooled shells.
+        Pools.clear();
         if (level == 0)
         {
             Instantiate(Resources.Load(MainScreenLayout));

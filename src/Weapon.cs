@@ -1,8 +1,8 @@
 /*
- * The component on every prop a car carries. Awake finds the car (the nearest object above with a
- * rigidbody) and reads the prop's properties; Weapons and CarEquipDataContainer call it again once
- * the type is set or the prop is parented. When a fixed prop's trigger touches another car, that
- * car suffers the prop's attack; bumpers also push it, the fallout ball swings and saws spark.
+ * The component on every prop a car carries. Awake reads the prop's properties; Weapons calls it
+ * again once it has set the type. When a fixed prop's trigger touches another car, that car
+ * suffers the prop's attack; bumpers also push it, the fallout ball swings and saws spark. The
+ * prop's own car is the nearest object above it with a rigidbody.
  */
 using UnityEngine;
 
@@ -10,12 +10,10 @@ public class Weapon : MonoBehaviour
 {
 	public Weapons.WeaponType weaponType;
 
-	private GameObject mOwnerCar;
 	private PropProperties mProperties;
 
 	public void Awake()
 	{
-		mOwnerCar = MonoUtils.fetchRigidbodyObjectFromParent(gameObject);
 		// A Weapon added in code wakes once before its type is set, and None has no properties.
 		if (weaponType != Weapons.WeaponType.None)
 		{
@@ -32,7 +30,7 @@ public class Weapon : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Reads the car and the properties anew, as the car respawns.
+	/// Reads the properties anew, as the car respawns.
 	/// </summary>
 	public void reset()
 	{
@@ -67,16 +65,13 @@ public class Weapon : MonoBehaviour
 	/// </summary>
 	void OnTriggerEnter(Collider other)
 	{
-		if (mOwnerCar == null)
-		{
-			mOwnerCar = MonoUtils.fetchRigidbodyObjectFromParent(gameObject);
-		}
+		GameObject ownerCar = MonoUtils.fetchRigidbodyObjectFromParent(gameObject);
 		GameObject car = MonoUtils.fetchRigidbodyObjectFromParent(other.gameObject);
-		if (mOwnerCar == null || car == null || car == mOwnerCar || other.tag == CarBasicProperties.WeaponTag)
+		if (ownerCar == null || car == null || car == ownerCar || other.tag == CarBasicProperties.WeaponTag)
 		{
 			return;
 		}
-		if (!hit(mOwnerCar, car, weaponType, other.tag, mProperties.attack))
+		if (!hit(ownerCar, car, weaponType, other.tag, mProperties.attack))
 		{
 			return;
 		}
@@ -86,16 +81,16 @@ public class Weapon : MonoBehaviour
 			case Weapons.WeaponType.Bounce:
 			case Weapons.WeaponType.FrontShovelBumper:
 			case Weapons.WeaponType.BounceForward2:
-				mOwnerCar.GetComponent<Weapons>().bound(car.rigidbody, contact);
+				ownerCar.GetComponent<Weapons>().bound(car.rigidbody, contact);
 				break;
 			case Weapons.WeaponType.FalloutBall:
-				mOwnerCar.GetComponent<Weapons>().falloutAttack();
+				ownerCar.GetComponent<Weapons>().falloutAttack();
 				break;
 			case Weapons.WeaponType.SmallElectricSaw:
 			case Weapons.WeaponType.BigElectricSaw:
 			case Weapons.WeaponType.DoubleWingSaw:
 			case Weapons.WeaponType.DoubleWingSaw2:
-				mOwnerCar.GetComponent<CarEffect>().startSawEffect(contact);
+				ownerCar.GetComponent<CarEffect>().startSawEffect(contact);
 				break;
 		}
 	}

@@ -7,8 +7,10 @@ public class MenuTests
     /// <summary>The main screen from a fresh start; prepare may change the saved progress first.</summary>
     private static void Boot(Action prepare)
     {
+        // Kept in memory over a start, so cleared as a new process would have them.
         MainUIController.ScreenIndex = MainUIController.MainScreen;
         GlobalManager.SetGuideFirstGameStep(0);
+        GlobalManager.SetGuideFirstGameState(false);
         TestGame.Fresh();
         if (prepare != null)
         {
@@ -132,5 +134,23 @@ public class MenuTests
         Boot(() => PersistenceHelper.SaveLimitedTimeOfferDate(DateTime.Now.AddHours(-49).ToString()));
         Assert.Null(GameObject.Find("LTOButtonTime"));
         Assert.False(PersistenceHelper.GetLimitedTimeOfferState());
+    }
+
+    [Fact]
+    public void PurchaseGuideWalksFromTheGarageToAnUpgradeAndEnds()
+    {
+        Boot(() =>
+        {
+            PersistenceHelper.SaveGuideFirstGameState(false);
+            GlobalManager.SaveGuideFirstGameState(false);
+        });
+        foreach (string button in new string[] { "GarageButton", "NextCar", "UnlockButton", "PurchaseOk", "SpeedUp", "PurchaseOk" })
+        {
+            Click(button);
+        }
+        Assert.Equal(GuideController.PurchaseStep7Back, GuideController.PurchaseStep);
+        Click("GarageBack");
+        Assert.False(PersistenceHelper.GetGuidePurchaseCar());
+        Assert.Null(GameObject.Find("GuideWrapper"));
     }
 }

@@ -28,6 +28,7 @@ public static class TestGame
     {
         EngineHost.Reset();
         EngineHost.PlayerPrefsPath = EngineHost.PlayerPrefsPath;
+        Pools.clear();
         foreach (Type type in Cached)
         {
             foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))

@@ -13,8 +13,6 @@ public class WeaponTests
         {
             GlobalManager.SaveGuideKillCar(false);
         }
-        // Pooled shells of an earlier test were destroyed with its scene.
-        Pools.clear();
         GlobalManager.setLevelNo(1);
         Application.LoadLevel(GlobalManager.getUnitySceneIndex() + 1);
         TestGame.Run(0.2f);
