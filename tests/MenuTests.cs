@@ -7,10 +7,6 @@ public class MenuTests
     /// <summary>The main screen from a fresh start; prepare may change the saved progress first.</summary>
     private static void Boot(Action prepare)
     {
-        // Kept in memory over a start, so cleared as a new process would have them.
-        MainUIController.ScreenIndex = MainUIController.MainScreen;
-        GlobalManager.SetGuideFirstGameStep(0);
-        GlobalManager.SetGuideFirstGameState(false);
         TestGame.Fresh();
         if (prepare != null)
         {

@@ -29,6 +29,8 @@ public static class TestGame
         EngineHost.Reset();
         EngineHost.PlayerPrefsPath = EngineHost.PlayerPrefsPath;
         Pools.clear();
+        // The same draws every run: daily tasks, computer drivers, pickups.
+        UnityEngine.Random.seed = 1;
         foreach (Type type in Cached)
         {
             foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
@@ -39,6 +41,11 @@ public static class TestGame
                 }
             }
         }
+        // Kept in memory over a start, so cleared as a new process would have them.
+        MainUIController.ScreenIndex = MainUIController.MainScreen;
+        GuideController.PurchaseStep = GuideController.PurchaseStep1Garage;
+        GlobalManager.SetGuideFirstGameStep(0);
+        GlobalManager.SetGuideFirstGameState(false);
         GlobalManager.init();
         LevelData.Init();
         PrefabSources.Init();
