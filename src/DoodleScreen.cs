@@ -54,12 +54,18 @@ public class DoodleScreen : MonoBehaviour
         BackgroundMusics.Play();
         DailyTask.init();
         MainScreen mainScreen = GetComponent<MainScreen>();
+        // The screen's own dialogs go first, so the back key closes any opened later before them.
+        AddDynamicDialog(mainScreen.setting);
+        AddDynamicDialog(mainScreen.dailyTask);
+        AddDynamicDialog(videoRewardCompleted);
         if (!DailyReward.isCollected())
         {
             mainScreen.SetDailyRewardButton(NGUITools.AddChild(mainScreen.bottom, PrefabSources.GetUIDailyRewardButton()));
         }
         if (GlobalManager.GetGuideFirstGameState())
         {
+            // The offer's time runs from the first start, as ShowLimitedTimeOffer keeps it.
+            PersistenceHelper.SaveLimitedTimeOfferDate(PersistenceHelper.GetLimitedTimeOfferDate());
             mainScreen.ShowLimitedTimeOfferButton();
         }
         else

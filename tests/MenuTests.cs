@@ -24,6 +24,14 @@ public class MenuTests
         TestGame.Run(0.1f);
     }
 
+    private static void Back()
+    {
+        EngineHost.SetKey(KeyCode.Escape, true);
+        TestGame.Run(TestGame.FrameTime);
+        EngineHost.SetKey(KeyCode.Escape, false);
+        TestGame.Run(TestGame.FrameTime);
+    }
+
     private static string Text(string name)
     {
         return GameObject.Find(name).GetComponent<UILabel>().text;
@@ -93,6 +101,24 @@ public class MenuTests
     }
 
     [Fact]
+    public void ShopSellsCoinsForGemsAndBillingNeverPays()
+    {
+        Boot(() => GlobalManager.addGem(PlayerCareer.ShopPurchaseGem[0]));
+        Click("ShopButton");
+        Click("Coin0");
+        Click("CoinOk");
+        Assert.Equal(5000 + PlayerCareer.ShopPurchaseCoin[0], GlobalManager.getCoin());
+        Assert.Equal(0, GlobalManager.getGem());
+        Assert.Equal((5000 + PlayerCareer.ShopPurchaseCoin[0]).ToString(), Text("Coin"));
+
+        Click("Coin0");
+        Click("CoinOk");
+        Assert.Equal(5000 + PlayerCareer.ShopPurchaseCoin[0], GlobalManager.getCoin());
+        Click("Gem0");
+        Assert.Equal(0, GlobalManager.getGem());
+    }
+
+    [Fact]
     public void LockedLevelCannotBeChosenAndTheChosenOneStarts()
     {
         Boot(null);
@@ -114,10 +140,25 @@ public class MenuTests
         Boot(null);
         bool music = GlobalManager.getSettingMusicState();
         Click("SettingButton");
+        Assert.Equal(music, GameObject.Find("BackgroundMusic").GetComponent<AudioSource>().isPlaying);
         Click("MusicButton");
         Assert.Equal(!music, GlobalManager.getSettingMusicState());
+        Assert.Equal(!music, GameObject.Find("BackgroundMusic").GetComponent<AudioSource>().isPlaying);
         TestGame.Restart();
         Assert.Equal(!music, GlobalManager.getSettingMusicState());
+    }
+
+    [Fact]
+    public void BackKeyClosesTheOpenDialogThenAsksToQuit()
+    {
+        Boot(null);
+        Click("SettingButton");
+        Back();
+        Assert.Null(GameObject.Find("CloseSetting"));
+        Assert.Null(GameObject.Find("ExitGame(Clone)"));
+        Back();
+        Click("Quit");
+        Assert.True(EngineHost.QuitRequested);
     }
 
     [Fact]
