@@ -3,9 +3,9 @@
  * for the king's cup while the cup lies free, for the cup's carrier, or, carrying the cup, for its
  * destination. Otherwise it makes for the live car that attacked it, else the one GameCarFight picks,
  * chosen anew every TargetTime seconds or when that car is dead, and patrols when there is none.
- * After hitting a car or standing stuck it drops its target, backs off for RetreatTime at full
- * lock and drives on past the block for as long. It holds still until the start countdown is over
- * and while a guide runs.
+ * A crash with the player's car costs each car the other's attack. After hitting a car or standing
+ * stuck it drops its target, backs off for RetreatTime at full lock and drives on past the block
+ * for as long. It holds still until the start countdown is over and while a guide runs.
  */
 using UnityEngine;
 
@@ -99,8 +99,16 @@ public class AICarController : CarController
     void OnCollisionEnter(Collision collision)
     {
         GameObject other = MonoUtils.fetchRigidbodyObjectFromParent(collision.gameObject);
-        if (other != null && other.GetComponent<GameCarFightData>() != null)
+        GameCarFightData otherData = other == null ? null : other.GetComponent<GameCarFightData>();
+        if (otherData != null)
         {
+            // The player's car has no handler of its own, so both sides of its crash are dealt here.
+            GameCarFightData data = GetComponent<GameCarFightData>();
+            if (otherData.isPlayer() && otherData.life > 0.0f && data.life > 0.0f)
+            {
+                Weapon.hit(other, gameObject, Weapons.WeaponType.None, GameCarFightData.CarBody, otherData.mCarBasicProperties.maxAttack);
+                Weapon.hit(gameObject, other, Weapons.WeaponType.None, GameCarFightData.CarBody, data.mCarBasicProperties.maxAttack);
+            }
             Retreat(other.transform.position);
         }
     }

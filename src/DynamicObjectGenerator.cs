@@ -68,17 +68,16 @@ public class DynamicObjectGenerator : MonoBehaviour
 
     private static GameObject GetRandomItem()
     {
-        switch (RalbeNix.random(0, 6))
+        // No straight rocket: Weapons.arm equips nothing for it.
+        switch (RalbeNix.random(0, 5))
         {
             case 0:
                 return PrefabSources.GetSceneWeaponNo2();
             case 1:
                 return PrefabSources.GetSceneWeaponBomb();
             case 2:
-                return PrefabSources.GetSceneWeaponRocket();
-            case 3:
                 return PrefabSources.GetSceneWeaponTrackRocket();
-            case 4:
+            case 3:
                 return PrefabSources.GetSceneWeaponInvincible();
             default:
                 return PrefabSources.GetSceneWeaponExplosionSelf();
