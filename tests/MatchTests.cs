@@ -194,6 +194,49 @@ public class MatchTests
         Assert.True((enemy.transform.position - home).magnitude < 0.1f);
     }
 
+    [Fact]
+    public void KillCarGuideEndsWhenThePlayerRamsTheMarkedCarToDeath()
+    {
+        TestGame.Boot();
+        GlobalManager.setLevelNo(1);
+        Application.LoadLevel(GlobalManager.getUnitySceneIndex() + 1);
+        TestGame.Run(0.2f);
+        GameObject.Find("GuideNext").SendMessage("OnClick");
+        GameObject player = Player();
+        GameObject marked = Cars()[0];
+        Assert.False(Cars()[1].activeSelf);
+        GameCarFightData data = player.GetComponent<GameCarFightData>();
+        float life = data.life;
+
+        // The cars crash: each loses the other's attack over its own armour.
+        player.transform.position = marked.transform.TransformPoint(0, 0, 3);
+        TestGame.Run(0.1f);
+        Assert.Equal(0f, marked.GetComponent<GameCarFightData>().life);
+        Assert.Equal(life - 15f / CarInfos.getCarArmor(data.AICarType), data.life, 3);
+
+        TestGame.Run(2.5f);
+        Assert.Null(GameObject.Find("GuideKillCar(Clone)"));
+        Assert.False(GlobalManager.GetGuideKillCar());
+        Assert.True(Cars()[1].activeSelf);
+        Assert.True(GameObject.Find("PauseButton") != null);
+    }
+
+    [Fact]
+    public void BackKeyPausesTheMatchAndResumesIt()
+    {
+        StartMatch(1);
+        GameObject pause = GameObject.Find("GameScreen").GetComponent<GameScreen>().pause;
+        for (int i = 0; i != 2; i++)
+        {
+            EngineHost.SetKey(KeyCode.Escape, true);
+            TestGame.Run(TestGame.FrameTime);
+            EngineHost.SetKey(KeyCode.Escape, false);
+            TestGame.Run(TestGame.FrameTime);
+            Assert.Equal(i == 0, pause.activeSelf);
+            Assert.Equal(i == 0 ? 0f : 1f, Time.timeScale);
+        }
+    }
+
     static GameCarFight Car(int driverNo, Vector3 position)
     {
         GameObject car = Object.Instantiate(PrefabSources.GetCarPrefab(1), position, Quaternion.identity) as GameObject;
