@@ -19,6 +19,7 @@ public class CarCameraShake : MonoBehaviour
     float shakeDelta = 0.05f; // 震动偏移量
     float frameTime = 0.03f;
     Camera selfCamera;
+    MessageHandler mDrasticCollisionHandler;
 
     int count = 0;
     int sig = 1; // 震动方向标识
@@ -35,6 +36,15 @@ public class CarCameraShake : MonoBehaviour
         frameTime = 0.03f;
         // Shake replaces this, so the value here is never used for shaking.
         shakeDelta = 0.005f;
+        mDrasticCollisionHandler = new DrasticCollisionHandler(this);
+    }
+
+    void OnDestroy()
+    {
+        if (mDrasticCollisionHandler != null)
+        {
+            mDrasticCollisionHandler.remove();
+        }
     }
 
     void Update()

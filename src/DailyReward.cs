@@ -8,7 +8,7 @@ public static class DailyReward
 {
     public const int Days = 7;
 
-    public static readonly int[] RewardNumberInfo = { 500, 50, 10, 1000, 2000, 100, 20 };
+    public static readonly int[] RewardNumberInfo = { 500, 50, 100, 1000, 2000, 100, 200 };
 
     /// <summary>1 coin, 2 gem, else experience.</summary>
     public static readonly int[] RewardTypeInfo = { 1, 3, 2, 1, 1, 3, 2 };

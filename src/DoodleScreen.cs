@@ -55,6 +55,8 @@ public class DoodleScreen : MonoBehaviour
         DailyTask.init();
         MainScreen mainScreen = GetComponent<MainScreen>();
         // The screen's own dialogs go first, so the back key closes any opened later before them.
+        AddDynamicDialog(viewMode);
+        AddDynamicDialog(purchaseDialog);
         AddDynamicDialog(mainScreen.setting);
         AddDynamicDialog(mainScreen.dailyTask);
         AddDynamicDialog(videoRewardCompleted);
@@ -99,7 +101,7 @@ public class DoodleScreen : MonoBehaviour
             GameObject dialog = mDynamicDialogs[i];
             if (dialog != null && dialog.active)
             {
-                dialog.SetActive(false);
+                UIMsgBridge.Close(dialog);
                 return;
             }
         }

@@ -594,4 +594,20 @@ public class GameCarFightData : MonoBehaviour
             mSeizeKingCup.Update(deltaTime);
         }
     }
+
+    /// <summary>
+    /// A crash of the player's car faster than DocumentData.ShakeCameraSpeed shakes the camera by
+    /// that speed (Msg_DrasticCollision).
+    /// </summary>
+    void OnCollisionEnter(Collision collision)
+    {
+        float speed = collision.relativeVelocity.magnitude;
+        if (isPlayer() && speed > DocumentData.ShakeCameraSpeed)
+        {
+            Message message = default(Message);
+            message.what = Message.Msg_DrasticCollision;
+            message.value1 = (int)speed;
+            MessageControllCentercs.getInstance().sendMessage(message);
+        }
+    }
 }

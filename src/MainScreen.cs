@@ -183,7 +183,7 @@ public partial class MainScreen : MonoBehaviour
                 if (mfirstLimitedTimeOffer)
                 {
                     PersistenceHelper.SaveLimitedTimeOfferFirstState(false);
-                    limitedTimeOfferDialog = lto.CreateDialog();
+                    SetLimitedTimeOffer(lto.CreateDialog());
                     return true;
                 }
                 else

@@ -40,7 +40,12 @@ public class RankSetup : MonoBehaviour
         bool visible = show && GlobalManager.getModeIndex() != Mode.Mode_Death;
         for (int i = 0; i != transform.childCount; i++)
         {
-            transform.GetChild(i).gameObject.SetActiveRecursively(visible);
+            GameObject child = transform.GetChild(i).gameObject;
+            // Shown, the score's digits stay as the score handler left them: only those it writes.
+            if (!visible || System.Array.IndexOf(playerScore, child.GetComponent<UILabel>()) < 0)
+            {
+                child.SetActiveRecursively(visible);
+            }
         }
     }
 }

@@ -304,8 +304,8 @@ public static class UIMsgBridge
         doodleScreen.viewMode.SetActive(view);
     }
 
-    /// <summary>Closes the dialog a TouchToClose button sits in.</summary>
-    static void Close(GameObject dialog)
+    /// <summary>Closes the dialog a TouchToClose button sits in, or the one the back key closes.</summary>
+    public static void Close(GameObject dialog)
     {
         dialog.SetActive(false);
         DoodleScreen doodleScreen = GetDoodleScreen();

@@ -219,6 +219,13 @@ public class MatchTests
         Assert.False(GlobalManager.GetGuideKillCar());
         Assert.True(Cars()[1].activeSelf);
         Assert.True(GameObject.Find("PauseButton") != null);
+        // The score shows only its own digits, as in a match without the guide.
+        string score = "";
+        foreach (UILabel digit in ((RankSetup)Object.FindObjectOfType(typeof(RankSetup))).playerScore)
+        {
+            score = digit.gameObject.activeSelf ? digit.text + score : score;
+        }
+        Assert.Equal(GameData.getScoreNumber(CarInfos.getPlayerDriverName()).ToString(), score);
     }
 
     [Fact]

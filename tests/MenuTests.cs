@@ -151,10 +151,27 @@ public class MenuTests
     [Fact]
     public void BackKeyClosesTheOpenDialogThenAsksToQuit()
     {
-        Boot(null);
+        // After the first game the offer's dialog opens by itself.
+        Boot(() =>
+        {
+            PersistenceHelper.SaveGuideFirstGameState(false);
+            GlobalManager.SaveGuideFirstGameState(false);
+        });
+        Back();
+        Assert.Null(GameObject.Find("LTOClose"));
         Click("SettingButton");
         Back();
         Assert.Null(GameObject.Find("CloseSetting"));
+        Click("GarageButton");
+        Click("NextCar");
+        Click("UnlockButton");
+        Back();
+        Assert.Null(GameObject.Find("PurchaseOk"));
+        Assert.True(GameObject.Find("GarageBack") != null);
+        Back();
+        Click("ViewButton");
+        Back();
+        Assert.True(GameObject.Find("ViewButton") != null);
         Assert.Null(GameObject.Find("ExitGame(Clone)"));
         Back();
         Click("Quit");

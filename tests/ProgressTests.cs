@@ -169,6 +169,11 @@ public class ProgressTests
         Assert.True(DailyReward.collect());
         Assert.Equal(2, GlobalManager.getPlayerLevel());
 
+        // Day 3 pays the gems its sprite (zuanshi_100) names.
+        PlayerPrefs.SetString("DailyRewardDate", Yesterday());
+        Assert.True(DailyReward.collect());
+        Assert.Equal(100, GlobalManager.getGem());
+
         PersistenceHelper.saveDailyReward("7");
         PlayerPrefs.SetString("DailyRewardDate", Yesterday());
         Assert.Equal(1, DailyReward.getDay());
