@@ -26,6 +26,8 @@ public partial class MainScreen : MonoBehaviour
         completed.screenType = RewardVideo.ScreenType.Main;
         completed.SetCallBack(ShowVideoRewardCompleted);
         mVideoRewardCompleted = completed;
+        ShowVideoButton();
+        mVideoReady = new VideoReadyHandler(ShowVideoButton);
     }
 
 
@@ -208,6 +210,10 @@ public partial class MainScreen : MonoBehaviour
         if (mVideoRewardCompleted != null)
         {
             mVideoRewardCompleted.remove();
+        }
+        if (mVideoReady != null)
+        {
+            mVideoReady.remove();
         }
     }
 }

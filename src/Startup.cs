@@ -2,8 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// The game's first component, the one the first scene holds. It initialises the game's data
-/// once, stays through level loads and brings up the screen of each loaded level: the main
-/// screen at level 0, the match screen at an arena's level (its Unity scene index plus one).
+/// once, holds the ad plug-in's receiver (VideoAdReceiver), stays through level loads and brings
+/// up the screen of each loaded level: the main screen at level 0, the match screen at an arena's
+/// level (its Unity scene index plus one).
 /// </summary>
 public class Startup : MonoBehaviour
 {
@@ -16,6 +17,7 @@ public class Startup : MonoBehaviour
         LevelData.Init();
         PrefabSources.Init();
         DontDestroyOnLoad(gameObject);
+        gameObject.AddComponent<VideoAdReceiver>();
     }
 
     void Start()

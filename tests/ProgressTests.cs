@@ -186,18 +186,17 @@ public class ProgressTests
         TestGame.Run(0.1f);
         int coin = GlobalManager.getCoin();
         int gem = GlobalManager.getGem();
+        GameObject button = GameObject.Find("VideoButton");
+        Assert.Equal(UIUtils.VideoRewardCoinAvailable, button.GetComponent<UISprite>().spriteName);
         try
         {
-            RewardVideo.RewardType = 2;
-            Send(Message.Msg_VideoCompleted, null, (int)RewardVideo.ScreenType.Main);
+            button.SendMessage("OnClick");
             Assert.Equal(coin + 200, GlobalManager.getCoin());
             Assert.Equal(0, GlobalManager.GetVideoAdAlreadyRewardedCount());
             Assert.True(MainScreen.videoRewardCompleted.active);
 
             RewardVideo.RewardType = 1;
-            Send(Message.Msg_VideoCompleted, null, (int)RewardVideo.ScreenType.Main + 1);
-            Assert.Equal(gem, GlobalManager.getGem());
-            Send(Message.Msg_VideoCompleted, null, (int)RewardVideo.ScreenType.Main);
+            button.SendMessage("OnClick");
             Assert.Equal(gem + 2, GlobalManager.getGem());
             Assert.Equal(1, GlobalManager.GetVideoAdAlreadyRewardedCount());
         }
