@@ -167,7 +167,7 @@ public class MainGuide : MonoBehaviour
                 }
                 break;
             case GuideController.PurchaseStep7Back:
-                if (type == ButtonClickMsg.ButtonType.Back || type == ButtonClickMsg.ButtonType.GotoMainScreen)
+                if (type == ButtonClickMsg.ButtonType.Back)
                 {
                     GuideController.CloseGuidePurchaseCar();
                     GlobalManager.SaveGuidePurchaseCarState(false);

@@ -7,7 +7,6 @@ public class Radio : MonoBehaviour
 {
     public const int Sound = 0;
     public const int Music = 1;
-    public const int Notification = 2;
 
     public int setting;
     public UISprite mark;

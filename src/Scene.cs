@@ -22,11 +22,12 @@ public class Scene
     }
 
     /// <summary>
-    /// A closed loop of points around the arena's middle, driven counter-clockwise.
+    /// A closed loop of points around the arena's middle, driven counter-clockwise; each arena has
+    /// one, path 0.
     /// </summary>
     public static Vector3[] getScenePatrol(int unityScene, int path)
     {
-        float radius = PatrolRadius[unityScene] - path * 10f;
+        float radius = PatrolRadius[unityScene];
         Vector3[] points = new Vector3[PatrolPointNumber];
         for (int i = 0; i != PatrolPointNumber; i++)
         {

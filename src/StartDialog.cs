@@ -41,11 +41,6 @@ public class StartDialog : MonoBehaviour
         return Mathf.Min(MainUIController.Start_LevelTransIndex + 1, LevelData.GetUnlockLevel());
     }
 
-    public LevelSelection GetLevel(int levelNo)
-    {
-        return mLevels[levelNo - 1];
-    }
-
     public void Show()
     {
         foreach (GameObject obj in hideOnShow)

@@ -87,7 +87,6 @@ public static class UIMsgBridge
             case ButtonClickMsg.ButtonType.MainPreCar:
                 GetCarSelection().Previous();
                 return true;
-            case ButtonClickMsg.ButtonType.MainSetting:
             case ButtonClickMsg.ButtonType.OpenSettingDialog:
                 GetMainScreen().setting.SetActive(true);
                 return true;
@@ -99,7 +98,6 @@ public static class UIMsgBridge
                 return SelectCar();
             case ButtonClickMsg.ButtonType.MainSelectProp:
                 return SelectProp(sender);
-            case ButtonClickMsg.ButtonType.GotoMainScreen:
             case ButtonClickMsg.ButtonType.Back:
                 GotoMainScreen();
                 return true;
@@ -122,12 +120,6 @@ public static class UIMsgBridge
                 GetCarSelection().hideAllPropBuyExcept(null);
                 GetCarSelection().changeProp();
                 return true;
-            case ButtonClickMsg.ButtonType.Prop_CoinPurchase:
-                return BuyProp(GetPropType(sender), true);
-            case ButtonClickMsg.ButtonType.Prop_PearlPurchase:
-            case ButtonClickMsg.ButtonType.Prop_PurchaseFragment:
-                return BuyProp(GetPropType(sender), false);
-            case ButtonClickMsg.ButtonType.Prop_WatchTV:
             case ButtonClickMsg.ButtonType.ClickRewardVideo:
                 // The video reward is paid by RewardVideoCompleted once a video was watched.
                 JavaInf.ShowVideoAd(new object[] { "VIDEO_AD_1" });
@@ -140,7 +132,6 @@ public static class UIMsgBridge
                 return true;
             case ButtonClickMsg.ButtonType.GameRestart:
                 Time.timeScale = 1;
-                GlobalManager.setLevelNo(GlobalManager.getLevelNo());
                 Application.LoadLevel(GlobalManager.getUnitySceneIndex() + 1);
                 return true;
             case ButtonClickMsg.ButtonType.GameContinue:
@@ -149,10 +140,6 @@ public static class UIMsgBridge
             case ButtonClickMsg.ButtonType.LossGuide:
                 LeaveMatch(MainUIController.PropScreen);
                 return true;
-            case ButtonClickMsg.ButtonType.Car_CoinPurchase:
-                return BuyCar(GetCarSelection().getCurrentCarType(), true);
-            case ButtonClickMsg.ButtonType.Car_PearlPurchase:
-                return BuyCar(GetCarSelection().getCurrentCarType(), false);
             case ButtonClickMsg.ButtonType.CarSpeedPurchase:
             case ButtonClickMsg.ButtonType.CarLifePurchase:
             case ButtonClickMsg.ButtonType.CarAttackPurchase:
@@ -217,10 +204,6 @@ public static class UIMsgBridge
                 return true;
             case ButtonClickMsg.ButtonType.QuitGame:
                 Application.Quit();
-                return true;
-            case ButtonClickMsg.ButtonType.TestAddLevel:
-                GlobalManager.addPlayerEXP(PlayerCareer.LevelExperience[GlobalManager.getPlayerLevel() - 1] - GlobalManager.GetPlayerEXP());
-                GetCarSelection().updatePlayerInfo();
                 return true;
         }
         // CloseRate, ChangeRadio and GuideInGame are done by their UIMsgProcessors.
