@@ -194,6 +194,45 @@ public class MatchTests
         Assert.True((enemy.transform.position - home).magnitude < 0.1f);
     }
 
+    static void Touch(GameObject control, bool down)
+    {
+        UICamera.hoveredObject = down ? control : null;
+        control.SendMessage("OnPress", down);
+    }
+
+    [Fact]
+    public void DriveControlsMoveAndTurnThePlayersCar()
+    {
+        RuntimePlatform platform = Application.platform;
+        Application.platform = RuntimePlatform.Android;
+        try
+        {
+            StartMatch(1);
+            TestGame.Run(4f);
+            Transform car = Player().transform;
+            Vector3 start = car.position;
+            float heading = car.eulerAngles.y;
+            GameObject up = GameObject.Find("CtlUp");
+            Touch(up, true);
+            TestGame.Run(1f);
+            Assert.True(Vector3.Dot(car.position - start, car.forward) > 1f);
+            Assert.Equal(heading, car.eulerAngles.y, 1);
+
+            GameObject left = GameObject.Find("CtlLeft");
+            UICamera.hoveredObject2 = left;
+            left.SendMessage("OnPress", true);
+            TestGame.Run(0.5f);
+            Assert.NotEqual(heading, car.eulerAngles.y, 1);
+            UICamera.hoveredObject2 = null;
+            left.SendMessage("OnPress", false);
+            Touch(up, false);
+        }
+        finally
+        {
+            Application.platform = platform;
+        }
+    }
+
     [Fact]
     public void KillCarGuideEndsWhenThePlayerRamsTheMarkedCarToDeath()
     {

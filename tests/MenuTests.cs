@@ -45,6 +45,38 @@ public class MenuTests
         Click("PurchaseOk");
     }
 
+    private static void AssertSteps(string bar, int steps, int total)
+    {
+        Assert.Equal(steps + "/" + total, Text("Garage/Bars/" + bar + "/Steps"));
+    }
+
+    [Fact]
+    public void GarageShowsEachCarsBarsAndItsSelectOrLockPanel()
+    {
+        int second = CarInfos.TransformDisplayOrderToCarType(2);
+        int third = CarInfos.TransformDisplayOrderToCarType(3);
+        Boot(() => PersistenceHelper.savePlayerUnlockState(second, true));
+        Click("GarageButton");
+        Assert.Null(GameObject.Find("PreCar"));
+        Assert.Null(GameObject.Find("Panels/Select"));
+        Click("NextCar");
+        AssertSteps("Speed", CarInfos.getCarSpeedStep(second), CarInfos.getCarSpeedTotalSteps(second));
+        AssertSteps("Life", CarInfos.getCarLifeStep(second), CarInfos.getCarLifeTotalSteps(second));
+        AssertSteps("Attack", CarInfos.getCarAttackStep(second), CarInfos.getCarAttackTotalSteps(second));
+        Assert.Null(GameObject.Find("UnlockButton"));
+
+        Click("NextCar");
+        AssertSteps("Speed", CarInfos.getCarSpeedStep(third), CarInfos.getCarSpeedTotalSteps(third));
+        Assert.Equal(CarInfos.getCarUnlockPlayerLevel(third).ToString(), Text("LockLevelLabel"));
+        Assert.Null(GameObject.Find("Panels/Select"));
+
+        Click("PreCar");
+        Click("Panels/Select");
+        Assert.Equal(second, PersistenceHelper.GetCarType());
+        Assert.Null(GameObject.Find("Panels/Select"));
+        Assert.Null(GameObject.Find("LockLevelLabel"));
+    }
+
     [Fact]
     public void CarIsBoughtWithEnoughCoinsAndBecomesThePlayers()
     {
@@ -206,5 +238,6 @@ public class MenuTests
         Click("GarageBack");
         Assert.False(PersistenceHelper.GetGuidePurchaseCar());
         Assert.Null(GameObject.Find("GuideWrapper"));
+        Assert.Null(GameObject.Find("GuideFirstGameStep1(Clone)"));
     }
 }

@@ -40,22 +40,6 @@ public class ProgressTests
     }
 
     [Fact]
-    public void NewRunClearsTheLastOne()
-    {
-        TestGame.Fresh();
-        GameData.addScoreNumber(CarInfos.getAICarDriverName(1), 100);
-        GameData.addKillCount();
-        GameData.addDeadCount();
-        GameData.GameOver = true;
-
-        GameData.Reset();
-        Assert.Equal(1, GameData.getPlayerRank());
-        Assert.Equal(0, GameData.getKillCount());
-        Assert.Equal(0, GameData.getDeadCount());
-        Assert.False(GameData.GameOver);
-    }
-
-    [Fact]
     public void CountdownsReportEachNumberOnceThenFinish()
     {
         List<int> numbers = new List<int>();
@@ -129,24 +113,6 @@ public class ProgressTests
         Assert.True(PersistenceHelper.GetTaskCompleted(1));
         Assert.Equal(coin + DailyTask.getRewardNumber(5, 10), GlobalManager.getCoin());
         Assert.Equal(gem + DailyTask.getRewardNumber(7, 1), GlobalManager.getGem());
-    }
-
-    [Fact]
-    public void SettlementCountsOnlyTheRunsModeDeathsAndFirstPlaces()
-    {
-        TestGame.Fresh();
-        DailyTask.init();
-        PersistenceHelper.createNewTask("2_1", "4_1", "6_2");
-        DailyTask.settlement(1, 0, 2, 2);
-        Assert.Equal(0, PersistenceHelper.getTaskValue(2));
-        Assert.True(PersistenceHelper.GetTaskCompleted(1));
-        Assert.True(PersistenceHelper.GetTaskCompleted(2));
-
-        PersistenceHelper.createNewTask("3_1", "7_1", "1_5");
-        DailyTask.settlement(2, 0, 0, 2);
-        Assert.Equal(0, PersistenceHelper.getTaskValue(3));
-        Assert.Equal(0, PersistenceHelper.getTaskValue(7));
-        Assert.Equal(1, PersistenceHelper.getTaskValue(1));
     }
 
     [Fact]

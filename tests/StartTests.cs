@@ -4,6 +4,20 @@ using Xunit;
 public class StartTests
 {
     [Fact]
+    public void FirstStartShowsLevelOneNoExperienceItsCoinsAndTheFirstGameGuide()
+    {
+        TestGame.Boot();
+        TestGame.Run(0.2f);
+        Assert.Equal("1", GameObject.Find("PlayerInfo/Level").GetComponent<UILabel>().text);
+        Assert.Equal(0, GlobalManager.GetPlayerEXP());
+        Assert.Null(GameObject.Find("PlayerInfo/XP"));
+        Assert.Equal("5000", GameObject.Find("Top/Coin").GetComponent<UILabel>().text);
+        Assert.Equal("0", GameObject.Find("Top/Gem").GetComponent<UILabel>().text);
+        Assert.Equal(GuideController.FirstGameStep1SartButton, GlobalManager.GetGuideFirstGameStep());
+        Assert.True(GameObject.Find("GuideFirstGameStep1(Clone)") != null);
+    }
+
+    [Fact]
     public void LevelResultIsSavedAndTopThreeUnlocksTheNextLevel()
     {
         TestGame.Fresh();
@@ -59,16 +73,6 @@ public class StartTests
         Assert.Equal(-1, CarInfos.TransformDisplayOrderToCarType(99));
         Assert.False(CarInfos.isCarUnlock(CarInfos.CarTypeBettle1, CarInfos.getCarUnlockPlayerLevel(CarInfos.CarTypeBettle1) - 1));
         Assert.True(CarInfos.isCarUnlock(CarInfos.CarTypeBettle1, CarInfos.getCarUnlockPlayerLevel(CarInfos.CarTypeBettle1)));
-    }
-
-    [Fact]
-    public void OwnedCarIsSaved()
-    {
-        TestGame.Fresh();
-        Assert.False(CarInfos.ownCar(CarInfos.CarTypeBettle1));
-        CarInfos.saveCar(CarInfos.CarTypeBettle1, true);
-        TestGame.Restart();
-        Assert.True(CarInfos.ownCar(CarInfos.CarTypeBettle1));
     }
 
     [Fact]

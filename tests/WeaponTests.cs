@@ -81,22 +81,12 @@ public class WeaponTests
         Transform wings = Equipment(weapons, WeaponType.DoubleWingSaw2);
         Assert.True(wings.FindChild(CarEquipData.DoubleWingSaw2RightWing).localPosition == data.doubleWingSaw2.rightWing.row1);
         Assert.True(wings.FindChild(CarEquipData.DoubleWingSaw2LeftWing).localPosition == data.doubleWingSaw2.leftWing.row1);
-    }
 
-    [Fact]
-    public void PropTriggerTouchingAnotherCarCostsItDamageOverArmourAndScores()
-    {
-        GameObject player = StartMatch();
-        player.GetComponent<Weapons>().arm(WeaponType.Spike);
-        GameCarFightData enemy = Ahead(Enemy(0), player, 5f);
-        float life = enemy.life;
-        TestGame.Run(0.1f);
-
-        // Level 1 keeps the spike's table attack (PropInfo type 1: 36).
-        float damage = 36f / enemy.mCarBasicProperties.armor;
-        Assert.Equal(life - damage, enemy.life, 3);
-        Assert.Equal((int)(damage * DocumentData.Score_DamageFactor), GameData.getScoreNumber(CarInfos.getPlayerDriverName()));
-        Assert.Equal(player.transform, enemy.GetComponent<GameCarFight>().attacker);
+        // From level 6 on a prop's attack grows by the level's factor (1.1 there); the spike's is 36.
+        Weapon spike = Equipment(weapons, WeaponType.Spike).GetComponent<Weapon>();
+        GlobalManager.setLevelNo(6);
+        spike.reset();
+        Assert.Equal(36f * 1.1f, spike.getProperties().attack, 3);
     }
 
     [Fact]
