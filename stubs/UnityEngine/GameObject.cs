@@ -95,7 +95,7 @@ namespace UnityEngine
             }
             foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (Type t in new Type[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+                foreach (Type t in new Type[] { req.m_Type0 })
                 {
                     if (t != null && t != componentType && GetComponent(t) == null) AddComponent(t);
                 }
