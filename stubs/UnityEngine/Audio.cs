@@ -21,7 +21,6 @@ namespace UnityEngine
         public float volume { get; set; }
         public float pitch { get; set; }
         public float panLevel { get; set; }
-        public bool mute { get; set; }
 
         public AudioSource()
         {
@@ -45,30 +44,12 @@ namespace UnityEngine
             }
         }
 
-        public float time
-        {
-            get { return m_Playing ? (float)(Time.s_Time - m_StartTime) : 0f; }
-            set { m_StartTime = Time.s_Time - value; }
-        }
-
         public void Play()
         {
             m_Playing = true;
             m_StartTime = Time.s_Time;
         }
 
-        public void Play(ulong delay) { Play(); }
         public void Stop() { m_Playing = false; }
-        public void Pause() { m_Playing = false; }
-        public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
-    }
-
-    public sealed partial class AudioListener : Behaviour
-    {
-        public static float volume { get; set; }
-        public static bool pause { get; set; }
-
-        static AudioListener() { volume = 1f; }
     }
 }
