@@ -17,11 +17,6 @@ namespace UnityEngine
 
         public GameObject(string name) : this(name, true) { }
 
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
-
         internal GameObject(string name, bool inScene)
         {
             this.name = name;
@@ -72,7 +67,6 @@ namespace UnityEngine
         }
 
         public string tag { get { return m_Tag; } set { m_Tag = value; } }
-        public bool CompareTag(string tag) { return m_Tag == tag; }
         public int layer { get; set; }
         public bool isStatic { get; set; }
 
@@ -80,11 +74,6 @@ namespace UnityEngine
         public Collider collider { get { return GetComponent<Collider>(); } }
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
         public Animation animation { get { return GetComponent<Animation>(); } }
-        public Light light { get { return GetComponent<Light>(); } }
-        public Camera camera { get { return GetComponent<Camera>(); } }
-        public Renderer renderer { get { return GetComponent<Renderer>(); } }
-        public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-        public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
 
         public Component AddComponent(Type componentType)
         {
@@ -127,55 +116,11 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in m_Components)
-            {
-                if (!c.m_Destroyed && c.GetType().Name == type) return c;
-            }
-            return null;
-        }
-
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> list = new List<Component>();
-            foreach (Component c in m_Components)
-            {
-                if (!c.m_Destroyed && type.IsInstanceOfType(c)) list.Add(c);
-            }
-            return list.ToArray();
-        }
-
-        public T[] GetComponents<T>()
-        {
-            List<T> list = new List<T>();
-            foreach (Component c in m_Components)
-            {
-                if (!c.m_Destroyed && c is T) list.Add((T)(object)c);
-            }
-            return list.ToArray();
-        }
-
-        public Component GetComponentInChildren(Type type)
-        {
-            List<Component> list = new List<Component>();
-            Collect(m_Transform, type, false, true, list);
-            return list.Count > 0 ? list[0] : null;
-        }
-
         public T GetComponentInChildren<T>()
         {
             List<Component> list = new List<Component>();
             Collect(m_Transform, typeof(T), false, true, list);
             return list.Count > 0 ? (T)(object)list[0] : default(T);
-        }
-
-        public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-        {
-            List<Component> list = new List<Component>();
-            Collect(m_Transform, type, includeInactive, false, list);
-            return list.ToArray();
         }
 
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
@@ -219,24 +164,6 @@ namespace UnityEngine
             }
         }
 
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            if (!Broadcast(m_Transform, methodName, parameter) && options == SendMessageOptions.RequireReceiver)
-            {
-                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-            }
-        }
-
-        static bool Broadcast(Transform t, string methodName, object parameter)
-        {
-            bool any = Engine.Send(t.m_GameObject, methodName, parameter);
-            foreach (Transform c in t.m_Children.ToArray()) any |= Broadcast(c, methodName, parameter);
-            return any;
-        }
-
         public static GameObject Find(string name)
         {
             string[] parts = name.Split('/');
@@ -267,16 +194,6 @@ namespace UnityEngine
                 if (go.m_Tag == tag && go.activeInHierarchy) return go;
             }
             return null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> list = new List<GameObject>();
-            foreach (GameObject go in Engine.LiveObjects())
-            {
-                if (go.m_Tag == tag && go.activeInHierarchy) list.Add(go);
-            }
-            return list.ToArray();
         }
     }
 }
