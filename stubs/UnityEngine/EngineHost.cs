@@ -37,10 +37,6 @@ namespace UnityEngine
         public static bool QuitRequested { get; internal set; }
 
         public static void SetKey(KeyCode key, bool down) { Input.SetKey(key, down); }
-        public static void SetMouseButton(int button, bool down) { Input.SetKey(KeyCode.Mouse0 + button, down); }
-        public static Vector3 MousePosition { get { return Input.s_MousePosition; } set { Input.s_MousePosition = value; } }
-        public static Vector3 Acceleration { get { return Input.s_Acceleration; } set { Input.s_Acceleration = value; } }
-        public static void SetAxis(string name, float value) { Input.s_Axes[name] = value; }
     }
 
     internal static partial class Engine
@@ -407,23 +403,6 @@ namespace UnityEngine
             e.time = Time.s_Time + time;
             e.rate = rate;
             s_Invokes.Add(e);
-        }
-
-        internal static void CancelInvoke(MonoBehaviour owner, string method)
-        {
-            foreach (InvokeEntry e in s_Invokes)
-            {
-                if (ReferenceEquals(e.owner, owner) && (method == null || e.method == method)) e.done = true;
-            }
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            foreach (InvokeEntry e in s_Invokes)
-            {
-                if (!e.done && ReferenceEquals(e.owner, owner) && (method == null || e.method == method)) return true;
-            }
-            return false;
         }
 
         static void RunInvokes()
