@@ -29,11 +29,9 @@ namespace UnityEngine
         }
 
         public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-        public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
         public Vector3 worldCenterOfMass { get { return transform.TransformPoint(centerOfMass); } }
 
         public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-        public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
         public void AddForce(Vector3 force, ForceMode mode)
         {
             float m = mass > 0f ? mass : 1f;
@@ -45,10 +43,7 @@ namespace UnityEngine
                 case ForceMode.VelocityChange: m_Impulse += force; break;
             }
         }
-        public void AddRelativeForce(Vector3 force) { AddForce(transform.TransformDirection(force), ForceMode.Force); }
-        public void AddRelativeForce(Vector3 force, ForceMode mode) { AddForce(transform.TransformDirection(force), mode); }
 
-        public void AddTorque(Vector3 torque) { AddTorque(torque, ForceMode.Force); }
         public void AddTorque(Vector3 torque, ForceMode mode)
         {
             float m = mass > 0f ? mass : 1f;
@@ -67,11 +62,6 @@ namespace UnityEngine
             AddForce(force, mode);
             AddTorque(Vector3.Cross(position - worldCenterOfMass, force), mode);
         }
-
-        public void MovePosition(Vector3 position) { transform.position = position; }
-        public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
-        public void Sleep() { }
-        public void WakeUp() { }
     }
 
     public enum ForceMode
@@ -85,16 +75,12 @@ namespace UnityEngine
     [Flags]
     public enum RigidbodyConstraints
     {
-        None = 0,
         FreezePositionX = 2,
         FreezePositionY = 4,
         FreezePositionZ = 8,
         FreezeRotationX = 16,
         FreezeRotationY = 32,
         FreezeRotationZ = 64,
-        FreezePosition = 14,
-        FreezeRotation = 112,
-        FreezeAll = 126
     }
 
     public partial class Collider : Component
@@ -103,8 +89,6 @@ namespace UnityEngine
 
         public bool enabled { get { return m_ColliderEnabled; } set { m_ColliderEnabled = value; } }
         public bool isTrigger { get; set; }
-        public PhysicMaterial material { get; set; }
-        public PhysicMaterial sharedMaterial { get { return material; } set { material = value; } }
 
         public Rigidbody attachedRigidbody
         {
@@ -119,7 +103,7 @@ namespace UnityEngine
             }
         }
 
-        // The collider's box in its own space; a sphere or capsule answers by the box around it.
+        // The collider's box in its own space.
         internal virtual void LocalBox(out Vector3 center, out Vector3 size)
         {
             center = Vector3.zero;
@@ -172,7 +156,6 @@ namespace UnityEngine
             n[axis] = negative ? -1f : 1f;
             hitInfo.m_Point = point;
             hitInfo.m_Normal = t.TransformDirection(n).normalized;
-            hitInfo.m_Distance = dist;
             hitInfo.m_Collider = this;
             return true;
         }
@@ -188,110 +171,30 @@ namespace UnityEngine
         internal override void LocalBox(out Vector3 c, out Vector3 s) { c = center; s = size; }
     }
 
-    public partial class SphereCollider : Collider
-    {
-        public Vector3 center { get; set; }
-        public float radius { get; set; }
-
-        public SphereCollider() { radius = 0.5f; }
-
-        internal override void LocalBox(out Vector3 c, out Vector3 s) { c = center; s = Vector3.one * radius * 2f; }
-    }
-
-    public partial class CapsuleCollider : Collider
-    {
-        public Vector3 center { get; set; }
-        public float radius { get; set; }
-        public float height { get; set; }
-        public int direction { get; set; }
-
-        public CapsuleCollider() { radius = 0.5f; height = 2f; direction = 1; }
-
-        internal override void LocalBox(out Vector3 c, out Vector3 s)
-        {
-            c = center;
-            s = Vector3.one * radius * 2f;
-            s[direction] = Mathf.Max(height, radius * 2f);
-        }
-    }
-
-    public partial class MeshCollider : Collider
-    {
-        public Mesh sharedMesh { get; set; }
-        public bool convex { get; set; }
-
-        internal override bool HasShape { get { return sharedMesh != null && sharedMesh.vertices.Length > 0; } }
-
-        internal override void LocalBox(out Vector3 c, out Vector3 s)
-        {
-            if (!HasShape) { c = Vector3.zero; s = Vector3.zero; return; }
-            Bounds b = sharedMesh.bounds;
-            c = b.center;
-            s = b.size;
-        }
-    }
-
     public partial class PhysicMaterial : Object
     {
-        public float dynamicFriction { get; set; }
-        public float staticFriction { get; set; }
-        public float bounciness { get; set; }
-
         public PhysicMaterial() { }
-        public PhysicMaterial(string name) { this.name = name; }
-    }
-
-    public partial struct ContactPoint
-    {
-        internal Vector3 m_Point;
-        internal Vector3 m_Normal;
-        internal Collider m_ThisCollider;
-        internal Collider m_OtherCollider;
-
-        public Vector3 point { get { return m_Point; } }
-        public Vector3 normal { get { return m_Normal; } }
-        public Collider thisCollider { get { return m_ThisCollider; } }
-        public Collider otherCollider { get { return m_OtherCollider; } }
     }
 
     public partial class Collision
     {
         internal Collider m_Collider;
         internal Vector3 m_RelativeVelocity;
-        internal ContactPoint[] m_Contacts;
 
         public Collider collider { get { return m_Collider; } }
-        public Rigidbody rigidbody { get { return m_Collider.attachedRigidbody; } }
         public GameObject gameObject { get { return m_Collider.gameObject; } }
-        public Transform transform
-        {
-            get { Rigidbody rb = rigidbody; return rb != null ? rb.transform : m_Collider.transform; }
-        }
         public Vector3 relativeVelocity { get { return m_RelativeVelocity; } }
-        public ContactPoint[] contacts { get { return m_Contacts; } }
     }
 
     public partial struct RaycastHit
     {
         internal Vector3 m_Point;
         internal Vector3 m_Normal;
-        internal float m_Distance;
         internal Collider m_Collider;
 
         public Vector3 point { get { return m_Point; } set { m_Point = value; } }
         public Vector3 normal { get { return m_Normal; } set { m_Normal = value; } }
-        public float distance { get { return m_Distance; } set { m_Distance = value; } }
         public Collider collider { get { return m_Collider; } }
-        public Rigidbody rigidbody { get { return m_Collider != null ? m_Collider.attachedRigidbody : null; } }
-        public Transform transform
-        {
-            get
-            {
-                if (m_Collider == null) return null;
-                Rigidbody rb = m_Collider.attachedRigidbody;
-                return rb != null ? rb.transform : m_Collider.transform;
-            }
-        }
     }
 
     public partial struct LayerMask
@@ -305,9 +208,6 @@ namespace UnityEngine
             "Scene", "DeadCar", "Car", "Wall", "Rocket", "FinishLine"
         };
 
-        public int value { get { return m_Mask; } set { m_Mask = value; } }
-
-        public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
         public static implicit operator LayerMask(int intVal) { LayerMask m; m.m_Mask = intVal; return m; }
 
         public static int NameToLayer(string layerName)
@@ -315,26 +215,17 @@ namespace UnityEngine
             if (string.IsNullOrEmpty(layerName)) return -1;
             return Array.IndexOf(s_Names, layerName);
         }
-
-        public static string LayerToName(int layer) { return layer >= 0 && layer < s_Names.Length ? s_Names[layer] : ""; }
     }
 
     public sealed partial class Physics
     {
-        public const int IgnoreRaycastLayer = 4;
-        public const int DefaultRaycastLayers = -5;
-        public const int AllLayers = -1;
-
         public static Vector3 gravity { get; set; }
-
-        static HashSet<long> s_Ignored = new HashSet<long>();
 
         static Physics() { gravity = new Vector3(0f, -9.81f, 0f); }
 
         internal static void Reset()
         {
             s_Touching.Clear();
-            s_Ignored.Clear();
             gravity = new Vector3(0f, -9.81f, 0f);
         }
 
@@ -343,16 +234,6 @@ namespace UnityEngine
             long x = a.GetInstanceID(), y = b.GetInstanceID();
             return x < y ? (x << 32) ^ (y & 0xffffffffL) : (y << 32) ^ (x & 0xffffffffL);
         }
-
-        public static void IgnoreCollision(Collider collider1, Collider collider2) { IgnoreCollision(collider1, collider2, true); }
-        public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore)
-        {
-            if (ignore) s_Ignored.Add(PairKey(collider1, collider2));
-            else s_Ignored.Remove(PairKey(collider1, collider2));
-        }
-
-        public static void IgnoreLayerCollision(int layer1, int layer2) { }
-        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore) { }
 
         class Contact
         {
@@ -398,11 +279,10 @@ namespace UnityEngine
                     if (ReferenceEquals(c.ra, c.rb)) continue;
                     if (!boxes[i].Intersects(boxes[j])) continue;
                     long key = PairKey(c.a, c.b);
-                    if (s_Ignored.Contains(key)) continue;
                     c.trigger = c.a.isTrigger || c.b.isTrigger;
                     if (!c.trigger && !(((object)c.ra != null && !c.ra.isKinematic) || ((object)c.rb != null && !c.rb.isKinematic))) continue;
                     touching[key] = c;
-                    if (!s_Touching.ContainsKey(key)) messages.Add(Message(c, boxes[i], boxes[j], true));
+                    if (!s_Touching.ContainsKey(key)) messages.Add(Message(c, true));
                 }
             }
             foreach (KeyValuePair<long, Contact> p in s_Touching)
@@ -410,13 +290,13 @@ namespace UnityEngine
                 Contact c = p.Value;
                 if (touching.ContainsKey(p.Key) || c.a == null || c.b == null) continue;
                 if (!c.a.enabled || !c.b.enabled || !c.a.gameObject.activeInHierarchy || !c.b.gameObject.activeInHierarchy) continue;
-                messages.Add(Message(c, c.a.bounds, c.b.bounds, false));
+                messages.Add(Message(c, false));
             }
             s_Touching = touching;
             foreach (Action m in messages) m();
         }
 
-        static Action Message(Contact c, Bounds ba, Bounds bb, bool enter)
+        static Action Message(Contact c, bool enter)
         {
             Collider a = c.a, b = c.b;
             Rigidbody ra = c.ra, rb = c.rb;
@@ -431,10 +311,8 @@ namespace UnityEngine
             }
             string name = enter ? "OnCollisionEnter" : "OnCollisionExit";
             Vector3 va = (object)ra != null ? ra.velocity : Vector3.zero, vb = (object)rb != null ? rb.velocity : Vector3.zero;
-            Vector3 normal = ContactNormal(ba, bb);
-            Vector3 point = (Vector3.Max(ba.min, bb.min) + Vector3.Min(ba.max, bb.max)) * 0.5f;
-            Collision forA = MakeCollision(b, a, vb - va, point, normal);
-            Collision forB = MakeCollision(a, b, va - vb, point, -normal);
+            Collision forA = MakeCollision(b, vb - va);
+            Collision forB = MakeCollision(a, va - vb);
             return () =>
             {
                 SendTo(a, ra, name, forA);
@@ -442,28 +320,12 @@ namespace UnityEngine
             };
         }
 
-        static Collision MakeCollision(Collider other, Collider self, Vector3 relative, Vector3 point, Vector3 normal)
+        static Collision MakeCollision(Collider other, Vector3 relative)
         {
             Collision c = new Collision();
             c.m_Collider = other;
             c.m_RelativeVelocity = relative;
-            ContactPoint p = new ContactPoint();
-            p.m_Point = point;
-            p.m_Normal = normal;
-            p.m_ThisCollider = self;
-            p.m_OtherCollider = other;
-            c.m_Contacts = new ContactPoint[] { p };
             return c;
-        }
-
-        // From b towards a, along the axis of least overlap.
-        static Vector3 ContactNormal(Bounds a, Bounds b)
-        {
-            Vector3 overlap = Vector3.Min(a.max, b.max) - Vector3.Max(a.min, b.min);
-            int axis = overlap.x <= overlap.y && overlap.x <= overlap.z ? 0 : overlap.y <= overlap.z ? 1 : 2;
-            Vector3 n = Vector3.zero;
-            n[axis] = a.center[axis] >= b.center[axis] ? 1f : -1f;
-            return n;
         }
 
         static void SendTo(Collider self, Rigidbody body, string message, object arg)
@@ -529,69 +391,6 @@ namespace UnityEngine
             }
             distance = tmin;
             return true;
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction) { RaycastHit h; return Raycast(new Ray(origin, direction), out h, Mathf.Infinity, DefaultRaycastLayers); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float distance) { RaycastHit h; return Raycast(new Ray(origin, direction), out h, distance, DefaultRaycastLayers); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float distance, int layerMask) { RaycastHit h; return Raycast(new Ray(origin, direction), out h, distance, layerMask); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { return Raycast(new Ray(origin, direction), out hitInfo, Mathf.Infinity, DefaultRaycastLayers); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance) { return Raycast(new Ray(origin, direction), out hitInfo, distance, DefaultRaycastLayers); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask) { return Raycast(new Ray(origin, direction), out hitInfo, distance, layerMask); }
-        public static bool Raycast(Ray ray) { RaycastHit h; return Raycast(ray, out h, Mathf.Infinity, DefaultRaycastLayers); }
-        public static bool Raycast(Ray ray, float distance) { RaycastHit h; return Raycast(ray, out h, distance, DefaultRaycastLayers); }
-        public static bool Raycast(Ray ray, float distance, int layerMask) { RaycastHit h; return Raycast(ray, out h, distance, layerMask); }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, Mathf.Infinity, DefaultRaycastLayers); }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { return Raycast(ray, out hitInfo, distance, DefaultRaycastLayers); }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
-        {
-            RaycastHit[] hits = RaycastAll(ray, distance, layerMask);
-            hitInfo = hits.Length > 0 ? hits[0] : new RaycastHit();
-            return hits.Length > 0;
-        }
-
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction) { return RaycastAll(new Ray(origin, direction), Mathf.Infinity, DefaultRaycastLayers); }
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance) { return RaycastAll(new Ray(origin, direction), distance, DefaultRaycastLayers); }
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance, int layerMask) { return RaycastAll(new Ray(origin, direction), distance, layerMask); }
-        public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray, Mathf.Infinity, DefaultRaycastLayers); }
-        public static RaycastHit[] RaycastAll(Ray ray, float distance) { return RaycastAll(ray, distance, DefaultRaycastLayers); }
-
-        // Nearest first.
-        public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)
-        {
-            List<RaycastHit> hits = new List<RaycastHit>();
-            foreach (Collider c in ActiveColliders(layerMask))
-            {
-                RaycastHit h;
-                if (c.Raycast(ray, out h, distance)) hits.Add(h);
-            }
-            hits.Sort((x, y) => x.distance.CompareTo(y.distance));
-            return hits.ToArray();
-        }
-
-        public static Collider[] OverlapSphere(Vector3 position, float radius) { return OverlapSphere(position, radius, AllLayers); }
-        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
-        {
-            List<Collider> list = new List<Collider>();
-            foreach (Collider c in ActiveColliders(layerMask))
-            {
-                if (c.bounds.SqrDistance(position) <= radius * radius) list.Add(c);
-            }
-            return list.ToArray();
-        }
-
-        static List<Collider> ActiveColliders(int layerMask)
-        {
-            List<Collider> list = new List<Collider>();
-            foreach (GameObject go in Engine.LiveObjects())
-            {
-                if (!go.activeInHierarchy || (layerMask & (1 << go.layer)) == 0) continue;
-                foreach (Component c in go.m_Components)
-                {
-                    Collider col = c as Collider;
-                    if (col != null && !col.m_Destroyed && col.enabled && col.HasShape) list.Add(col);
-                }
-            }
-            return list;
         }
     }
 }
