@@ -12,7 +12,6 @@ namespace UnityEngine
         public float orthographicSize { get; set; }
         public float nearClipPlane { get; set; }
         public float farClipPlane { get; set; }
-        public float depth { get; set; }
         public int cullingMask { get; set; }
 
         public Camera()
@@ -46,8 +45,6 @@ namespace UnityEngine
         {
             get { Rect r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); }
         }
-        public float pixelWidth { get { return pixelRect.width; } }
-        public float pixelHeight { get { return pixelRect.height; } }
         public float aspect { get { Rect r = pixelRect; return r.height > 0f ? r.width / r.height : 1f; } }
 
         // Half the view's height and width at distance 1 (perspective) or in units (orthographic).
@@ -96,12 +93,6 @@ namespace UnityEngine
             return new Vector3((position.x - r.x) / r.width, (position.y - r.y) / r.height, position.z);
         }
 
-        public Vector3 ViewportToScreenPoint(Vector3 position)
-        {
-            Rect r = pixelRect;
-            return new Vector3(r.x + position.x * r.width, r.y + position.y * r.height, position.z);
-        }
-
         public Ray ViewportPointToRay(Vector3 position)
         {
             Vector3 near = ViewportToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));
@@ -137,7 +128,6 @@ namespace UnityEngine
         Spot = 0,
         Directional = 1,
         Point = 2,
-        Area = 3
     }
 
     public partial class LensFlare : Behaviour
@@ -152,23 +142,16 @@ namespace UnityEngine
         public float farClipPlane { get; set; }
         public float fieldOfView { get; set; }
         public float aspectRatio { get; set; }
-        public bool orthographic { get; set; }
         public float orthographicSize { get; set; }
-        public int ignoreLayers { get; set; }
-        public Material material { get; set; }
 
         public Projector() { nearClipPlane = 0.1f; farClipPlane = 100f; fieldOfView = 60f; aspectRatio = 1f; orthographicSize = 10f; }
     }
 
     public partial class Renderer : Component
     {
-        bool m_RendererEnabled = true;
         Material[] m_Materials;
         [NonSerialized] bool m_Instanced;
 
-        public bool enabled { get { return m_RendererEnabled; } set { m_RendererEnabled = value; } }
-        public bool castShadows { get; set; }
-        public bool receiveShadows { get; set; }
         public int lightmapIndex { get; set; }
 
         // Layouts carry no materials, so each renderer starts with one of its own, as an imported model's would.
@@ -186,23 +169,11 @@ namespace UnityEngine
             set { if (m_Materials.Length == 0) m_Materials = new Material[1]; m_Materials[0] = value; }
         }
 
-        public Material[] sharedMaterials
-        {
-            get { return (Material[])m_Materials.Clone(); }
-            set { m_Materials = value != null ? (Material[])value.Clone() : new Material[0]; }
-        }
-
         // Reading material gives this renderer its own copies of the shared materials, as Unity does.
         public Material material
         {
             get { Instance(); return sharedMaterial; }
             set { sharedMaterial = value; m_Instanced = true; }
-        }
-
-        public Material[] materials
-        {
-            get { Instance(); return sharedMaterials; }
-            set { sharedMaterials = value; m_Instanced = true; }
         }
 
         void Instance()
@@ -214,56 +185,10 @@ namespace UnityEngine
                 if (m_Materials[i] != null) m_Materials[i] = new Material(m_Materials[i]);
             }
         }
-
-        public Bounds bounds
-        {
-            get
-            {
-                MeshFilter f = GetComponent<MeshFilter>();
-                Mesh mesh = f != null ? f.sharedMesh : null;
-                Transform t = transform;
-                if (mesh == null || mesh.vertices.Length == 0) return new Bounds(t.position, Vector3.zero);
-                Bounds b = new Bounds(t.TransformPoint(mesh.vertices[0]), Vector3.zero);
-                foreach (Vector3 v in mesh.vertices) b.Encapsulate(t.TransformPoint(v));
-                return b;
-            }
-        }
     }
 
     public partial class MeshRenderer : Renderer
     {
-    }
-
-    public partial class SkinnedMeshRenderer : Renderer
-    {
-        public Mesh sharedMesh { get; set; }
-    }
-
-    public partial class TrailRenderer : Renderer
-    {
-    }
-
-    public partial class LineRenderer : Renderer
-    {
-    }
-
-    public partial class MeshFilter : Component
-    {
-        Mesh m_Mesh;
-        [NonSerialized] bool m_Instanced;
-
-        public Mesh sharedMesh { get { return m_Mesh; } set { m_Mesh = value; } }
-
-        public Mesh mesh
-        {
-            get
-            {
-                if (!m_Instanced && m_Mesh != null) m_Mesh = (Mesh)m_Mesh.CloneAsset();
-                m_Instanced = true;
-                return m_Mesh;
-            }
-            set { m_Mesh = value; m_Instanced = true; }
-        }
     }
 
     public sealed partial class Mesh : Object
@@ -271,19 +196,6 @@ namespace UnityEngine
         Vector3[] m_Vertices = new Vector3[0];
 
         public Vector3[] vertices { get { return (Vector3[])m_Vertices.Clone(); } set { m_Vertices = value != null ? (Vector3[])value.Clone() : new Vector3[0]; } }
-
-        public Bounds bounds
-        {
-            get
-            {
-                if (m_Vertices.Length == 0) return new Bounds();
-                Bounds b = new Bounds(m_Vertices[0], Vector3.zero);
-                foreach (Vector3 v in m_Vertices) b.Encapsulate(v);
-                return b;
-            }
-        }
-
-        public void RecalculateBounds() { }
 
         internal override Object CloneAsset()
         {
@@ -308,7 +220,6 @@ namespace UnityEngine
             m_Properties = new Dictionary<string, object>(source.m_Properties);
         }
 
-        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 
         T Get<T>(string name, T def)
@@ -318,9 +229,6 @@ namespace UnityEngine
         }
 
         public void SetFloat(string propertyName, float value) { m_Properties[propertyName] = value; }
-        public float GetFloat(string propertyName) { return Get(propertyName, 0f); }
-        public void SetColor(string propertyName, Color color) { m_Properties[propertyName] = color; }
-        public Color GetColor(string propertyName) { return Get(propertyName, Color.white); }
         public void SetTexture(string propertyName, Texture texture) { m_Properties[propertyName] = texture; }
         public Texture GetTexture(string propertyName) { return Get<Texture>(propertyName, null); }
 
@@ -336,7 +244,6 @@ namespace UnityEngine
         static Dictionary<string, Shader> s_Shaders = new Dictionary<string, Shader>();
 
         public static int globalMaximumLOD { get; set; }
-        public int maximumLOD { get; set; }
 
         public static Shader Find(string name)
         {
@@ -353,13 +260,10 @@ namespace UnityEngine
 
     public partial class Texture : Object
     {
-        public virtual int width { get; set; }
-        public virtual int height { get; set; }
     }
 
     public sealed partial class Texture2D : Texture
     {
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
         internal Texture2D() { }
     }
 
@@ -371,7 +275,6 @@ namespace UnityEngine
     public sealed partial class LightmapData
     {
         public Texture2D lightmapFar { get; set; }
-        public Texture2D lightmapNear { get; set; }
     }
 
     public sealed partial class LightmapSettings : Object
@@ -385,37 +288,24 @@ namespace UnityEngine
         public static FogMode fogMode { get; set; }
         public static Color fogColor { get; set; }
         public static float fogDensity { get; set; }
-        public static float fogStartDistance { get; set; }
-        public static float fogEndDistance { get; set; }
-        public static Color ambientLight { get; set; }
-        public static Material skybox { get; set; }
     }
 
     public enum FogMode
     {
-        Linear = 1,
         Exponential = 2,
-        ExponentialSquared = 3
     }
 
     public sealed partial class Gizmos
     {
         public static Color color { get; set; }
         public static void DrawSphere(Vector3 center, float radius) { }
-        public static void DrawWireSphere(Vector3 center, float radius) { }
-        public static void DrawCube(Vector3 center, Vector3 size) { }
-        public static void DrawWireCube(Vector3 center, Vector3 size) { }
-        public static void DrawLine(Vector3 from, Vector3 to) { }
-        public static void DrawRay(Vector3 from, Vector3 direction) { }
-        public static void DrawIcon(Vector3 center, string name) { }
     }
 
-    // Particles are not simulated: a system counts as alive while it plays (or for a lifetime after it stops or emits).
+    // Particles are not simulated: a system counts as alive while it plays.
     public sealed partial class ParticleSystem : Component
     {
         [NonSerialized] bool m_Playing;
         [NonSerialized] double m_StartTime;
-        [NonSerialized] double m_AliveUntil = double.MinValue;
 
         public bool loop { get; set; }
         public float duration { get; set; }
@@ -445,9 +335,6 @@ namespace UnityEngine
 
         bool Running { get { return m_Playing && (loop || Now - m_StartTime < duration); } }
 
-        public bool isPlaying { get { return Running; } }
-
-        public void Play() { Play(true); }
         public void Play(bool withChildren)
         {
             if (!m_Playing) m_StartTime = Now;
@@ -455,31 +342,9 @@ namespace UnityEngine
             if (withChildren) foreach (ParticleSystem p in Children()) p.Play(false);
         }
 
-        public void Stop() { Stop(true); }
-        public void Stop(bool withChildren)
-        {
-            if (Running) m_AliveUntil = Math.Max(m_AliveUntil, Now + startLifetime);
-            else if (m_Playing) m_AliveUntil = Math.Max(m_AliveUntil, m_StartTime + duration + startLifetime);
-            m_Playing = false;
-            if (withChildren) foreach (ParticleSystem p in Children()) p.Stop(false);
-        }
-
-        public void Clear() { Clear(true); }
-        public void Clear(bool withChildren)
-        {
-            m_AliveUntil = double.MinValue;
-            if (withChildren) foreach (ParticleSystem p in Children()) p.Clear(false);
-        }
-
-        public void Emit(int count)
-        {
-            if (count > 0) m_AliveUntil = Math.Max(m_AliveUntil, Now + startLifetime);
-        }
-
-        public bool IsAlive() { return IsAlive(true); }
         public bool IsAlive(bool withChildren)
         {
-            bool alive = Running || Now < m_AliveUntil
+            bool alive = Running
                 || (m_Playing && Now < m_StartTime + duration + startLifetime);
             if (!alive && withChildren)
             {
@@ -500,16 +365,5 @@ namespace UnityEngine
     public sealed partial class ParticleSystemRenderer : Renderer
     {
         public Mesh mesh { get; set; }
-    }
-
-    public partial class ParticleEmitter : Component
-    {
-        public bool emit { get; set; }
-        public bool enabled { get; set; }
-        public void Emit() { }
-    }
-
-    public sealed partial class ParticleRenderer : Renderer
-    {
     }
 }
