@@ -30,48 +30,6 @@ namespace UnityEngine
             s_Cache[path] = asset;
             return asset;
         }
-
-        public static Object Load(string path, Type systemTypeInstance)
-        {
-            Object asset = Load(path);
-            if (asset == null || systemTypeInstance.IsInstanceOfType(asset)) return asset;
-            GameObject go = asset as GameObject;
-            return go != null && typeof(Component).IsAssignableFrom(systemTypeInstance) ? go.GetComponent(systemTypeInstance) : null;
-        }
-
-        public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
-
-        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
-
-        public static Object[] LoadAll(string path, Type systemTypeInstance)
-        {
-            List<Object> list = new List<Object>();
-            string dir = Path.Combine(EngineHost.ResourcesRoot, path);
-            if (!Directory.Exists(dir)) return list.ToArray();
-            List<string> names = new List<string>();
-            foreach (string f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
-            {
-                string rel = Path.GetRelativePath(EngineHost.ResourcesRoot, f).Replace('\\', '/');
-                rel = rel.Substring(0, rel.Length - Path.GetExtension(rel).Length);
-                if (!names.Contains(rel)) names.Add(rel);
-            }
-            names.Sort(StringComparer.Ordinal);
-            foreach (string n in names)
-            {
-                Object o = Load(n, systemTypeInstance);
-                if (o != null) list.Add(o);
-            }
-            return list.ToArray();
-        }
-
-        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
-        public static void UnloadAsset(Object assetToUnload) { }
-    }
-
-    public partial class AsyncOperation : YieldInstruction
-    {
-        public bool isDone { get { return true; } }
-        public float progress { get { return 1f; } }
     }
 
     // Reads a layout file into a template: a GameObject hierarchy outside the scene.
