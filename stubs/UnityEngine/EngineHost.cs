@@ -79,7 +79,6 @@ namespace UnityEngine
             while (Time.fixedDeltaTime > 0f && s_FixedAccumulator >= Time.fixedDeltaTime - 1e-6)
             {
                 s_FixedAccumulator -= Time.fixedDeltaTime;
-                Time.s_FixedTime += Time.fixedDeltaTime;
                 Time.s_InFixedStep = true;
                 try
                 {

@@ -6,15 +6,12 @@ namespace UnityEngine
     public sealed partial class Time
     {
         internal static double s_Time;
-        internal static double s_FixedTime;
         internal static double s_RealTime;
         internal static float s_DeltaTime;
         internal static int s_FrameCount;
         internal static bool s_InFixedStep;
 
-        public static float time { get { return (float)(s_InFixedStep ? s_FixedTime : s_Time); } }
         public static float deltaTime { get { return s_InFixedStep ? fixedDeltaTime : s_DeltaTime; } }
-        public static float fixedTime { get { return (float)s_FixedTime; } }
         public static float fixedDeltaTime { get; set; }
         public static float timeScale { get; set; }
         public static float realtimeSinceStartup { get { return (float)s_RealTime; } }
@@ -25,7 +22,6 @@ namespace UnityEngine
         internal static void Reset()
         {
             s_Time = 0;
-            s_FixedTime = 0;
             s_RealTime = 0;
             s_DeltaTime = 0f;
             s_FrameCount = 0;
