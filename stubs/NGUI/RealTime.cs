@@ -7,11 +7,6 @@ public static class RealTime
     static float mTime;
     static float mDelta;
 
-    public static float time
-    {
-        get { return Time.realtimeSinceStartup; }
-    }
-
     /// <summary>
     /// Unscaled seconds of the current frame, from the real clock at the last frame it was asked
     /// in (spread evenly over the frames in between).

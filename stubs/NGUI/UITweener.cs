@@ -20,13 +20,6 @@ public abstract class UITweener : MonoBehaviour
     float mDirection = 1f;
     float mFactor = 0f;
 
-    /// <summary>Current position of the tween, 0 at from and 1 at to.</summary>
-    public float tweenFactor
-    {
-        get { return mFactor; }
-        set { mFactor = Mathf.Clamp01(value); }
-    }
-
     /// <summary>
     /// Each frame while enabled: waits out the delay once after a start or reset, then moves the
     /// factor by the frame time over duration. Once stops at the end and disables the tween, Loop
@@ -81,11 +74,6 @@ public abstract class UITweener : MonoBehaviour
     public void PlayForward()
     {
         Play(true);
-    }
-
-    public void PlayReverse()
-    {
-        Play(false);
     }
 
     /// <summary>Plays toward to (forward) or toward from from where the factor is now.</summary>

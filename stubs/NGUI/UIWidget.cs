@@ -5,7 +5,6 @@ public class UIWidget : UIRect
 {
     [SerializeField] protected Color mColor = Color.white;
     [SerializeField] protected int mWidth = 100;
-    [SerializeField] protected int mHeight = 100;
     [SerializeField] protected int mDepth = 0;
 
     /// <summary>The panel that draws this widget: the nearest UIPanel on it or above it.</summary>
@@ -40,12 +39,6 @@ public class UIWidget : UIRect
     {
         get { return mWidth; }
         set { mWidth = value; }
-    }
-
-    public int height
-    {
-        get { return mHeight; }
-        set { mHeight = value; }
     }
 
     protected virtual void OnEnable()
