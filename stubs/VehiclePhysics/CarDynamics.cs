@@ -5,10 +5,5 @@ public class CarDynamics : MonoBehaviour
 {
     public enum SurfaceType
     {
-        track,
-        grass,
-        sand,
-        offroad,
-        oil,
     }
 }
