@@ -11,7 +11,10 @@ public partial class MainScreen
         videoRewardCompleted.SetActiveRecursively(true);
     }
 
-    /// <summary>The video button shows the reward it pays (RewardVideo.RewardType), available once a video is ready.</summary>
+    /// <summary>
+    /// The video button shows the reward it pays (RewardVideo.RewardType), available once a video
+    /// is ready.
+    /// </summary>
     void ShowVideoButton()
     {
         bool gem = RewardVideo.RewardType == 1;
