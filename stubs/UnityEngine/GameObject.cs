@@ -84,10 +84,8 @@ namespace UnityEngine
             }
             foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (Type t in new Type[] { req.m_Type0 })
-                {
-                    if (t != null && t != componentType && GetComponent(t) == null) AddComponent(t);
-                }
+                Type t = req.m_Type0;
+                if (t != null && t != componentType && GetComponent(t) == null) AddComponent(t);
             }
             Component c = (Component)Activator.CreateInstance(componentType, true);
             c.m_GameObject = this;
