@@ -1,5 +1,5 @@
 public class CarInfos {
-    private static readonly string[] AIDriverNames = new string[] { "Emily", "Joey", "Rose", "David", "Nate", "Elena", "Jimmy", "Kurt", "Lily", "Rose", "Han", "Mark", "Elena", "Monica" };
+    private static readonly string[] AIDriverNames = new string[] { "Emily", "Joey", "Rose", "David", "Nate", "Elena", "Jimmy", "Kurt", "Lily", "Ruby", "Han", "Mark", "Erin", "Monica" };
 
     private static readonly string PlayerDriverName = "You";
 

@@ -158,17 +158,11 @@ public class CarSelection : MonoBehaviour
 
     private void CheckSelectButton()
     {
-        // Only hides arrows. Next and Previous are the only ones that show them again.
+        // Shows each arrow unless the index is at its end.
         if (allCarsInstance != null)
         {
-            if (MainUIController.Start_CarIndex == allCarsInstance.Length - 1)
-            {
-                nextButton.SetActiveRecursively(false);
-            }
-            else if (MainUIController.Start_CarIndex == 0)
-            {
-                preButton.SetActiveRecursively(false);
-            }
+            nextButton.SetActiveRecursively(MainUIController.Start_CarIndex != allCarsInstance.Length - 1);
+            preButton.SetActiveRecursively(MainUIController.Start_CarIndex != 0);
         }
     }
 
@@ -221,8 +215,7 @@ public class CarSelection : MonoBehaviour
 
     public void Next()
     {
-        // Blocked while loading, because the coroutine reads Start_CarIndex again after its first
-        // yield and stores the new instance under that index.
+        // Blocked while loading.
         if (LoadingCar)
         {
             return;
@@ -282,9 +275,9 @@ public class CarSelection : MonoBehaviour
     //耗时较长
     IEnumerator StartCoroutineChange()
     {
-        // The slot is read before the yield, and the index is read again afterwards for the type
-        // and the store.
-        GameObject car = allCarsInstance[MainUIController.Start_CarIndex];
+        // The index is read once, so the slot, the type and the store agree.
+        int index = MainUIController.Start_CarIndex;
+        GameObject car = allCarsInstance[index];
 
         if (mCurrentCar != null)
         {
@@ -296,14 +289,14 @@ public class CarSelection : MonoBehaviour
         // A fixed garage spot lifted by a per-type height. CarYAdjust is indexed by car type minus
         // one.
         Vector3 position = new Vector3(3.205237f, -2.5f, -1.294076f);
-        int showCarType = CarInfos.TransformDisplayOrderToCarType(MainUIController.Start_CarIndex + 1);
+        int showCarType = CarInfos.TransformDisplayOrderToCarType(index + 1);
         position.y = position.y + CarInfos.CarYAdjust[showCarType - 1];
         if (car == null)
         {
             // On first display, the prefab is created facing 140 degrees and cached in its slot.
             // Every body gets the one garage cubemap, which is loaded a single time.
             car = Instantiate(PrefabSources.GetCarPrefab(showCarType), position, Quaternion.Euler(0, 140, 0)) as GameObject;
-            allCarsInstance[MainUIController.Start_CarIndex] = car;
+            allCarsInstance[index] = car;
             car.GetComponent<GameCarFightData>().AICarType = showCarType;
             if (commonCubemap == null)
             {
@@ -357,6 +350,10 @@ public class CarSelection : MonoBehaviour
         // LoadingCar stays set for one more frame after the car is armed.
         yield return null;
         LoadingCar = false;
+        if (index != MainUIController.Start_CarIndex)
+        {
+            change();
+        }
     }
 
     /// <summary>
@@ -366,7 +363,8 @@ public class CarSelection : MonoBehaviour
     //车辆加载
     void change()
     {
-        // A request made during a load is dropped, not queued.
+        // A request made during a load is dropped, not queued; the load ends by loading the car
+        // that Start_CarIndex names by then.
         if (!LoadingCar)
         {
             LoadingCar = true;

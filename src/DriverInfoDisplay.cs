@@ -20,6 +20,7 @@ public class DriverInfoDisplay : MonoBehaviour
     public void SetVisible()
     {
         mInvisible = true;
+        SetLabelScale(1f);
     }
 
     public void SetOffsetY(float offset)

@@ -201,8 +201,8 @@ public class GameCarFight : MonoBehaviour
 		
 		/// <summary>
 		/// Appends to tmp, without clearing it first, every live car within the given squared XZ
-		/// distance whose position, passed through this car's TransformPoint, has a z of at least
-		/// 3.
+		/// distance whose position, passed through this car's InverseTransformPoint, has a z of at
+		/// least 3.
 		/// </summary>
 		private void search(float distanceSquare)
 		{
@@ -219,7 +219,7 @@ public class GameCarFight : MonoBehaviour
 				float playerCarDistanceSquare = RalbeNix.DistanceSquare(carPosition.x, carPosition.z, position.x, position.z);
 				if (playerCarDistanceSquare <= distanceSquare)
 				{
-					if(mCachedTransform.TransformPoint(carPosition).z >= 3)
+					if(mCachedTransform.InverseTransformPoint(carPosition).z >= 3)
 					{
 						mGameCarFight.tmp.Add(car);
 					}

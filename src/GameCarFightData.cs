@@ -497,7 +497,10 @@ public class GameCarFightData : MonoBehaviour
         
         mCarBasicProperties.reset();
         mCarDamage.revive();
-        mCarController.resume();
+        if (mCarController != null)
+        {
+            mCarController.resume();
+        }
         
         if (mAICarController != null)
         {

@@ -19,7 +19,7 @@ public class MessageControllCentercs {
 	}
 	
 	public void sendMessage(Message message) {
-		foreach(MessageHandler handler in mHandlers) {
+		foreach(MessageHandler handler in mHandlers.ToArray()) {
 			handler.handle(message);
 		}
 	}

@@ -73,7 +73,7 @@ public class NGUI3DWidget : MonoBehaviour
             dis = mCameraNear;
         }
         float scale = Mathf.Clamp((mCameraFar - dis) / mNFD, 0, 1) * mFactor;//scale===1-0.9      dis==距离      最小==nearNum    最大值==farNum      nfd==farNum-nearNum
-        mTransform.localScale = new Vector3(scale, scale, scale);//设置scale值
+        SetLabelScale(mInvisible ? scale : 0f);//设置scale值
     }
 
     private Vector3 TransPos(Vector3 worldpos) //转换坐标点

@@ -4,11 +4,14 @@ public class SettlementDriverKillMessageHandler : MessageHandler {
 
 	private UILabel mLabel;
 	
+	private string mName;
+	
 	private int mNumber;
 	
 	public SettlementDriverKillMessageHandler (UILabel label) 
 	{
 		mLabel = label;
+		mName = label.text;
 	}
 
 
@@ -19,7 +22,7 @@ public class SettlementDriverKillMessageHandler : MessageHandler {
 			if(name == null) {
 				return false;
 			}
-			if(name.Equals(mLabel.text)) {
+			if(name.Equals(mName)) {
 				mNumber++;
 				mLabel.text = "" + mNumber;
 				return true;

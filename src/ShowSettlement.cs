@@ -38,7 +38,6 @@ public class ShowSettlement : MonoBehaviour
         }
     }
 
-    // Not in Awake: the settlement comes up while the game-over message is being handed round.
     void Start()
     {
         mKillMessageHandler = new SettlementDriverKillMessageHandler(kills);

@@ -992,6 +992,10 @@ public class Weapons:MonoBehaviour
 	{
 		// Each collected Weapon is reset, all equipment is deactivated, and then the recorded
 		// loadout is re-armed.
+		if( mAllWeapons == null )
+		{
+			mAllWeapons = base.GetComponentsInChildren<Weapon>(true);
+		}
 		foreach (Weapon weapon in mAllWeapons)
 		{
 			weapon.reset();

@@ -229,7 +229,7 @@ public class PersistenceHelper {
 	///<summary>获取指定类型的任务的值</summary>
 	public static int getTaskValue(int tastType) {
 		String key = getTaskName(tastType);
-		return PlayerPrefs.GetInt(key);
+		return GetInt(key, 0);
 	}
 
 	///<summary>

@@ -130,6 +130,10 @@ public class MatchTests
     {
         StartMatch(7);
         TestGame.Run(1);
+        DriverInfoDisplay driver = (DriverInfoDisplay)Object.FindObjectOfType(typeof(DriverInfoDisplay));
+        driver.SetInVisible();
+        driver.SetVisible();
+        Assert.Equal(Vector3.one, driver.transform.localScale);
         GameObject player = Player();
         int coins = PersistenceHelper.getCoin();
         int gems = GlobalManager.getGem();
@@ -241,6 +245,12 @@ public class MatchTests
         Application.LoadLevel(GlobalManager.getUnitySceneIndex() + 1);
         TestGame.Run(0.2f);
         GameObject.Find("GuideNext").SendMessage("OnClick");
+        // The marker over the car stays hidden once hidden.
+        NGUI3DWidget tag = ((GuideKillCar)Object.FindObjectOfType(typeof(GuideKillCar))).targetTag;
+        TestGame.Run(TestGame.FrameTime);
+        tag.SetInVisible();
+        TestGame.Run(TestGame.FrameTime);
+        Assert.Equal(Vector3.zero, tag.transform.localScale);
         GameObject player = Player();
         GameObject marked = Cars()[0];
         Assert.False(Cars()[1].activeSelf);
@@ -327,6 +337,16 @@ public class MatchTests
         near.GetComponent<GameCarFightData>().life = 0;
         near2.GetComponent<GameCarFightData>().life = 0;
         Assert.Same(far.transform, chooser.findTarget());
+
+        // Ahead is as the chooser stands, away from the arena's middle too.
+        GameCarFight away = Car(1, new Vector3(0, 0, 100));
+        GameCarFight aheadOfIt = Car(2, new Vector3(0, 0, 110));
+        GameCarFight behindIt = Car(3, new Vector3(0, 0, 90));
+        Setup(away, aheadOfIt, behindIt);
+        for (int i = 0; i != 20; i++)
+        {
+            Assert.Same(aheadOfIt.transform, away.findTarget());
+        }
     }
 
     [Fact]

@@ -75,6 +75,16 @@ public class MenuTests
         Assert.Equal(second, PersistenceHelper.GetCarType());
         Assert.Null(GameObject.Find("Panels/Select"));
         Assert.Null(GameObject.Find("LockLevelLabel"));
+
+        // Left at the last car, the garage opens again at the player's car with both arrows.
+        while (GameObject.Find("NextCar") != null)
+        {
+            Click("NextCar");
+        }
+        Click("GarageBack");
+        Click("GarageButton");
+        Assert.NotNull(GameObject.Find("NextCar"));
+        Assert.NotNull(GameObject.Find("PreCar"));
     }
 
     [Fact]

@@ -37,6 +37,25 @@ public class ProgressTests
 
         Send(Message.Msg_UpdateScore, ai, 400);
         Assert.Equal(1, GameData.getPlayerRank());
+
+        // A handler that leaves while a message is handed round; the later ones still get it,
+        // and a driver's label counts each of the driver's kills.
+        new LeavingHandler();
+        UILabel kills = new GameObject("Kills").AddComponent<UILabel>();
+        kills.text = ai;
+        new SettlementDriverKillMessageHandler(kills);
+        Send(Message.Msg_UpdateSlainInfo, ai, 0);
+        Send(Message.Msg_UpdateSlainInfo, ai, 0);
+        Assert.Equal("2", kills.text);
+    }
+
+    private class LeavingHandler : MessageHandler
+    {
+        public override bool handle(Message message)
+        {
+            remove();
+            return false;
+        }
     }
 
     [Fact]

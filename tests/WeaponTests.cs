@@ -87,6 +87,13 @@ public class WeaponTests
         GlobalManager.setLevelNo(6);
         spike.reset();
         Assert.Equal(36f * 1.1f, spike.getProperties().attack, 3);
+
+        // Reset before the car's first frame re-arms what it carries.
+        Weapons fresh = (Object.Instantiate(PrefabSources.GetCarPrefab(1)) as GameObject).GetComponent<Weapons>();
+        fresh.GetComponent<GameCarFightData>().AICarType = 1;
+        fresh.arm(WeaponType.Spike);
+        fresh.reset();
+        Assert.True(Equipment(fresh, WeaponType.Spike).gameObject.active);
     }
 
     [Fact]
