@@ -76,11 +76,11 @@ public class EXPTweenRelativeWidth : ExTempralAnimation {
                 }
                 tempevelEXP = PlayerCareer.LevelExperience[playerLevel - 1];
             }
-            mStart = (float)mStartEXP / (float)tempevelEXP;
+            mStart = (float)mStartEXP / (float)PlayerCareer.LevelExperience[mPlayerLevelStart - 1];
             mEnd = (float)tempEXP / (float)tempevelEXP;
         }
 
-		float duration = RelativeEXPAniSpeed * (start + (end + FullWidthCount));
+		float duration = RelativeEXPAniSpeed * (end + FullWidthCount - start);
         SetDuration(duration);
 		return duration;
 	}
@@ -118,7 +118,7 @@ public class EXPTweenRelativeWidth : ExTempralAnimation {
 	public override void Act (float percent)
 	{
         float position = start + (end + FullWidthCount - start) * percent;
-        if (mPlayerLevelStart < PlayerCareer.LevelExperience.Length)
+        if (FullWidthCount > 0)
         {
             while (position >= max)
             {

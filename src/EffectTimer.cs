@@ -36,7 +36,7 @@ public class EffectTimer
         if (mTimer >= mTime)
         {
             mTimer = mTime + 0.1f;
-            if (mEffect.active)
+            if (mEffect != null && mEffect.active)
             {
                 mEffect.active = false;
                 mEffect.SetActiveRecursively(false);

@@ -66,6 +66,7 @@ public class ScoreMessageTotalHandler : MessageHandler {
         }
         else if (score <= 0)
         {
+            lastScore = score;
             for (int i = 0; i <= lastIndex; i++)
             {
                 mPlayerScore[i].gameObject.active = false;
