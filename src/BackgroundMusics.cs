@@ -22,7 +22,7 @@ public class BackgroundMusics : MonoBehaviour
 		
 		if(CurrentMusic == null)
 		{
-			CurrentMusic = BackgroundMusic;;
+			CurrentMusic = BackgroundMusic;
 		}
 		
 		if(GlobalManager.getSettingMusicState())
@@ -39,9 +39,7 @@ public class BackgroundMusics : MonoBehaviour
 	private static bool Begin = false;
     void Update()
     {
-        var playerPrefs = GlobalManager.getSettingMusicState();
-        
-        if (playerPrefs)
+        if (GlobalManager.getSettingMusicState())
         {
             if (!Begin)
             {
