@@ -11,7 +11,7 @@ public class BombLauncher :PropController
 		loadParas ();
 	}
 	
-	private float rocketLocalZ = -1;
+	private float bombLocalZ = -1;
 	
 	void loadParas ()
 	{
@@ -33,14 +33,14 @@ public class BombLauncher :PropController
 		loadParas ();
 		
 		// A value of -1 marks the offset as not yet looked up for this instance.
-		if (rocketLocalZ <0.0f) {
-			rocketLocalZ = PropData.getBombLocalZ  (mOwnerCar.GetComponent<GameCarFightData> ().AICarType);
+		if (bombLocalZ <0.0f) {
+			bombLocalZ = PropData.getBombLocalZ  (mOwnerCar.GetComponent<GameCarFightData> ().AICarType);
 		}
 		
 		GameObject bombPrefab = PrefabSources.GetBombPrefab ();
 		GameObject bomb = Pools.obtain (bombPrefab);
 		
-		bomb.transform.position = mOwnerCar.transform.TransformPoint (0.0f, 1.2f, rocketLocalZ);
+		bomb.transform.position = mOwnerCar.transform.TransformPoint (0.0f, 1.2f, bombLocalZ);
 		Vector3 veloDir = mOwnerCar.transform.rotation *(new Vector3(0f, 0.35f ,0.08f));
 		
 		Bomb bombController = bomb.GetComponent<Bomb>();

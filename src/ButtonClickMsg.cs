@@ -92,10 +92,10 @@ public class ButtonClickMsg : MonoBehaviour
         listener.onClick += OnClickButton;
     }
 
-    void OnClickButton(GameObject obj)
+    void OnClickButton(GameObject button)
     {
         // The message is sent before the sound check, so it still goes out when sound is off.
-        UIMsgBridge.receiveMsg(obj, buttonType);
+        UIMsgBridge.receiveMsg(button, buttonType);
         
         if (GlobalManager.getSettingSoundState())
         {
