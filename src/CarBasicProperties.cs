@@ -16,9 +16,9 @@ public class CarBasicProperties
     public const string CarBodyColliderName = "Collider";
     public const float BaseAttack = 8f;
 
-    private int mMaxLife = 100;
-    private float mMaxSpeed = 60f;
-    private float mMaxAttack = 1f;
+    private int mMaxLife = DocumentData.BaseLife;
+    private float mMaxSpeed = DocumentData.BaseSpeed;
+    private float mMaxAttack = DocumentData.BaseAttack;
     private float mArmor = 1f;
     private int mGear = 0;
     private N2O mN2O;
@@ -26,7 +26,7 @@ public class CarBasicProperties
     public CarBasicProperties()
     {
         // The boost flag clears 0.1 s after begin. The duration flag clears at 3 s.
-        mN2O = new N2O(0.1f, 3);
+        mN2O = new N2O(DocumentData.Weapon_N2O_Duration, DocumentData.Weapon_N2O_EffectDuration);
     }
 
     public void reset()
