@@ -89,7 +89,7 @@ public class CarCameraShake : MonoBehaviour
     public void Shake(float vel)
     {
         // Speed maps linearly to strength: vel 50 gives 0.1, and vel 100 or more caps at 0.2.
-        shakeDelta = 0.2f * Mathf.Clamp(vel * 0.01f, 0, 1f);
+        shakeDelta = BaseShakeDelta * Mathf.Clamp(vel * 0.01f, 0, 1f);
         mIsShakeCamera = true;
     }
 }
