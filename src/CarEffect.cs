@@ -208,9 +208,9 @@ public class CarEffect : MonoBehaviour {
         mTransform = transform;
         LoadGameCarFightData();
 
-        GameObject temp = effectContainer.gameObject;
-        temp.SetActiveRecursively(false);
-        temp.active = true;
+        GameObject container = effectContainer.gameObject;
+        container.SetActiveRecursively(false);
+        container.active = true;
         if(! GlobalManager.isSmallScreenDevice())
         {
             mCarExplosion = CreateAudioSource(PrefabSources.GetCarExplosionBoom() , false, false, Vector3.zero);
@@ -274,7 +274,7 @@ public class CarEffect : MonoBehaviour {
         if (mCarExplosionTimer != null)
             mCarExplosionTimer.update(deltaTime);
 		
-		if(mGameCarFightData.life < 30)
+		if(mGameCarFightData.life < DocumentData.SmokeEffectLife)
         {
 			if(mGameCarFightData.life<=0)
 			{
