@@ -706,50 +706,50 @@ public static class CarEquipDataContainer {
 		CarEquipData carEquipmentData = null;
 		
 		switch (carType) {
-		case 1:
-		case 3:
+		case CarInfos.CarTypeBettle1:
+		case CarInfos.CarTypeBettle2:
 			InitBeetle ();
 			carEquipmentData = beetleData;
 			break;
-		case 10:
+		case CarInfos.CarTypeBus1:
 			InitBus1 ();
 			carEquipmentData = bus1Data;
 			break;
-		case 13:
+		case CarInfos.CarTypeBus2:
 			InitBus2 ();
 			carEquipmentData = bus2Data;
 			break;
-		case 12:
-		case 14:
+		case CarInfos.CarTypeHunmer2:
+		case CarInfos.CarTypeHunmer1:
 			InitHunmer ();
 			carEquipmentData = hunmerData;
 			break;
-		case 7:
-		case 11:
+		case CarInfos.CarTypeOrangeFerrari:
+		case CarInfos.CarTypeRedFerrari:
 			InitFerrari ();
 			carEquipmentData = ferrariData;
 			break;
-		case 4:
+		case CarInfos.CarTypeNewCar1:
 			InitNewCar1();
 			carEquipmentData = newCar1Data;
 			break;
-		case 6:
+		case CarInfos.CarTypeNewCar2:
 			InitNewCar2();
 			carEquipmentData = newCar2Data;
 			break;
-		case 2:
+		case CarInfos.CarTypeNewCar3:
 			InitNewCar3();
 			carEquipmentData = newCar3Data;
 			break;
-		case 9:
+		case CarInfos.CarTypeNewCar4:
 			InitNewCar4();
 			carEquipmentData = newCar4Data;
 			break;
-		case 5:
+		case CarInfos.CarTypeNewCar5:
 			InitNewCar5();
 			carEquipmentData = newCar5Data;
 			break;
-		case 8:
+		case CarInfos.CarTypeNewCar6:
 			InitNewCar6();
 			carEquipmentData = newCar6Data;
 			break;
@@ -760,15 +760,12 @@ public static class CarEquipDataContainer {
 
 	public static GameObject Equip(Transform car, Transform weapons, Weapons.WeaponType weaponType)
 	{
-		GameObject weaponInstance = null;
-		
-		weaponInstance = Object.Instantiate (PrefabSources.GetEquipment (weaponType)) as GameObject;
+		GameObject weaponInstance = Object.Instantiate (PrefabSources.GetEquipment (weaponType)) as GameObject;
 		Transform weapon = weaponInstance.transform;
 
 		MonoUtils.SetRendererCubemap(weapons.gameObject);
 		weapon.parent = weapons;
-		var type = car.GetComponent<GameCarFightData>().AICarType;
-		var carEquipmentData = GetCarEquipData(type);
+		var carEquipmentData = GetCarEquipData(car.GetComponent<GameCarFightData>().AICarType);
 		switch (weaponType)
 		{
 		case Weapons.WeaponType.DoubleWingSaw2:
@@ -814,8 +811,7 @@ public static class CarEquipDataContainer {
 			break;
 		}
 
-		Weapon w = weaponInstance.GetComponent<Weapon>();
-		w.Awake();
+		weaponInstance.GetComponent<Weapon>().Awake();
 
 		return weaponInstance;
 	}
@@ -833,10 +829,8 @@ public static class CarEquipDataContainer {
 		boxCollider.size = data.row2;
 	}
 
-	private static void EquipNormalSaw(Transform weapon, NormalSaw normal)
+	private static void EquipNormalSaw(Transform weapon, NormalSaw weaponData)
 	{
-		NormalSaw weaponData = normal;
-		
 		weapon.localPosition = weaponData.parentTransform.row1;
 		SetTransform(weapon, weaponData.parentTransform);
 		SetBoxCollider(weapon.GetComponent<BoxCollider>(), weaponData.parentBoxCollider);
@@ -848,10 +842,8 @@ public static class CarEquipDataContainer {
 		SetTransform (weapon.FindChild (CarEquipData.SawWing), weaponData.wing);
 	}
 
-	private static void EquipDoubleWingSaw(Transform weapon, DoubleWingSaw2 data)
+	private static void EquipDoubleWingSaw(Transform weapon, DoubleWingSaw2 weaponData)
 	{
-		DoubleWingSaw2 weaponData = data;
-		
 		weapon.localPosition = weaponData.parentTransform.row1;
 		SetTransform(weapon, weaponData.parentTransform);
 		SetBoxCollider(weapon.GetComponent<BoxCollider>(), weaponData.parentBoxCollider);
