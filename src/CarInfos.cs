@@ -26,7 +26,7 @@ public class CarInfos {
     public const int CarKindNumber = 12;
     public const int CarModeNumber = 14;
 
-    public static readonly float[] CarYAdjust = { 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, 0.54f, 0.0f, 0.0f, 0.54f, 0.0f };
+    public static readonly float[] CarYAdjust = { 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, BusHeightAdjust, 0.0f, 0.0f, BusHeightAdjust, 0.0f };
 
     public static readonly float[] AIGears = { 7.2f, 6.3f, 5.5f, 4.8f, 4.35f, 3.95f, 3.35f, 3.12f, 2.9f, 2.73f, 2.55f, 2.42f, 2.29f, 2.17f, 2.07f, 1.98f, 1.92f, 1.81f, 1.76f };
     public static readonly float[] Gears = { 3.35f, 3.12f, 2.9f, 2.73f, 2.55f, 2.42f, 2.29f, 2.17f, 2.07f, 1.98f, 1.92f, 1.81f, 1.76f };
@@ -169,10 +169,9 @@ public class CarInfos {
 
         CheckCarSpeedState();
 
-        int factor = CarSpeed_Has[(type - 1)];
-        int actual = CarSpeedStep[(factor - 1)];
+        int step = CarSpeed_Has[(type - 1)];
 
-        return actual;
+        return CarSpeedStep[(step - 1)];
     }
 
     public static int GetCarScore(int type) {
@@ -182,19 +181,17 @@ public class CarInfos {
     public static int getCarLife(int type) {
         CheckCarLifeState();
 
-        int factor = CarLife_Has[(type - 1)];
-        int actual = CarLifeStep[(factor - 1)];
+        int step = CarLife_Has[(type - 1)];
 
-        return actual;
+        return CarLifeStep[(step - 1)];
     }
 
     public static int getCarAttack(int type) {
         CheckCarAttackState();
 
-        int factor = CarAttack_Has[(type - 1)];
-        int actual = CarAttackStep[(factor - 1)];
+        int step = CarAttack_Has[(type - 1)];
 
-        return actual;
+        return CarAttackStep[(step - 1)];
     }
 
     public static int getCarSpeedStep(int type) {
@@ -363,7 +360,7 @@ public class CarInfos {
     public static bool ownCar(int carType) {
 
         if (OwnCar == null) {
-            OwnCar = new bool[CarTypeHunmer1];
+            OwnCar = new bool[CarModeNumber];
 
             for (int i = 0; i != OwnCar.Length; i++) {
                 OwnCar[i] = PersistenceHelper.getPlayerCarUnlockState(i + 1);
@@ -385,9 +382,7 @@ public class CarInfos {
         }
 
         for (int i = 0; i != AIDriverNames.Length; i++) {
-            string a = AIDriverNames[i];
-
-            if (a == name) {
+            if (AIDriverNames[i] == name) {
                 return i + 1;
             }
         }
