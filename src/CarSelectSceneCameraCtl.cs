@@ -23,7 +23,7 @@ public class CarSelectSceneCameraCtl : MonoBehaviour {
 
 	private float camereSpeed = 10;
 	Vector3 negDistance = new Vector3(0,0 ,-5);
-	Vector3 GarbageNegDistance = new Vector3(1.8f, 0, -7);
+	Vector3 PropNegDistance = new Vector3(1.8f, 0, -7);
 	Vector3 MainNegDistance = new Vector3(0 ,0 , -5);
 	/// <summary>
 	/// Target yaw and pitch in degrees. The transform eases toward them rather than jumping.
@@ -124,7 +124,7 @@ public class CarSelectSceneCameraCtl : MonoBehaviour {
 	}
 	
 	public void switchToProp(){
-		negDistance = GarbageNegDistance;
+		negDistance = PropNegDistance;
 	}
 	
 	public void switchToMain(){
