@@ -65,8 +65,7 @@ public class CarSelection : MonoBehaviour
     {
         // Small-screen devices get a lower global shader LOD cap, so subshaders above it are
         // skipped.
-        bool smallScreen = GlobalManager.isSmallScreenDevice();
-        if(smallScreen)
+        if(GlobalManager.isSmallScreenDevice())
         {
             Shader.globalMaximumLOD = 201;
         }
@@ -90,7 +89,7 @@ public class CarSelection : MonoBehaviour
     void Start()
     {
         // Twelve slots, which fixes the browsable range at indices 0 to 11.
-        allCarsInstance = new GameObject[12];
+        allCarsInstance = new GameObject[CarInfos.CarKindNumber];
 
         // Only starts the coroutine. mCurrentCar is assigned in a later frame, so nothing below
         // may use it.
@@ -134,7 +133,7 @@ public class CarSelection : MonoBehaviour
     public void EnableCurrentCar()
     {
         // Re-shows the current car and repeats the setup that the load coroutine skips while
-        // ScreenIndex is 4. It requires mCurrentCar to be set.
+        // ScreenIndex is StartScreen. It requires mCurrentCar to be set.
         mCurrentCar.SetActiveRecursively(true);
 
         CarEffect effect = mCurrentCar.GetComponent<CarEffect>();
@@ -194,9 +193,9 @@ public class CarSelection : MonoBehaviour
     public void changeProp()
     {
         // Start_PropIndex is zero-based, and Weapons.transfer is given the 1-based prop type.
-        Weapons mWeapon = mCurrentCar.GetComponent<Weapons>();
-        mWeapon.resetWeapon();
-        mWeapon.arm(Weapons.transfer(MainUIController.Start_PropIndex + 1));
+        Weapons weapons = mCurrentCar.GetComponent<Weapons>();
+        weapons.resetWeapon();
+        weapons.arm(Weapons.transfer(MainUIController.Start_PropIndex + 1));
 
         // Shows stats for the saved decorationType rather than for Start_PropIndex.
         updateDisplayUI();
@@ -206,9 +205,9 @@ public class CarSelection : MonoBehaviour
     {
         // Arms the car and shows stats for the given type, so a previewed prop can differ from the
         // saved one.
-        Weapons mWeapon = mCurrentCar.GetComponent<Weapons>();
-        mWeapon.resetWeapon();
-        mWeapon.arm(Weapons.transfer(type));
+        Weapons weapons = mCurrentCar.GetComponent<Weapons>();
+        weapons.resetWeapon();
+        weapons.arm(Weapons.transfer(type));
 
         updateDisplayUI(type);
     }
@@ -323,9 +322,9 @@ public class CarSelection : MonoBehaviour
             UnityEngine.Object.Destroy(soundController);
         }
 
-        // On screen 4 the car stays inactive and unarmed. EnableCurrentCar performs that setup
+        // On the start screen the car stays inactive and unarmed. EnableCurrentCar performs that setup
         // when the car is shown.
-        if (MainUIController.ScreenIndex == 4)
+        if (MainUIController.ScreenIndex == MainUIController.StartScreen)
         {
             car.SetActiveRecursively(false);
         }
@@ -343,7 +342,7 @@ public class CarSelection : MonoBehaviour
         }
         mCurrentCar = car;
 
-        if (MainUIController.ScreenIndex != 4)
+        if (MainUIController.ScreenIndex != MainUIController.StartScreen)
         {
             changeProp(MainUIController.Start_PropIndex + 1);
         }
