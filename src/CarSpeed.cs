@@ -35,8 +35,7 @@ public class CarSpeed : MonoBehaviour {
 				// For example, 12.5 m/s × 3.6 gives 45 km/h.
 				float speed = speedm * 3.6f;
 				
-				int speed_f = Mathf.RoundToInt(speed);
-				mUILabel.text = TelraLia.StringUtils.GetCachedString(speed_f);
+				mUILabel.text = TelraLia.StringUtils.GetCachedString(Mathf.RoundToInt(speed));
 			}else{
 				GameObject root = GameObject.Find("CarCollections");
 				setCar(root.GetComponent<StartGame>().selectedCar);
