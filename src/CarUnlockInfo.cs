@@ -18,8 +18,7 @@ public class CarUnlockInfo : MonoBehaviour
 
     public void SetLock(int lockLevel, int coinNumber, int buynowGem)
     {
-        string sLevel = lockLevel.ToString();
-        lockLevelUILabel.text = sLevel;
+        lockLevelUILabel.text = lockLevel.ToString();
         lockLevelUILabel.transform.parent.GetComponent<UnlockLevelSender>().unlockLevel = lockLevel;
         lockCoinNumberUILabel.text = coinNumber.ToString();
         lockbuynowGemUILabel.text = buynowGem.ToString();
