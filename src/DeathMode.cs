@@ -18,34 +18,33 @@ public class DeathMode
 
 	public void addCar(GameObject car)
 	{
-		GameCarFightData component = car.GetComponent<GameCarFightData>();
-		this.mAllGameCarFightData.Add(component);
+		this.mAllGameCarFightData.Add(car.GetComponent<GameCarFightData>());
 	}
 
 	public bool CheckGameOver()
 	{
-		bool result = false;
-		bool flag = true;
-		foreach (GameCarFightData current in this.mAllGameCarFightData)
+		bool gameOver = false;
+		bool allOpponentsDestroyed = true;
+		foreach (GameCarFightData carData in this.mAllGameCarFightData)
 		{
-			if (current.driverNo <= 0)
+			if (carData.driverNo <= 0)
 			{
-				if (current.life <= 0f)
+				if (carData.life <= 0f)
 				{
-					result = true;
+					gameOver = true;
 					this.success = false;
 				}
 			}
-			else if (current.life > 0f)
+			else if (carData.life > 0f)
 			{
-				flag = false;
+				allOpponentsDestroyed = false;
 			}
 		}
-		if (flag)
+		if (allOpponentsDestroyed)
 		{
 			this.success = true;
-			result = true;
+			gameOver = true;
 		}
-		return result;
+		return gameOver;
 	}
 }
