@@ -93,9 +93,9 @@ public static class DailyTask
         switch (type)
         {
             case 1: return 1;
-            case 2: return mode == 2 ? 1 : 0;
-            case 3: return mode == 0 ? 1 : 0;
-            case 4: return mode == 1 ? 1 : 0;
+            case 2: return mode == Mode.Mode_Race ? 1 : 0;
+            case 3: return mode == Mode.Mode_Combat ? 1 : 0;
+            case 4: return mode == Mode.Mode_Cup ? 1 : 0;
             case 5: return kills;
             case 6: return deaths;
             case 7: return rank == 1 ? 1 : 0;

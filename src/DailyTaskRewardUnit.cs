@@ -18,26 +18,26 @@ public class DailyTaskRewardUnit : MonoBehaviour
     /// <returns></returns>
     private int transferDailyTaskTypeToModeType(int dailyTaskType)
     {
-        int gameType = -1;
+        int modeType = -1;
         switch (dailyTaskType)
         {
             case 2:
                 {
-                    gameType = 2;
+                    modeType = Mode.Mode_Race;
                     break;
                 }
             case 3:
                 {
-                    gameType = 0;
+                    modeType = Mode.Mode_Combat;
                     break;
                 }
             case 4:
                 {
-                    gameType = 1;
+                    modeType = Mode.Mode_Cup;
                     break;
                 }
         }
-        return gameType;
+        return modeType;
     }
 
     public void initData(StringBuilder strBuilder, int type, int requirement, int gain)
