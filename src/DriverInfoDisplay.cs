@@ -15,11 +15,11 @@ public class DriverInfoDisplay : MonoBehaviour
     private float mNFD;
     private bool mDestroyed;
     private float mFactor = 0.9f;
-    private bool mInvisible = true;
+    private bool mVisible = true;
 
     public void SetVisible()
     {
-        mInvisible = true;
+        mVisible = true;
         SetLabelScale(1f);
     }
 
@@ -44,7 +44,7 @@ public class DriverInfoDisplay : MonoBehaviour
         {
             return;
         }
-        mInvisible = false;
+        mVisible = false;
         SetLabelScale(0f);
     }
 
@@ -85,8 +85,7 @@ public class DriverInfoDisplay : MonoBehaviour
         if(m3DCamera == null || m2DCamera == null)
             return Vector3.zero;
 
-        Vector3 v3 = m3DCamera.WorldToScreenPoint(worldpos);
-        Vector3 v4 = m2DCamera.ScreenToWorldPoint(v3);
-        return v4;
+        Vector3 screenPos = m3DCamera.WorldToScreenPoint(worldpos);
+        return m2DCamera.ScreenToWorldPoint(screenPos);
     }
 }
