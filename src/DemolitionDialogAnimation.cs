@@ -59,9 +59,9 @@ public class DemolitionDialogAnimation : MonoBehaviour
         float curTime = bgShowTime;
         foreach (GameObject layer in layers)
         {
-            UIWidget[] Ws = layer.GetComponentsInChildren<UIWidget>();
+            UIWidget[] widgets = layer.GetComponentsInChildren<UIWidget>();
             curTime += timeSeg;
-            foreach (UIWidget w in Ws)
+            foreach (UIWidget w in widgets)
             {
                 TweenAlpha alpha = MonoUtils.GetComponent<TweenAlpha>(w.gameObject, true);
                 alpha.ResetToBeginning();

@@ -66,9 +66,9 @@ public abstract class ExTempralAnimation : MonoBehaviour {
 
 		mComplete = mTimer > mDuration;
 		
-		float p;
+		float percent;
 		if(mComplete) {
-			p = 1f;
+			percent = 1f;
 			mBegin = false;
 			
 			if(loop) {
@@ -76,9 +76,9 @@ public abstract class ExTempralAnimation : MonoBehaviour {
 			}
 			
 		} else {
-			p = mTimer/mDuration;
+			percent = mTimer/mDuration;
 		}
-		Act(p);
+		Act(percent);
 	}
 	
 
