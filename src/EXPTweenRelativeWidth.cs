@@ -55,29 +55,29 @@ public class EXPTweenRelativeWidth : ExTempralAnimation {
             {
                 endEXP = levelEXP;
             }
-            mStart = (float)mStartEXP / (float)levelEXP;
-            mEnd = (float)endEXP / (float)levelEXP;
+            mStart = (float)mStartEXP / levelEXP;
+            mEnd = (float)endEXP / levelEXP;
         }
         else
         {
             // 转换成进度条为[0, 1]区间之间的数值
-            int tempEXP = mIncrementEXP + mStartEXP;
-            int tempevelEXP = PlayerCareer.LevelExperience[playerLevel - 1];
-            while (tempEXP >= tempevelEXP)
+            int endEXP = mIncrementEXP + mStartEXP;
+            int levelEXP = PlayerCareer.LevelExperience[playerLevel - 1];
+            while (endEXP >= levelEXP)
             {
                 FullWidthCount++;
-                tempEXP -= tempevelEXP;
+                endEXP -= levelEXP;
                 playerLevel++;
                 if (playerLevel > PlayerCareer.LevelExperience.Length)
                 {
                     playerLevel = PlayerCareer.LevelExperience.Length;
-                    tempevelEXP = PlayerCareer.LevelExperience[playerLevel - 1];
+                    levelEXP = PlayerCareer.LevelExperience[playerLevel - 1];
                     break;
                 }
-                tempevelEXP = PlayerCareer.LevelExperience[playerLevel - 1];
+                levelEXP = PlayerCareer.LevelExperience[playerLevel - 1];
             }
-            mStart = (float)mStartEXP / (float)PlayerCareer.LevelExperience[mPlayerLevelStart - 1];
-            mEnd = (float)tempEXP / (float)tempevelEXP;
+            mStart = (float)mStartEXP / PlayerCareer.LevelExperience[mPlayerLevelStart - 1];
+            mEnd = (float)endEXP / levelEXP;
         }
 
 		float duration = RelativeEXPAniSpeed * (end + FullWidthCount - start);
@@ -111,7 +111,7 @@ public class EXPTweenRelativeWidth : ExTempralAnimation {
             mWidget = this.GetComponent<UIWidget>();
         }
         mWidget.rightAnchor.relative = (float)GlobalManager.GetPlayerEXP() / 
-            (float)PlayerCareer.LevelExperience[mPlayerLevelStart - 1];
+            PlayerCareer.LevelExperience[mPlayerLevelStart - 1];
         base.Begin();
     }
 
@@ -133,16 +133,16 @@ public class EXPTweenRelativeWidth : ExTempralAnimation {
                 if (mPlayerLevelStart < PlayerCareer.LevelExperience.Length)
                 {
                     mPlayerLevelStart++;
-                    TweenScale tempTweenScale = mPlayerLabel.GetComponent<TweenScale>();
-                    if (tempTweenScale == null)
+                    TweenScale levelTweenScale = mPlayerLabel.GetComponent<TweenScale>();
+                    if (levelTweenScale == null)
                     {
-                        tempTweenScale = mPlayerLabel.gameObject.AddComponent<TweenScale>();
+                        levelTweenScale = mPlayerLabel.gameObject.AddComponent<TweenScale>();
                     }
                     mPlayerLabel.text = mPlayerLevelStart.ToString();
-                    tempTweenScale.delay = 0;
-                    tempTweenScale.duration = 0.8f;
-                    tempTweenScale.ResetToBeginning();
-                    tempTweenScale.PlayForward();
+                    levelTweenScale.delay = 0;
+                    levelTweenScale.duration = 0.8f;
+                    levelTweenScale.ResetToBeginning();
+                    levelTweenScale.PlayForward();
                 }
             }
         }
