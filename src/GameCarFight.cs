@@ -2,7 +2,7 @@
  * Chooses which opposing car this car should attack. setup fills three lists of the other cars:
  * their transforms, their GameCarFight and their GameCarFightData, kept index-aligned. Start picks
  * a strategy object by game mode, and findTarget and findTargetAnyway hand the search to it. The
- * strategies read those lists, gather candidates in the shared scratch list tmp and store their
+ * strategies read those lists, gather the cars they may pick in the shared list candidates and store their
  * pick in target, which retreat clears. setup must run before any search, or the lists are empty
  * and no target is found.
  */
@@ -26,7 +26,7 @@ public class GameCarFight : MonoBehaviour
     private List<Transform> otherCars;
     private List<GameCarFight> otherCarsGameFight;
     private List<GameCarFightData> otherCarsGameFightData;
-    private List<Transform> tmp;
+    private List<Transform> candidates;
 
     public CarType carType;
     private Transform playerCarCollections;
@@ -51,7 +51,7 @@ public class GameCarFight : MonoBehaviour
         otherCars = new List<Transform>();
         otherCarsGameFight = new List<GameCarFight>();
         otherCarsGameFightData = new List<GameCarFightData>();
-        tmp = new List<Transform>();
+        candidates = new List<Transform>();
     }
 
     /// <summary>
@@ -62,7 +62,7 @@ public class GameCarFight : MonoBehaviour
     void Start()
     {
         var mode = GlobalManager.getModeIndex();
-        if (mode == 3)
+        if (mode == Mode.Mode_Death)
         {
             if(GetComponent<GameCarFightData>().driverNo == 2)
             {
@@ -73,11 +73,11 @@ public class GameCarFight : MonoBehaviour
                 mFightStrategy = new FightStrategyMode2(this);
             }
         }
-        else if(mode == 0)
+        else if(mode == Mode.Mode_Combat)
         {
             mFightStrategy = new FightStrategyMode1(this);       		
         }
-        else if(mode == 1)
+        else if(mode == Mode.Mode_Cup)
         {
             mFightStrategy = new FightStrategyMode1(this);       		
         }
@@ -177,8 +177,8 @@ public class GameCarFight : MonoBehaviour
 		public override Transform findTarget()
 		{
 			{
-				var co = mGameCarFight.otherCars.Count;
-				for (int i = 0; i < co; i++)
+				var count = mGameCarFight.otherCars.Count;
+				for (int i = 0; i < count; i++)
 				{
 					var car = mGameCarFight.otherCars[i];
 					var data = mGameCarFight.otherCarsGameFightData[i];
@@ -200,14 +200,14 @@ public class GameCarFight : MonoBehaviour
 		}
 		
 		/// <summary>
-		/// Appends to tmp, without clearing it first, every live car within the given squared XZ
+		/// Appends to candidates, without clearing it first, every live car within the given squared XZ
 		/// distance whose position, passed through this car's InverseTransformPoint, has a z of at
 		/// least 3.
 		/// </summary>
 		private void search(float distanceSquare)
 		{
-			var co = mGameCarFight.otherCars.Count;
-			for (int i = 0; i < co; i++)
+			var count = mGameCarFight.otherCars.Count;
+			for (int i = 0; i < count; i++)
 			{
 				var car = mGameCarFight.otherCars[i];
 				var data = mGameCarFight.otherCarsGameFightData[i];
@@ -216,12 +216,12 @@ public class GameCarFight : MonoBehaviour
 				
 				var carPosition = car.position;
 				var position = mCachedTransform.position;
-				float playerCarDistanceSquare = RalbeNix.DistanceSquare(carPosition.x, carPosition.z, position.x, position.z);
-				if (playerCarDistanceSquare <= distanceSquare)
+				float carDistanceSquare = RalbeNix.DistanceSquare(carPosition.x, carPosition.z, position.x, position.z);
+				if (carDistanceSquare <= distanceSquare)
 				{
 					if(mCachedTransform.InverseTransformPoint(carPosition).z >= 3)
 					{
-						mGameCarFight.tmp.Add(car);
+						mGameCarFight.candidates.Add(car);
 					}
 				}
 			}
@@ -234,23 +234,23 @@ public class GameCarFight : MonoBehaviour
 		public override Transform findTargetAnyway()
 		{		 
 			Transform car = findTarget();
-			float mLife = 0.0f;
+			float minLife = 0.0f;
 			if ( car == null) {
-				mGameCarFight.tmp.Clear();
+				mGameCarFight.candidates.Clear();
 				{
-					var co = mGameCarFight.otherCars.Count;
-					for (int i = 0; i < co; i++)
+					var count = mGameCarFight.otherCars.Count;
+					for (int i = 0; i < count; i++)
 					{
-						var car1 = mGameCarFight.otherCars[i];  
+						var otherCar = mGameCarFight.otherCars[i];  
 						var data = mGameCarFight.otherCarsGameFightData[i];
 
-	                    if (data.life <= mLife)
+	                    if (data.life <= minLife)
 	                        continue;
 						
-		                mGameCarFight.tmp.Add(car1);
+		                mGameCarFight.candidates.Add(otherCar);
 					}
 				}
-				if (mGameCarFight.tmp.Count > 0) {
+				if (mGameCarFight.candidates.Count > 0) {
 					randomTarget();
 				}
 			}		
@@ -265,16 +265,16 @@ public class GameCarFight : MonoBehaviour
 		/// </summary>
 		public override Transform findTarget()
 		{			 
-			mGameCarFight.tmp.Clear();
+			mGameCarFight.candidates.Clear();
 			search(ClosestDistanceSquareMode1);
 			
-			if(mGameCarFight.tmp.Count > 0)
+			if(mGameCarFight.candidates.Count > 0)
 			{
 				randomTarget();
 			}
 			else
 			{
-				mGameCarFight.tmp.Clear();   
+				mGameCarFight.candidates.Clear();   
 				search(float.MaxValue);	            	
 				randomTarget();
 			}
@@ -283,15 +283,15 @@ public class GameCarFight : MonoBehaviour
 		}
 		
 		/// <summary>
-		/// Stores in target one entry of tmp, chosen with RalbeNix.random over 0 to Count - 1. An
-		/// empty tmp leaves target unchanged.
+		/// Stores in target one entry of candidates, chosen with RalbeNix.random over 0 to Count - 1. An
+		/// empty candidates leaves target unchanged.
 		/// </summary>
 		private void randomTarget()
 		{
-			if (mGameCarFight.tmp.Count > 0)
+			if (mGameCarFight.candidates.Count > 0)
 	        {
-				var index = RalbeNix.random(0, mGameCarFight.tmp.Count);
-                mGameCarFight.target = mGameCarFight.tmp[index];
+				var index = RalbeNix.random(0, mGameCarFight.candidates.Count);
+                mGameCarFight.target = mGameCarFight.candidates[index];
             } 
 		}
 	}
