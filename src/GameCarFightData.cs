@@ -72,17 +72,17 @@ public class GameCarFightData : MonoBehaviour
     /// and only the gear table index is clamped to level 1. The chosen ratio goes into gear slot 2
     /// and, negated, into slot 0; slot 1 is left as it is.
     /// </summary>
-    void setMaxSpeed(int logicalHas)
+    void setMaxSpeed(int speedLevel)
     {
         checkCreateCarBasicProperties();
         mCarBasicProperties.maxGear = 3;
-        mCarBasicProperties.maxSpeed = 60 + (logicalHas - 1) * 5;
-        if (logicalHas < 1)
+        mCarBasicProperties.maxSpeed = DocumentData.BaseSpeed + (speedLevel - 1) * DocumentData.DeltaSpeed;
+        if (speedLevel < 1)
         {
-            logicalHas = 1;
+            speedLevel = 1;
         }
         float[] gearRatios = GetComponent<Drivetrain>().gearRatios;
-        float value = CarInfos.Gears[logicalHas - 1];
+        float value = CarInfos.Gears[speedLevel - 1];
         gearRatios[0] = -value;
         gearRatios[2] = value;
     }
@@ -94,16 +94,16 @@ public class GameCarFightData : MonoBehaviour
     /// </summary>
     public void SetAIMaxSpeed(int speed)
     {
-        int logicalHas = (speed - 35) / 5 + 1;
+        int speedLevel = (speed - DocumentData.BaseAISpeed) / DocumentData.DeltaSpeed + 1;
         checkCreateCarBasicProperties();
         mCarBasicProperties.maxGear = 3;
-        mCarBasicProperties.maxSpeed = 35 + (logicalHas - 1) * 5;
-        if (logicalHas < 1)
+        mCarBasicProperties.maxSpeed = DocumentData.BaseAISpeed + (speedLevel - 1) * DocumentData.DeltaSpeed;
+        if (speedLevel < 1)
         {
-            logicalHas = 1;
+            speedLevel = 1;
         }
         float[] gearRatios = GetComponent<Drivetrain>().gearRatios;
-        float value = CarInfos.AIGears[logicalHas - 1];
+        float value = CarInfos.AIGears[speedLevel - 1];
         gearRatios[0] = -value;
         gearRatios[2] = value;
     }
@@ -114,7 +114,7 @@ public class GameCarFightData : MonoBehaviour
     /// </summary>
     public void setMaxRealSpeed(int speed)
     {
-        setMaxSpeed((speed - 60) / 5 + 1);
+        setMaxSpeed((speed - DocumentData.BaseSpeed) / DocumentData.DeltaSpeed + 1);
     }
 
     /// <summary>
@@ -190,16 +190,16 @@ public class GameCarFightData : MonoBehaviour
             mCarEffect.startCarExplosionEffect(transform.position, rearRight.transform.position, rearLeft.transform.position,
                                                frontRight.transform.position, frontLeft.transform.position);
 
-            foreach (var oldWheelCollider in allWheels)
+            foreach (var wheel in allWheels)
             {
-                oldWheelCollider.ResetWheel();
-                oldWheelCollider.gameObject.active = false;
-                oldWheelCollider.gameObject.SetActiveRecursively(false);
+                wheel.ResetWheel();
+                wheel.gameObject.active = false;
+                wheel.gameObject.SetActiveRecursively(false);
             }
             if (attackerName != null)
             {
                 Message message = default(Message);
-                message.what = 1;
+                message.what = Message.Msg_UpdateSlainInfo;
                 message.str1 = attackerName;
                 message.value1 = AICarType;
                 message.str2 = CarInfos.getAICarDriverName(driverNo);
@@ -208,7 +208,7 @@ public class GameCarFightData : MonoBehaviour
             else
             {
                 Message message = default(Message);
-                message.what = 1;
+                message.what = Message.Msg_UpdateSlainInfo;
                 message.str2 = CarInfos.getAICarDriverName(driverNo);
                 MessageControllCentercs.getInstance().sendMessage(message);
             }
@@ -216,12 +216,12 @@ public class GameCarFightData : MonoBehaviour
             if (isPlayer())
             {
                 Message newMessage = default(Message);
-                newMessage.what = 7;
+                newMessage.what = Message.Msg_HideUIWeapon;
                 MessageControllCentercs.getInstance().sendMessage(newMessage);
             }
 
             mWeapons.RemoveAllPickUpWeapons();
-            if (GlobalManager.getModeIndex() == 3)
+            if (GlobalManager.getModeIndex() == Mode.Mode_Death)
             {
                 StartCoroutine(DelayDeath());
             }
@@ -266,12 +266,12 @@ public class GameCarFightData : MonoBehaviour
             // Here isPlayer means the attacker is the player, not this car.
             bool isPlayer = otherCarName == CarInfos.getPlayerDriverName();
             if (isPlayer
-                && GlobalManager.getModeIndex() == 1
+                && GlobalManager.getModeIndex() == Mode.Mode_Cup
 			    && KingCup.KingCupExits)
             {
-                string key = CarInfos.getAICarDriverName(driverNo);
+                string driverName = CarInfos.getAICarDriverName(driverNo);
                 string ownerName = KingCup.INSTANCE.GetOwnerName();
-                if (ownerName != null && ownerName == key)
+                if (ownerName != null && ownerName == driverName)
                 {
                     LevelTaskData.CrashKingCupOwerTimes++;
                 }
@@ -355,10 +355,10 @@ public class GameCarFightData : MonoBehaviour
         // beyond the remaining life is cut to it first, so with 15 life and 20 damage the score is
         // (int)(15 * factor), truncated.
         if (enemyName != null
-            && GlobalManager.getModeIndex() != 2)
+            && GlobalManager.getModeIndex() != Mode.Mode_Race)
         {
             Message message = default(Message);
-            message.what = 5;
+            message.what = Message.Msg_AddScore;
             message.str1 = enemyName;
             float factor;
             if (CarInfos.getPlayerDriverName() == enemyName)
@@ -487,12 +487,12 @@ public class GameCarFightData : MonoBehaviour
             mCarController.stop();
         }
         yield return new WaitForSeconds(RecoveryTime);
-        foreach(var findWheelCollider in allWheels)
+        foreach(var wheel in allWheels)
         {
-            findWheelCollider.ResetWheel();
-            findWheelCollider.gameObject.active = true;
-            findWheelCollider.gameObject.SetActiveRecursively(true);
-            findWheelCollider.enabled = true;
+            wheel.ResetWheel();
+            wheel.gameObject.active = true;
+            wheel.gameObject.SetActiveRecursively(true);
+            wheel.enabled = true;
         }
         
         mCarBasicProperties.reset();
@@ -511,7 +511,7 @@ public class GameCarFightData : MonoBehaviour
         myRigidbody.angularVelocity = Vector3.zero;
         myRigidbody.velocity = Vector3.zero;
         
-        if (GlobalManager.getModeIndex() == 2)
+        if (GlobalManager.getModeIndex() == Mode.Mode_Race)
         {
             Vector3 oldPosition = myTransform.position;
             myTransform.position = new Vector3(oldPosition.x, oldPosition.y + 1.5f, oldPosition.z);
@@ -570,7 +570,7 @@ public class GameCarFightData : MonoBehaviour
         GetComponent<Drivetrain>().mCarBasicProperties = mCarBasicProperties;
         mCarDamage = GetComponent<CarDamage>();
         mCarEffect = GetComponent<CarEffect>();
-        if (GlobalManager.getModeIndex() == 1)
+        if (GlobalManager.getModeIndex() == Mode.Mode_Cup)
         {
             mSeizeKingCup = new SeizeKingCup();
         }
