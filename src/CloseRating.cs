@@ -4,11 +4,11 @@
 /// </summary>
 public class CloseRating : UIMsgProcessor
 {
-    public GameScreen gameOverMessage;
+    public GameScreen gameScreen;
 
     public override void process()
     {
         Destroy(this);
-        gameOverMessage.CloseRateCompleted();
+        gameScreen.CloseRateCompleted();
     }
 }

@@ -2,18 +2,18 @@ using UnityEngine;
 
 public class GameOverMessageHandler : MessageHandler {
 	
-	GameScreen mGameOverMessage;
+	GameScreen mGameScreen;
 	
-	public GameOverMessageHandler(GameScreen gameOverMessage) {
-		mGameOverMessage = gameOverMessage;
+	public GameOverMessageHandler(GameScreen gameScreen) {
+		mGameScreen = gameScreen;
 	}
 	
 	public override bool handle (Message message)
 	{
 		if(message.what == Message.Msg_GameOver) {
-			mGameOverMessage.Handle(message.value1 == 1);
+			mGameScreen.Handle(message.value1 == DeathMode.Success_State);
 		} else if(message.what == Message.Msg_CloseFullScreenSmall) {
-			mGameOverMessage.CloseFullScreenSmallCompleted();
+			mGameScreen.CloseFullScreenSmallCompleted();
 		}
 		return false;
 	}

@@ -64,8 +64,8 @@ public class GameScreen : MonoBehaviour
 			}
 			
 			
-			UIWidget mUIWidget = guideKillUI.GetComponent<UIWidget>();
-			mUIWidget.SetAnchor(gameObject, 0, 0, 0, 0);
+			UIWidget widget = guideKillUI.GetComponent<UIWidget>();
+			widget.SetAnchor(gameObject, 0, 0, 0, 0);
         }
     }
 
@@ -91,18 +91,18 @@ public class GameScreen : MonoBehaviour
     private void CheckShowModeDesc() {
         int mode = GlobalManager.getModeIndex();
         bool firstEnter = false;
-        string str = null;
+        string tips = null;
         switch(mode) {
-            case 0:
-                str = CombatModeTips;
+            case Mode.Mode_Combat:
+                tips = CombatModeTips;
                 firstEnter = PersistenceHelper.GetFirstCombatState();
                 break;
-            case 1:
-                str = RaceModeTips;
+            case Mode.Mode_Cup:
+                tips = RaceModeTips;
                 firstEnter = PersistenceHelper.GetFirstKindomState();
                 break;
-            case 2:
-                str = KingdomModeTips;
+            case Mode.Mode_Race:
+                tips = KingdomModeTips;
                 firstEnter = PersistenceHelper.GetFirstRaceState();
                 break;
         }
@@ -112,7 +112,7 @@ public class GameScreen : MonoBehaviour
             GameObject desc = NGUITools.AddChild(gameObject, PrefabSources.GetUIDriverName());
             UILabel label = desc.GetComponent<UILabel>();
             label.width = Screen.width;
-            label.text = str;
+            label.text = tips;
             label.color = Color.red;
 
             TweenAlpha labelFadeIn = desc.AddComponent<TweenAlpha>();
@@ -160,11 +160,11 @@ public class GameScreen : MonoBehaviour
 
     private void ShowRateUI() {
         rate = NGUITools.AddChild(gameObject, PrefabSources.GetUIRatePrefab());
-        UIWidget mUIWidget = rate.GetComponent<UIWidget>();
-        mUIWidget.SetAnchor(gameObject, 0, 0, 0, 0);
+        UIWidget widget = rate.GetComponent<UIWidget>();
+        widget.SetAnchor(gameObject, 0, 0, 0, 0);
         CloseRating closeRating = gameObject.AddComponent<CloseRating>();
         closeRating.buttonType = ButtonClickMsg.ButtonType.CloseRate;
-        closeRating.gameOverMessage = this;
+        closeRating.gameScreen = this;
     }
 
     public void CloseFullScreenSmallCompleted() {
@@ -215,9 +215,9 @@ public class GameScreen : MonoBehaviour
     {
         int levelNo = GlobalManager.getLevelNo();
 
-        int killCount = GameData.getScoreNumber(CarInfos.getPlayerDriverName());
-        int killCountCopy = GameData.getKillCount();
-        int rank = GlobalManager.getModeIndex() != 3 ? GameData.getPlayerRank() : 4;
+        int score = GameData.getScoreNumber(CarInfos.getPlayerDriverName());
+        int killCount = GameData.getKillCount();
+        int rank = GlobalManager.getModeIndex() != Mode.Mode_Death ? GameData.getPlayerRank() : 4;
         int playerRewardExp = 0;
 
         if (rank <= 3 || success) {
@@ -230,8 +230,8 @@ public class GameScreen : MonoBehaviour
                 }
             }
             gameOverUI = NGUITools.AddChild(gameObject, PrefabSources.GetUISettlement());
-            UIPanel mUIPanel = gameOverUI.GetComponent<UIPanel>();
-            mUIPanel.SetAnchor(gameObject, -10, -10, 10, 10);
+            UIPanel panel = gameOverUI.GetComponent<UIPanel>();
+            panel.SetAnchor(gameObject, -10, -10, 10, 10);
             if (rank == 1) {
                 AndroidUnityInteract.OnFlurry(FlurryMgr.FlurryType.stage_playtimes01, levelNo);
             } else if (rank == 2) {
@@ -247,31 +247,31 @@ public class GameScreen : MonoBehaviour
             
             AndroidUnityInteract.OnFlurry(FlurryMgr.FlurryType.stage_playtimesfail, levelNo);
             gameOverUI = NGUITools.AddChild(gameObject, PrefabSources.GetUILossSettlement());
-            UIPanel mUIPanel = gameOverUI.GetComponent<UIPanel>();
-            mUIPanel.SetAnchor(gameObject, -10, -10, 10, 10);
+            UIPanel panel = gameOverUI.GetComponent<UIPanel>();
+            panel.SetAnchor(gameObject, -10, -10, 10, 10);
         }
 
-        int killBonus = killCountCopy * 30;
+        int killBonus = killCount * 30;
         int deadCount = GameData.getDeadCount();
 
         int modeIndex = GlobalManager.getModeIndex();
 
-        DailyTask.settlement(modeIndex, killCountCopy, deadCount, rank);
+        DailyTask.settlement(modeIndex, killCount, deadCount, rank);
 
-        int time = (LevelData.IsTimeFormat(modeIndex) ? (int) Mode.INSTANCE.timer : killCount);
-        LevelData.RecordBestPerformance(levelNo, rank, time);
+        int performance = (LevelData.IsTimeFormat(modeIndex) ? (int) Mode.INSTANCE.timer : score);
+        LevelData.RecordBestPerformance(levelNo, rank, performance);
         int baseCoinReward = LevelData.GetLevelBasicCoinReward(levelNo);
         int baseEXPReward = LevelData.GetLevelBasicEXPReward(levelNo);
 
         int coinReward = baseCoinReward + killBonus;
         int expReward = baseEXPReward + playerRewardExp;
-        bool completeTask1 = LevelData.RecordLevelTask(levelNo);
-        if (completeTask1) {
+        bool completedLevelTask = LevelData.RecordLevelTask(levelNo);
+        if (completedLevelTask) {
             AndroidUnityInteract.OnFlurry(FlurryMgr.FlurryType.stage_stagetask, GlobalManager.getLevelNo());
         }
-        int gemsReward = (completeTask1 ? 5 : 0);
+        int gemsReward = (completedLevelTask ? 5 : 0);
 
-        gameOverUI.GetComponent<ShowSettlement>().updateUI(success, gemsReward, rank, playerRewardExp, killCountCopy, killBonus, coinReward, expReward, killCount);
+        gameOverUI.GetComponent<ShowSettlement>().updateUI(success, gemsReward, rank, playerRewardExp, killCount, killBonus, coinReward, expReward, score);
 
         bool hasChanged = false;
         if (gemsReward > 0) {
