@@ -391,9 +391,9 @@ public class GameSceneSetup : MonoBehaviour
 		SetupSkybox(data);
 	}
 	
-	private void SetupRenderSettings(bool smallDevice, GameSceneSettingData data)
+	private void SetupRenderSettings(bool largeDevice, GameSceneSettingData data)
 	{
-		RenderSettings.fog = data.fog?smallDevice:false;
+		RenderSettings.fog = data.fog?largeDevice:false;
 		RenderSettings.fogColor = data.fogColor;
 		RenderSettings.fogDensity = data.fogDensity;
 		RenderSettings.fogMode = FogMode.Exponential;
