@@ -91,8 +91,7 @@ public class GameTimer : MonoBehaviour
     private void Update()
     {
         if (!finishBeginCountDown) {
-			float num = Time.deltaTime;
-			UpdateBeginCountDown(num);
+			UpdateBeginCountDown(Time.deltaTime);
         } else {
             UpdateGameTime();
             UpdateCountDown();
