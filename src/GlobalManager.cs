@@ -177,14 +177,14 @@ public static class GlobalManager {
 
 
     public static bool getPropState(int type) {
-        bool[] a = getPropUnlocked();
+        bool[] unlocked = getPropUnlocked();
 
-        return a[(type - 1)];
+        return unlocked[(type - 1)];
     }
 
     public static void savePropState(int type, bool state) {
-        var a = getPropUnlocked();
-        a[type - 1] = state;
+        var unlocked = getPropUnlocked();
+        unlocked[type - 1] = state;
 
         savePropStateToPreference(type, state);
     }
@@ -301,23 +301,23 @@ public static class GlobalManager {
 
         DisplaySceneIndex = Scene.SceneDisplayIndex(GameSceneIndex);
 
-        GameModeIndex = LevelDataContainer.getModeIndex(levelNo); ;
+        GameModeIndex = LevelDataContainer.getModeIndex(levelNo);
 
         GuideInGame = false;
 
-        if (GameModeIndex == 0)
+        if (GameModeIndex == Mode.Mode_Combat)
         {
             GuideInGame = GuideKillCar;
         }
-        else if (GameModeIndex == 1)
+        else if (GameModeIndex == Mode.Mode_Cup)
         {
             GuideInGame = GuideKingCup;
         }
-        else if (GameModeIndex == 2)
+        else if (GameModeIndex == Mode.Mode_Race)
         {
             GuideInGame = GuideRace;
         }
-        else if (GameModeIndex == 3)
+        else if (GameModeIndex == Mode.Mode_Death)
         {
             GuideInGame = GuideDeath;
         }
@@ -469,7 +469,7 @@ public static class GlobalManager {
             addCoin(200);
 
             Message msg = new Message();
-            msg.what = 11;
+            msg.what = Message.Msg_UpdateCoin;
             msg.value1 = GlobalManager.getCoin();
 
             MessageControllCentercs.getInstance().sendMessage(msg);
@@ -479,7 +479,7 @@ public static class GlobalManager {
             addGem(2);
 
             Message msg = new Message();
-            msg.what = 12;
+            msg.what = Message.Msg_UpdatePearl;
             msg.value1 = GlobalManager.getGem();
 
             MessageControllCentercs.getInstance().sendMessage(msg);
