@@ -96,7 +96,7 @@ public class GuideKillCar : UIMsgProcessor
 		GameObject.Find(name).GetComponent<UIWidget>().depth = depth;
 	}
 	
-	private static void SetUIWidgetGray(string name, Color color)
+	private static void SetUIWidgetColor(string name, Color color)
 	{
 		GameObject.Find(name).GetComponent<UIWidget>().color = color;
 	}
@@ -125,9 +125,9 @@ public class GuideKillCar : UIMsgProcessor
 		EXTweenAlpha mInfo = MonoUtils.GetComponent<EXTweenAlpha>(info, true);
 		
 		UIWidget mBGUIWidget = BG.GetComponent<UIWidget>();
-		Color BGAlpha = mBGUIWidget.color;
-		BGAlpha.a = 0;
-		mBGUIWidget.color = BGAlpha;
+		Color mBGColor = mBGUIWidget.color;
+		mBGColor.a = 0;
+		mBGUIWidget.color = mBGColor;
 		
 		mBG.SetDuration(duration);
 		mBG.SetDelay(delay);
@@ -153,9 +153,9 @@ public class GuideKillCar : UIMsgProcessor
 			
 			crashCar.SetActiveRecursively(true);
 			
-			SetUIWidgetGray("CtlLeftSprite", Color.gray);
-			SetUIWidgetGray("CtlRightSprite", Color.gray);
-			SetUIWidgetGray("CtlDownSprite", Color.gray);
+			SetUIWidgetColor("CtlLeftSprite", Color.gray);
+			SetUIWidgetColor("CtlRightSprite", Color.gray);
+			SetUIWidgetColor("CtlDownSprite", Color.gray);
 			
 			SetUIWidgetDepth("CtlLeftSprite", ControllerNormalDepth);
 			SetUIWidgetDepth("CtlRightSprite", ControllerNormalDepth);
@@ -203,9 +203,9 @@ public class GuideKillCar : UIMsgProcessor
 		
 		targetTag.gameObject.active = false;
 		
-		SetUIWidgetGray("CtlLeftSprite", Color.white);
-		SetUIWidgetGray("CtlRightSprite", Color.white);
-		SetUIWidgetGray("CtlDownSprite", Color.white);
+		SetUIWidgetColor("CtlLeftSprite", Color.white);
+		SetUIWidgetColor("CtlRightSprite", Color.white);
+		SetUIWidgetColor("CtlDownSprite", Color.white);
 		
 		MobileCarController.GuideController = true;
 		
@@ -230,7 +230,7 @@ public class GuideKillCar : UIMsgProcessor
 		MobileCarController.GuideController = false;
 		
 		Message mMessage = new Message();
-		mMessage.what = 20;
+		mMessage.what = Message.Msg_GuideKillCarFinish;
 		MessageControllCentercs.getInstance().sendMessage(mMessage);
 		
 		Destroy(gameObject);
@@ -247,7 +247,7 @@ public class GuideKillCar : UIMsgProcessor
 		
 		public override bool handle(Message message)
 		{
-			if(message.what == 21)
+			if(message.what == Message.Msg_GuideKillCarBegin)
 			{
 				guideKillCar.StartDestroySelf();
 				return true;
