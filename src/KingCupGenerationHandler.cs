@@ -19,9 +19,9 @@ public class KingCupGenerationHandler : MessageHandler {
 			mKingCupController.showPre();
 		} else if(message.what == Message.Msg_KingCupChangeState) {
 			int state = message.value1;
-			if(state == 1) {
+			if(state == KingCup.StatePre) {
 				mKingCupController.showPre();
-			}else if(state == 2) {
+			}else if(state == KingCup.StateTrigger) {
 				mKingCupController.showTrigger();
 			}
 		}
