@@ -306,7 +306,7 @@ public class LevelData
     /// </summary>
     public static bool IsTimeFormat(int modeIndex)
     {
-        return modeIndex == 2;
+        return modeIndex == Mode.Mode_Race;
     }
 
     public static int GetUnlockLevel()
@@ -429,9 +429,9 @@ public class LevelData
         // Task type 3 and LevelTaskExplosionSelf (type 1) count down: progress must stay at or
         // below the target. Example: level 4 (type 3, target 100) completes with progress 87 if
         // the race was finished; level 25 (type 1, target 0) completes only with progress 0.
-        bool atLeast = (taskType == 3 || taskType == LevelDataContainer.LevelTaskExplosionSelf);
+        bool atMost = (taskType == 3 || taskType == LevelDataContainer.LevelTaskExplosionSelf);
         bool completed = false;
-        if (atLeast)
+        if (atMost)
         {
             completed = progress <= target;
             // A type 3 task counts only when LevelTaskData.PlayerFinishRace is set.
