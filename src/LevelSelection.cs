@@ -30,7 +30,7 @@ public class LevelSelection : MonoBehaviour
     public void CheckDeathModeAnimation(LevelSelection[] allLevelSelection, Transform selected)
     {
         int modeIndex = LevelDataContainer.getModeIndex(levelNo);
-        if (modeIndex == 3)
+        if (modeIndex == Mode.Mode_Death)
         {
             if (mDeathModeUIAnimation == null && !SmallDevice)
             {
@@ -108,7 +108,7 @@ public class LevelSelection : MonoBehaviour
         {
             sceneImage.color = UnlockColor;
             lockLogo.gameObject.active = false;
-            if (modeIndex == 3)
+            if (modeIndex == Mode.Mode_Death)
             {
                 topDecoration.gameObject.active = false;
                 bottomDecoration.gameObject.active = false;
@@ -142,7 +142,7 @@ public class LevelSelection : MonoBehaviour
                     trophy.gameObject.active = false;
                     best.gameObject.active = false;
                 }
-                if (modeIndex == 2)
+                if (modeIndex == Mode.Mode_Race)
                 {
                     best.text = TelraLia.StringUtils.GetCachedFullTime(bestValue);
                 }
@@ -155,7 +155,7 @@ public class LevelSelection : MonoBehaviour
         else
         {
             sceneImage.color = LockColor;
-            if (modeIndex == 3)
+            if (modeIndex == Mode.Mode_Death)
             {
                 trophy.gameObject.active = false;
                 best.gameObject.active = false;

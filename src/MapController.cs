@@ -45,7 +45,7 @@ public class MapController : MonoBehaviour
         mapImage.spriteName = UIUtils.GetMapImage(index);
         UIMap = mapImage.transform;
         sceneTransform = scene.transform;
-        if (mModeIndex == 3)
+        if (mModeIndex == Mode.Mode_Death)
         {
             mAllGameCarFightDatas = new List<GameCarFightData>();
         }
@@ -155,7 +155,7 @@ public class MapController : MonoBehaviour
             ui.x = mUIPlayerPosition.x + adjust.x;
             ui.y = mUIPlayerPosition.y + adjust.y;
 
-            bool isDuelMode = mModeIndex == 3;
+            bool isDuelMode = mModeIndex == Mode.Mode_Death;
 
             int i;
             for (i = 1; i != allCarNum; i++)
