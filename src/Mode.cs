@@ -9,7 +9,7 @@ public class Mode : MonoBehaviour
 
 	private const string ModeRaceName = "RACE";
 
-	private const string ModeDeath = "DUEL";
+	private const string ModeDeathName = "DUEL";
 
 	public const int Mode_Combat = 0;
 
@@ -23,7 +23,7 @@ public class Mode : MonoBehaviour
 
 	public const float Mode_CombatTime2 = 60f;
 
-	private float Mode_CombatTime = 90f;
+	private float Mode_CombatTime = Mode_CombatTime1;
 
 	public const float Mode_KingCupTime = 120f;
 
@@ -52,17 +52,17 @@ public class Mode : MonoBehaviour
 		string result = null;
 		switch (modeIndex)
 		{
-		case 0:
-			result = "COMBAT";
+		case Mode_Combat:
+			result = ModeCombatName;
 			break;
-		case 1:
-			result = "KINDOM";
+		case Mode_Cup:
+			result = ModeCupName;
 			break;
-		case 2:
-			result = "RACE";
+		case Mode_Race:
+			result = ModeRaceName;
 			break;
-		case 3:
-			result = "DUEL";
+		case Mode_Death:
+			result = ModeDeathName;
 			break;
 		}
 		return result;
@@ -70,12 +70,12 @@ public class Mode : MonoBehaviour
 
 	public bool IsModeRace()
 	{
-		return GlobalManager.getModeIndex() == 2;
+		return GlobalManager.getModeIndex() == Mode_Race;
 	}
 
 	private void InitDeathMode()
 	{
-		if (GlobalManager.getModeIndex() == 3 && this.mDeathMode == null)
+		if (GlobalManager.getModeIndex() == Mode_Death && this.mDeathMode == null)
 		{
 			this.mDeathMode = new DeathMode();
 		}
@@ -87,13 +87,13 @@ public class Mode : MonoBehaviour
 		{
 			this.mAllCars = new List<Transform>();
 		}
-		if (GlobalManager.getModeIndex() == 2 && this.mRaceMode == null)
+		if (GlobalManager.getModeIndex() == Mode_Race && this.mRaceMode == null)
 		{
-			int num = GlobalManager.getUnitySceneIndex();
-			int circle = 1;
-			if (num == 3)
+			int sceneIndex = GlobalManager.getUnitySceneIndex();
+			int circle = RaceMode.Circle_Race1;
+			if (sceneIndex == 3)
 			{
-				circle = 2;
+				circle = RaceMode.Circle_Race2;
 			}
 			this.mRaceMode = new RaceMode(circle, this.mAllCars);
 			this.mRaceMode.reset();
@@ -137,7 +137,7 @@ public class Mode : MonoBehaviour
 		Mode.INSTANCE = this;
 		if (GlobalManager.getLevelNo() <= 2)
 		{
-			this.Mode_CombatTime = 60f;
+			this.Mode_CombatTime = Mode_CombatTime2;
 		}
 		this.setMode(GlobalManager.getModeIndex());
 		this.initRaceMode();
@@ -168,19 +168,19 @@ public class Mode : MonoBehaviour
 	{
 		get
 		{
-			if (this.mGameMode == 0)
+			if (this.mGameMode == Mode_Combat)
 			{
 				return this.Mode_CombatTime - this.mTimer;
 			}
-			if (this.mGameMode == 1)
+			if (this.mGameMode == Mode_Cup)
 			{
-				return 120f - this.mTimer;
+				return Mode_KingCupTime - this.mTimer;
 			}
-			if (this.mGameMode == 2)
+			if (this.mGameMode == Mode_Race)
 			{
 				return this.mTimer;
 			}
-			return 300f - this.mTimer;
+			return Mode_DeathTime - this.mTimer;
 		}
 	}
 
@@ -188,7 +188,7 @@ public class Mode : MonoBehaviour
 	{
 		get
 		{
-			if (this.mGameMode == 2)
+			if (this.mGameMode == Mode_Race)
 			{
 				return this.mRaceMode.leftTime;
 			}
@@ -204,16 +204,16 @@ public class Mode : MonoBehaviour
 		}
 		float deltaTime = Time.deltaTime;
 		this.mTimer += deltaTime;
-		if (this.mGameMode == 0)
+		if (this.mGameMode == Mode_Combat)
 		{
 			if (this.mTimer >= this.Mode_CombatTime)
 			{
 				this.GameOver();
 			}
 		}
-		else if (this.mGameMode == 1)
+		else if (this.mGameMode == Mode_Cup)
 		{
-			if (this.mTimer >= 120f)
+			if (this.mTimer >= Mode_KingCupTime)
 			{
 				this.GameOver();
 			}
@@ -227,9 +227,9 @@ public class Mode : MonoBehaviour
 				this.GameOver();
 			}
 		}
-		else if (this.mGameMode == 3)
+		else if (this.mGameMode == Mode_Death)
 		{
-			if (this.mTimer >= 300f)
+			if (this.mTimer >= Mode_DeathTime)
 			{
 				this.mDeathMode.success = false;
 				this.GameOver();
@@ -252,11 +252,11 @@ public class Mode : MonoBehaviour
 		{
 			this.mGameOver = true;
 			Message msg = default(Message);
-			msg.what = 3;
+			msg.what = Message.Msg_GameOver;
 			GameData.GameOver = true;
 			if (this.mDeathMode != null)
 			{
-				msg.value1 = ((!this.mDeathMode.success) ? 0 : 1);
+				msg.value1 = this.mDeathMode.success ? 1 : 0;
 			}
 			MessageControllCentercs.getInstance().sendMessage(msg);
 			if (this.mRaceMode == null && this.mDeathMode == null)
