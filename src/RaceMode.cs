@@ -85,9 +85,9 @@ public class RaceMode
 
 	public void addCar(GameObject car)
 	{
-		GameCarFightData component = car.GetComponent<GameCarFightData>();
-		this.mAllGameCarFightData.Add(component);
-		if (component.driverNo <= 0)
+		GameCarFightData data = car.GetComponent<GameCarFightData>();
+		this.mAllGameCarFightData.Add(data);
+		if (data.driverNo <= 0)
 		{
 			if (Application.platform == RuntimePlatform.Android)
 			{
@@ -131,29 +131,29 @@ public class RaceMode
 
 	public void checkFinishRace(GameObject car)
 	{
-		Transform transform = car.transform;
+		Transform carTransform = car.transform;
 		int count = this.mAllCars.Count;
 		for (int i = 0; i < count; i++)
 		{
-			if (transform == this.mAllCars[i])
+			if (carTransform == this.mAllCars[i])
 			{
-				int num = this.currentPointIndexContainer[i] / this.mPath.Length + 1;
-				if (num >= this.mCircle)
+				int round = this.currentPointIndexContainer[i] / this.mPath.Length + 1;
+				if (round >= this.mCircle)
 				{
-					num = this.mCircle;
+					round = this.mCircle;
 				}
-				this.CarRound[i] = num;
+				this.CarRound[i] = round;
 				if (this.currentPointIndexContainer[i] >= this.mCircle * this.mPath.Length && !this.mAllCarController[i].isStoped())
 				{
 					Message msg = default(Message);
-					msg.what = 13;
-					string str = CarInfos.getAICarDriverName(this.mAllGameCarFightData[i].driverNo);
-					msg.str1 = str;
+					msg.what = Message.Msg_UpdateScore;
+					string driverName = CarInfos.getAICarDriverName(this.mAllGameCarFightData[i].driverNo);
+					msg.str1 = driverName;
 					this.mAchievedCarNumber++;
 					msg.value1 = this.mCircle * this.mPath.Length * 100 + 10000 * (10 - this.mAchievedCarNumber);
 					this.mAllCarController[i].stop();
 					MessageControllCentercs.getInstance().sendMessage(msg);
-					if (str == CarInfos.getPlayerDriverName())
+					if (driverName == CarInfos.getPlayerDriverName())
 					{
 						this.mGameOver = true;
 						LevelTaskData.GameTime = (int)this.mTimer;
@@ -184,28 +184,26 @@ public class RaceMode
 		{
 			if (!this.mAllCarController[i].isStoped() && this.currentPointIndexContainer[i] < this.mCircle * this.mPath.Length)
 			{
-				Transform transform = this.mAllCars[i];
-				Vector3 position = transform.position;
-				Vector3 b = this.mPath[this.currentPointIndexContainer[i] % this.mPath.Length];
-				Vector3 vector = this.mPath[(this.currentPointIndexContainer[i] + 1) % this.mPath.Length];
-				Vector2 vector2 = new Vector2(position.x - b.x, position.z - b.z);
-				Vector2 normalized = new Vector2(vector.x - b.x, vector.z - b.z).normalized;
-				int value = (int)Vector2.Dot(vector2, normalized);
+				Vector3 position = this.mAllCars[i].position;
+				Vector3 point = this.mPath[this.currentPointIndexContainer[i] % this.mPath.Length];
+				Vector3 nextPoint = this.mPath[(this.currentPointIndexContainer[i] + 1) % this.mPath.Length];
+				Vector2 offset = new Vector2(position.x - point.x, position.z - point.z);
+				Vector2 direction = new Vector2(nextPoint.x - point.x, nextPoint.z - point.z).normalized;
+				int progress = (int)Vector2.Dot(offset, direction);
 				Message msg = default(Message);
-				msg.what = 13;
-				string str = CarInfos.getAICarDriverName(this.mAllGameCarFightData[i].driverNo);
-				msg.str1 = str;
-				msg.value1 = this.currentPointIndexContainer[i] * 100 + value;
+				msg.what = Message.Msg_UpdateScore;
+				msg.str1 = CarInfos.getAICarDriverName(this.mAllGameCarFightData[i].driverNo);
+				msg.value1 = this.currentPointIndexContainer[i] * 100 + progress;
 				MessageControllCentercs.getInstance().sendMessage(msg);
-				float num = RalbeNix.DistanceSquare(b.x, b.z, position.x, position.z);
-				if (num < 225f)
+				float sqrDistance = RalbeNix.DistanceSquare(point.x, point.z, position.x, position.z);
+				if (sqrDistance < DocumentData.RaceModeNextPatrolDistanceSqr)
 				{
 					this.currentPointIndexContainer[i] += 1;
 				}
 				else
 				{
-					float num2 = RalbeNix.DistanceSquare(vector.x, vector.z, position.x, position.z);
-					if (num2 <= num)
+					float nextSqrDistance = RalbeNix.DistanceSquare(nextPoint.x, nextPoint.z, position.x, position.z);
+					if (nextSqrDistance <= sqrDistance)
 					{
 						this.currentPointIndexContainer[i] += 1;
 					}
