@@ -24,7 +24,7 @@ public class ScoreMessageTotalDeathModeHandler : MessageHandler {
 			string killer = message.str1;
 			
 			// 死亡竞赛
-			if(mode == 3 && message.what == Message.Msg_UpdateSlainInfo) {
+			if(mode == Mode.Mode_Death && message.what == Message.Msg_UpdateSlainInfo) {
 				GameData.addScoreNumber(killer, 400);
 				
 				if(killer.Equals(CarInfos.getPlayerDriverName())) {

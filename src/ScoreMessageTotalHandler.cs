@@ -34,7 +34,7 @@ public class ScoreMessageTotalHandler : MessageHandler {
 	
     private void UpdateScore(int score, bool race)
     {
-        int BillionMagnitude = 100000;
+        int magnitude = 100000;
 
         int lastIndex = mPlayerScore.Length - 1;
 
@@ -78,30 +78,30 @@ public class ScoreMessageTotalHandler : MessageHandler {
             if (lastScore != score)
             {
                 lastScore = score;
-                while (BillionMagnitude > 0)
+                while (magnitude > 0)
                 {
-                    int TheDigit = score / BillionMagnitude;
-                    if (TheDigit > 0)
+                    int digit = score / magnitude;
+                    if (digit > 0)
                     {
                         startUpdate = true;
                         mPlayerScore[lastIndex].gameObject.active = true;
-                        mPlayerScore[lastIndex].text = TelraLia.StringUtils.GetCachedString(TheDigit);
+                        mPlayerScore[lastIndex].text = TelraLia.StringUtils.GetCachedString(digit);
                         TweenScale tween = mPlayerScore[lastIndex].GetComponent<TweenScale>();
                         tween.ResetToBeginning();
                         tween.PlayForward();
-                        score -= BillionMagnitude * TheDigit;
+                        score -= magnitude * digit;
                         lastIndex--;
                     }
                     else if (startUpdate)
                     {
                         mPlayerScore[lastIndex].gameObject.active = true;
-                        mPlayerScore[lastIndex].text = TelraLia.StringUtils.GetCachedString(TheDigit);
+                        mPlayerScore[lastIndex].text = TelraLia.StringUtils.GetCachedString(digit);
                         TweenScale tween = mPlayerScore[lastIndex].GetComponent<TweenScale>();
                         tween.ResetToBeginning();
                         tween.PlayForward();
                         lastIndex--;
                     }
-                    BillionMagnitude /= 10;
+                    magnitude /= 10;
                 }
             }
         }
@@ -158,14 +158,14 @@ public class ScoreMessageTotalHandler : MessageHandler {
 			string killer = message.str1;
 			string killee = message.str2;
 			
-			if(mode == 0) {
+			if(mode == Mode.Mode_Combat) {
 				if(message.what == Message.Msg_UpdateSlainInfo) {
                     SaveKillInfo(killer, killee, message.value1);
                     GameData.addScoreNumber(killer, 400);
                     updatePlayerInfo();
                     return true;
 				}
-			} else if(mode == 1) {
+			} else if(mode == Mode.Mode_Cup) {
 				if(message.what == Message.Msg_UpdateSlainInfo) {
                     SaveKillInfo(killer, killee, message.value1);
                     GameData.addScoreNumber(killer, 400);
@@ -173,7 +173,7 @@ public class ScoreMessageTotalHandler : MessageHandler {
                     return true;
 				}
 			} else
-            if (mode == 2)
+            if (mode == Mode.Mode_Race)
             {
                 SaveKillInfo(killer, killee, message.value1);
             }
