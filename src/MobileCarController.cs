@@ -95,7 +95,7 @@ public class MobileCarController : CarController
                     {
                         if(mThrottleTimes + mBrakeTimes > 5)
                         {
-                            if (GlobalManager.getModeIndex() == 2)
+                            if (GlobalManager.getModeIndex() == Mode.Mode_Race)
                             {
                                 SetCarPositionToPatrolPathPoint();                      
                             }

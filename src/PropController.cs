@@ -37,11 +37,11 @@ public abstract class PropController : MonoBehaviour
 	protected static float launchSqrDistance()
 	{
 		int mode = GlobalManager.getModeIndex();
-		if (mode == 1)
+		if (mode == Mode.Mode_Cup)
 		{
 			return DocumentData.KingCupWeaponDistance;
 		}
-		if (mode == 3)
+		if (mode == Mode.Mode_Death)
 		{
 			return DocumentData.DeadFightWeaponDistance;
 		}
@@ -56,11 +56,11 @@ public abstract class PropController : MonoBehaviour
 	{
 		switch (GlobalManager.getModeIndex())
 		{
-			case 1:
+			case Mode.Mode_Cup:
 				return DocumentData.KingCupWeaponAngle;
-			case 2:
+			case Mode.Mode_Race:
 				return DocumentData.Weapon_RaceAttackAngle;
-			case 3:
+			case Mode.Mode_Death:
 				return DocumentData.DeadFightWeaponAngle;
 		}
 		return DocumentData.Weapon_CommonAttackAngle;
