@@ -183,8 +183,8 @@ public class PropInfo
 			PropInfo.AllPropProperty = new Dictionary<int, PropProperties>();
 			for (int i = 0; i < PropInfo.Info.Length; i++)
 			{
-				int[] array = PropInfo.Info[i];
-				PropInfo.AllPropProperty.Add(array[0], new PropProperties(array[0], (float)array[4], (float)array[5]));
+				int[] prop = PropInfo.Info[i];
+				PropInfo.AllPropProperty.Add(prop[0], new PropProperties(prop[0], prop[4], prop[5]));
 			}
 			PropInfo.AllPropProperty.Add(5, new PropProperties(5, 40f, 5f));
 			PropInfo.AllPropProperty.Add(6, new PropProperties(6, 50f, 5f));
@@ -205,10 +205,10 @@ public class PropInfo
 	{
 		for (int i = 0; i < PropInfo.Info.Length; i++)
 		{
-			int[] array = PropInfo.Info[i];
-			if (array[0] == type)
+			int[] prop = PropInfo.Info[i];
+			if (prop[0] == type)
 			{
-				return array[7];
+				return prop[7];
 			}
 		}
 		return 0;
@@ -218,10 +218,10 @@ public class PropInfo
 	{
 		for (int i = 0; i < PropInfo.Info.Length; i++)
 		{
-			int[] array = PropInfo.Info[i];
-			if (array[0] == type)
+			int[] prop = PropInfo.Info[i];
+			if (prop[0] == type)
 			{
-				return array[6];
+				return prop[6];
 			}
 		}
 		return 0;
@@ -231,10 +231,10 @@ public class PropInfo
 	{
 		for (int i = 0; i < PropInfo.Info.Length; i++)
 		{
-			int[] array = PropInfo.Info[i];
-			if (array[0] == type)
+			int[] prop = PropInfo.Info[i];
+			if (prop[0] == type)
 			{
-				return array[2];
+				return prop[2];
 			}
 		}
 		return 0;
@@ -244,10 +244,10 @@ public class PropInfo
 	{
 		for (int i = 0; i < PropInfo.Info.Length; i++)
 		{
-			int[] array = PropInfo.Info[i];
-			if (array[0] == type)
+			int[] prop = PropInfo.Info[i];
+			if (prop[0] == type)
 			{
-				return array[3];
+				return prop[3];
 			}
 		}
 		return 0;
@@ -257,10 +257,10 @@ public class PropInfo
 	{
 		for (int i = 0; i < PropInfo.Info.Length; i++)
 		{
-			int[] array = PropInfo.Info[i];
-			if (array[0] == type)
+			int[] prop = PropInfo.Info[i];
+			if (prop[0] == type)
 			{
-				return array[1];
+				return prop[1];
 			}
 		}
 		return 0;
