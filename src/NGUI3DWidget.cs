@@ -14,10 +14,10 @@ public class NGUI3DWidget : MonoBehaviour
     private float mCameraNear = 5f;//起点
     private float mCameraFar = 80f;//终点
     private float mFactor = 0.9f;//大小因子
-    private bool mInvisible = true;
+    private bool mVisible = true;
     public void SetVisible()
     {
-        mInvisible = true;
+        mVisible = true;
     }
 
     public void SetOffsetY(float offset)
@@ -36,7 +36,7 @@ public class NGUI3DWidget : MonoBehaviour
         {
             return;
         }
-        mInvisible = false;
+        mVisible = false;
         SetLabelScale(0f);
     }
 
@@ -73,7 +73,7 @@ public class NGUI3DWidget : MonoBehaviour
             dis = mCameraNear;
         }
         float scale = Mathf.Clamp((mCameraFar - dis) / mNFD, 0, 1) * mFactor;//scale===1-0.9      dis==距离      最小==nearNum    最大值==farNum      nfd==farNum-nearNum
-        SetLabelScale(mInvisible ? scale : 0f);//设置scale值
+        SetLabelScale(mVisible ? scale : 0f);//设置scale值
     }
 
     private Vector3 TransPos(Vector3 worldpos) //转换坐标点
@@ -82,10 +82,10 @@ public class NGUI3DWidget : MonoBehaviour
         {
             return Vector3.zero;
         }
-        Vector3 ScreenPos = m3DCamera.WorldToScreenPoint(worldpos);//世界->屏幕
-        Vector3 NGUIPOS = m2DCamera.ScreenToWorldPoint(ScreenPos);//屏幕->NGUI屏幕
+        Vector3 screenPos = m3DCamera.WorldToScreenPoint(worldpos);//世界->屏幕
+        Vector3 nguiPos = m2DCamera.ScreenToWorldPoint(screenPos);//屏幕->NGUI屏幕
 
-        return NGUIPOS;
+        return nguiPos;
     }
 
     #endregion
