@@ -20,6 +20,6 @@ public struct Matrix3x3
 
     private string GetVectorStr(Vector3 src)
     {
-        return src.x + ("f,") + src.y + ("f,") + src.z + "f";
+        return src.x + "f," + src.y + "f," + src.z + "f";
     }
 }

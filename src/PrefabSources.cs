@@ -772,8 +772,7 @@ public class PrefabSources {
 	public static Texture2D GetSkybox(int index)
 	{
 		string path = Skybox + "skybox_0" + index;
-		Texture2D ret = (Texture2D)Resources.Load(path);
-		return ret;
+		return (Texture2D)Resources.Load(path);
 	}
 	
 	public static Cubemap GetGarageCubemap()
