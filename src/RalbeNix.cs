@@ -68,9 +68,9 @@ public static class RalbeNix
     {
         for (int i = 0; i < randomNumber; i++)
         {
-            int x = random(i, inputArr.Length);
-            int tmp = inputArr[x];
-            inputArr[x] = inputArr[i];
+            int swapIndex = random(i, inputArr.Length);
+            int tmp = inputArr[swapIndex];
+            inputArr[swapIndex] = inputArr[i];
             inputArr[i] = tmp;
         }
     }

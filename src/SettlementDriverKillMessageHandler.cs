@@ -18,11 +18,11 @@ public class SettlementDriverKillMessageHandler : MessageHandler {
 	public override bool handle (Message message)
 	{
 		if(message.what == Message.Msg_UpdateSlainInfo) {
-			string name = message.str1;
-			if(name == null) {
+			string killer = message.str1;
+			if(killer == null) {
 				return false;
 			}
-			if(name.Equals(mName)) {
+			if(killer.Equals(mName)) {
 				mNumber++;
 				mLabel.text = "" + mNumber;
 				return true;

@@ -20,9 +20,9 @@ public class StartDialog : MonoBehaviour
 
     void Awake()
     {
-        int number = LevelDataContainer.getLevelNumber();
-        mLevels = new LevelSelection[number];
-        for (int i = 0; i != number; ++i)
+        int levelCount = LevelDataContainer.getLevelNumber();
+        mLevels = new LevelSelection[levelCount];
+        for (int i = 0; i != levelCount; ++i)
         {
             GameObject level = (GameObject)Instantiate(levelTemplate);
             level.name = "Level" + (i + 1);
