@@ -1,13 +1,11 @@
 /*
- * Handles message 15 by setting the player's car type from MainUIController.Start_CarIndex + 1,
+ * Handles Msg_UnlockCar by setting the player's car type from MainUIController.Start_CarIndex + 1,
  * saving it and refreshing the CarSelection view. It returns true only for that message, so others
  * pass on.
  */
 using UnityEngine;
 
 public class UpdateUnlockCarHandler : MessageHandler {
-
-	private const int UpdateUnlockCarsMessage = 15;
 
 	private CarSelection mCarSelection;
 
@@ -16,7 +14,7 @@ public class UpdateUnlockCarHandler : MessageHandler {
 	}
 
 	public override bool handle (Message message) {
-		if(message.what == UpdateUnlockCarsMessage) {
+		if(message.what == Message.Msg_UnlockCar) {
 			GlobalManager.getPlayerCarSetupProperties().carType = CarInfos.TransformDisplayOrderToCarType(MainUIController.Start_CarIndex + 1);
 			PersistenceHelper.SaveCarType(GlobalManager.getPlayerCarSetupProperties().carType);
 			mCarSelection.updateDisplayUI();
