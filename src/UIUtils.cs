@@ -165,12 +165,12 @@ public class UIUtils {
 	/// </summary>
 	public static string getLevelSelectionSceneSpriteName(int modeIndex, int sceneIndex) {
 		string result = null;
-		if(modeIndex == 3) {
+		if(modeIndex == Mode.Mode_Death) {
 			result = LevelSelection_Mode_DeathSprite;
 		}else {
-			int displayIndex = Scene.TransforUnityScene(sceneIndex);//Transform to Unity scene index
+			int unitySceneIndex = Scene.TransforUnityScene(sceneIndex);//Transform to Unity scene index
 			int imageIndex = Scene.SceneDisplayIndex(sceneIndex);
-			switch (displayIndex) {
+			switch (unitySceneIndex) {
 			case 0:
 			result = LevelSelection_Scene0_Sprite[imageIndex];
 				break;
@@ -202,13 +202,13 @@ public class UIUtils {
 	public static string getLevelSelectionTopBottomDecrationSpriteName(int mode) {
 		string result = null;
 		switch (mode) {
-		case 2:
+		case Mode.Mode_Race:
 			result = LevelSelection_TopBottomDecrationSprite_Racing;
 			break;
-		case 1:
+		case Mode.Mode_Cup:
 			result = LevelSelection_TopBottomDecrationSprite_Kindom;
 			break;
-		case 0:
+		case Mode.Mode_Combat:
 			result = LevelSelection_TopBottomDecrationSprite_Combat;
 			break;
 		default:
@@ -226,16 +226,16 @@ public class UIUtils {
 	public static string getModeSpriteName(int mode) {
 		string result = null;
 		switch (mode) {
-		case 2:
+		case Mode.Mode_Race:
 			result = Mode_RacingSprite;
 			break;
-		case 1:
+		case Mode.Mode_Cup:
 			result = Mode_KindomSprite;
 			break;
-		case 0:
+		case Mode.Mode_Combat:
 			result = Mode_CombatSprite;
 			break;
-		case 3:
+		case Mode.Mode_Death:
 			result = Mode_CombatSprite;
 			break;
 		default:
@@ -254,13 +254,13 @@ public class UIUtils {
 	public static string GetGameModeBGSpriteName(int mode) {
 		string result = null;
 		switch (mode) {
-		case 2:
+		case Mode.Mode_Race:
 			result = GameModeBG_Race;
 			break;
-		case 1:
+		case Mode.Mode_Cup:
 			result = GameModeBG_KingCup;
 			break;
-		case 0:
+		case Mode.Mode_Combat:
 			result = GameModeBG_Combat;
 			break;
 		default:
