@@ -1016,11 +1016,10 @@ public class Weapons:MonoBehaviour
 
 	void Update() 
 	{
-		float deltaTime = Time.deltaTime;
 		// The invincibility timer advances every frame once invincibility has been armed.
 		if (mHasInvincible)
 		{
-			mInvincible.update(deltaTime);
+			mInvincible.update(Time.deltaTime);
 		}
 	}
 
