@@ -451,11 +451,11 @@ public class PersistenceHelper {
 	}
 	
 	public static void add(int incrementCoin, int incrementGem, int incrementEXP){
-		int coinValue = GetInt(CoinKeyName, 0);
-		SetInt(CoinKeyName, coinValue + incrementCoin);
+		int value = GetInt(CoinKeyName, 0);
+		SetInt(CoinKeyName, value + incrementCoin);
 		
-		coinValue = GetInt(GemKeyName, 0);
-		SetInt(GemKeyName, coinValue + incrementGem);
+		value = GetInt(GemKeyName, 0);
+		SetInt(GemKeyName, value + incrementGem);
 		
 		int returnLevel = 0;
 		addPlayerExperince(incrementEXP, out returnLevel, false);
