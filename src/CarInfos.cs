@@ -375,7 +375,7 @@ public class CarInfos {
         PersistenceHelper.savePlayerUnlockState(carType, state);
     }
 
-    public static int getCarType(string name) {
+    public static int getDriverNo(string name) {
 
         if (name == PlayerDriverName) {
             return -1;
