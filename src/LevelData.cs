@@ -426,10 +426,10 @@ public class LevelData
 
         int target = LevelDataContainer.GetLevelTaskNumber(levelNo);
         int progress = LevelTaskData.GetTaskNumberDone(taskType);
-        // Task type 3 and LevelTaskExplosionSelf (type 1) count down: progress must stay at or
+        // Task type 3 and LevelTaskNotDestroyed (type 1) count down: progress must stay at or
         // below the target. Example: level 4 (type 3, target 100) completes with progress 87 if
         // the race was finished; level 25 (type 1, target 0) completes only with progress 0.
-        bool atMost = (taskType == 3 || taskType == LevelDataContainer.LevelTaskExplosionSelf);
+        bool atMost = (taskType == 3 || taskType == LevelDataContainer.LevelTaskNotDestroyed);
         bool completed = false;
         if (atMost)
         {

@@ -12,7 +12,7 @@ public class LevelDataContainer
     /// Task type 1. LevelData.RecordLevelTask treats it like type 3, completing the task when
     /// progress stays at or below the target; the table gives it target 0 on levels 25 and 52.
     /// </summary>
-    public const int LevelTaskExplosionSelf = 1;
+    public const int LevelTaskNotDestroyed = 1;
 
     /// <summary>
     /// All members are static, so an instance carries no data.
