@@ -464,17 +464,17 @@ public class PersistenceHelper {
 	///<summary>获取玩家身上的钱</summary>
 	public static int getCoin() {
 		if (!PlayerPrefs.HasKey(CoinKeyName)) {
-			SetInt(CoinKeyName, 5000);
+			SetInt(CoinKeyName, DocumentData.OriginalCoin);
 		}
-		return GetInt(CoinKeyName, 5000);
+		return GetInt(CoinKeyName, DocumentData.OriginalCoin);
 	}
 
 	///<summary>获取玩家身上的钻石</summary>
 	public static int getGem() {
 		if (!PlayerPrefs.HasKey(GemKeyName)) {
-			SetInt(GemKeyName, 0);
+			SetInt(GemKeyName, DocumentData.OriginalGem);
 		}
-		return GetInt(GemKeyName, 0);
+		return GetInt(GemKeyName, DocumentData.OriginalGem);
 	}
 
 	///<summary>
