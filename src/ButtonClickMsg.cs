@@ -109,7 +109,7 @@ public class ButtonClickMsg : MonoBehaviour
                 mAudioSource.clip = PrefabSources.GetAudioClip(buttonType);
                 mAudioSource.playOnAwake = false;
                 mAudioSource.pitch = 1;
-                mAudioSource.volume = 0.8f;
+                mAudioSource.volume = DocumentData.SoundVolumn;
             }
 
             mAudioSource.Play();
