@@ -125,9 +125,9 @@ public class GuideKillCar : UIMsgProcessor
 		EXTweenAlpha mInfo = MonoUtils.GetComponent<EXTweenAlpha>(info, true);
 		
 		UIWidget mBGUIWidget = BG.GetComponent<UIWidget>();
-		Color mBGColor = mBGUIWidget.color;
-		mBGColor.a = 0;
-		mBGUIWidget.color = mBGColor;
+		Color bgColor = mBGUIWidget.color;
+		bgColor.a = 0;
+		mBGUIWidget.color = bgColor;
 		
 		mBG.SetDuration(duration);
 		mBG.SetDelay(delay);
